@@ -1,0 +1,16 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Boundary{
+    
+    public Vector2      min;
+    public Vector2      max;
+
+    /// <summary>
+    /// Both corners start at the origin, so an unset boundary has zero size.
+    /// </summary>
+    public Boundary() {
+        min=Vector2.zero;
+        max=Vector2.zero;
+    }
+}

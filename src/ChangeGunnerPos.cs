@@ -1,0 +1,11 @@
+using System;
+
+/// <summary>
+/// Values count from zero in order, so wait is the default.
+/// </summary>
+[Serializable]
+public enum ChangeGunnerPos
+{
+	wait,
+	change,
+}

@@ -1,0 +1,70 @@
+using UnityEngine;
+
+[System.Serializable]
+public class OurForcesUpDown : MonoBehaviour
+{
+    public Vector3 startPos;
+
+    public float randomUp;
+    public float randomDown;
+    public float speed;
+    public bool goingUp = false;
+    public bool bEndingScene = false;
+
+    public AudioClip soundFalling;
+
+    // Use this for initialization
+    public void Start()
+    {
+        startPos = transform.localPosition;
+
+        randomUp = startPos.y + (float)Random.Range(1.5f, 2.5f);
+        randomDown = startPos.y - (float)Random.Range(1.5f, 2.5f);
+
+        speed = (float)Random.Range(0.001f, 0.002f);
+
+        int ranDir = Random.Range(0, 2);
+        if(ranDir == 0)
+            goingUp = true;
+        else if(ranDir == 1)
+            goingUp = false;
+        else
+            Debug.LogError("ranDir error!");
+        if(bEndingScene)
+        {
+            soundFalling = (AudioClip)Resources.Load(WelriNorFilePath.SoundFxB17CrashDown, typeof(AudioClip));
+            if (audio && GlobalData.gOptionSoundFX != 0)
+                audio.PlayOneShot(soundFalling);
+        }
+    }
+
+    // Update is called once per frame
+    public void Update()
+    {
+        if (Time.timeScale > 0)
+            UpDown();
+    }
+
+    public void UpDown()
+    {
+        if (goingUp)
+        {
+            float updateY = transform.position.y + speed;
+            transform.position = new Vector3(transform.position.x, updateY, transform.position.z);
+
+            if (transform.position.y >= randomUp)
+                goingUp = false;
+
+        }
+        else
+        {
+            float updateY = transform.position.y - speed;
+            transform.position = new Vector3(transform.position.x, updateY, transform.position.z);
+
+            if (transform.position.y <= randomDown)
+                goingUp = true;
+        }
+    }
+
+
+}
