@@ -32,7 +32,7 @@ public class FallingFighter : MonoBehaviour {
 	/// The explosion comes after timeOut seconds; the falling sound starts after half a second, so
 	/// it never plays when timeOut is under 0.5.
 	/// </summary>
-	void DestroyFighter (int timeOut)
+	public void DestroyFighter (int timeOut)
 	{
 		Invoke("Explode", timeOut);
 		Invoke("PlaySoundFalling", 0.5f);

@@ -54,6 +54,15 @@ public class GlobalData : MonoBehaviour
 
     public static int gCurLoadedMenu = -1;
 
+    /// <summary>
+    /// Menu page ids sent to MenuManager.LoadMenu(int); ints, so SendMessage finds LoadMenu(int).
+    /// </summary>
+    public static class gLoadedMenu
+    {
+        public const int RankingOption1 = 6;
+        public const int Congratulation = 10;
+    }
+
     public static int gGameResultTotalOurForces = 0;
     public static int gSavedOurForces = 0;
 
@@ -489,6 +498,11 @@ public class GlobalData : MonoBehaviour
 			Debug.LogError("Error! AntiAliasing!");
 	}
     
+    /// <summary>
+    /// Default tilt speed when none is saved (PlayerData uses the same 125).
+    /// </summary>
+    public static float initTilt = 125f;
+
     public static void SetInitTilt()
     {
         // Both tilt values come from saved data. gRotationSpeed is replaced as a whole, not merged

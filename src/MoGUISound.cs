@@ -17,7 +17,7 @@ public class MoGUISound : MonoBehaviour
         soundFire = Resources.Load(WelriNorFilePath.Sound_Fx_Cal50_Single_Fire_2D, typeof(AudioClip)) as AudioClip;
     }
 
-    void PlayBolt()
+    public void PlayBolt()
     {
         if (GlobalData.gOptionSoundFX != 0)
         {
@@ -28,7 +28,7 @@ public class MoGUISound : MonoBehaviour
         }
     }
 
-    void PlayJamming()
+    public void PlayJamming()
     {
         if (GlobalData.gOptionSoundFX != 0)
         {
@@ -37,7 +37,7 @@ public class MoGUISound : MonoBehaviour
         }
     }
 
-    void PlayFire()
+    public void PlayFire()
     {
         if (GlobalData.gOptionSoundFX != 0)
         {

@@ -68,7 +68,7 @@ public class WelriNorMenuBGMusic : MonoBehaviour
     /// Switches the music to match the current option: replays it when music is on and stops it
     /// when music is off.
     /// </summary>
-    void StopPlay()
+    public void StopPlay()
     {
         if (GlobalData.gOptionSoundBM != 0)
             audio.Play();
@@ -76,7 +76,7 @@ public class WelriNorMenuBGMusic : MonoBehaviour
             audio.Stop();
     }
 
-    void PlaySound(int type)
+    public void PlaySound(int type)
     {
         // With music switched off no sound type plays, not even the one-shot jingles.
         if (GlobalData.gOptionSoundBM == 0)

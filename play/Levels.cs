@@ -1,0 +1,66 @@
+// The host's level setups: what each level's scene would hold, built in code. Each setup creates just the
+// objects the level's scripts look up (names, paths, tags, layers), puts the game's components on them and
+// fills the inspector fields the scripts read and nothing else sets.
+using System;
+using UnityEngine;
+
+public static partial class Levels
+{
+    /// <summary>The levels in build order (index 0 is "menu").</summary>
+    public static void Register()
+    {
+        Engine.RegisterLevel("menu", Menu);
+        Engine.RegisterLevel("MissionCreate", () => { });
+        Engine.RegisterLevel("SurvivalMode", () => { });
+        Engine.RegisterLevel("TrainingMode", () => { });
+        Engine.RegisterLevel("GameEnd", () => { });
+        Engine.RegisterLevel("GameEndFinal", () => { });
+        Engine.RegisterLevel("Fighters", () => { });
+        Engine.RegisterLevel("Ranking_Android", () => { });
+    }
+
+    /// <summary>A new object under parent (or a root), with an AudioSource and the given components.</summary>
+    static GameObject Obj(string name, GameObject parent, params Type[] components)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null) go.transform.parent = parent.transform;
+        go.AddComponent<AudioSource>();
+        foreach (Type t in components) go.AddComponent(t);
+        return go;
+    }
+
+    static GameObject Page(string name, GameObject parent, params Type[] components)
+    {
+        GameObject page = Obj(name, parent, components);
+        page.active = false;
+        return page;
+    }
+
+    /// <summary>Level 0: the title pages and the menu pages under MenuManager, the store and the ad banner.</summary>
+    static void Menu()
+    {
+        Obj("MobclixViewer", null, typeof(MobclixViewer));
+        GameObject root = Obj("Menu", null);
+        MenuManager menu = root.AddComponent<MenuManager>();
+        menu.oSoundBGMusic = Obj("BGMusic", null, typeof(WelriNorMenuBGMusic)).GetComponent<WelriNorMenuBGMusic>();
+        menu.oSoundUI = Obj("UISound", null, typeof(MoGUISound)).GetComponent<MoGUISound>();
+
+        menu.oAccount = Page("Account", root, typeof(WelrinorAccount), typeof(MergeAccount));
+        menu.oMainMenu = Page("MainMenu", root, typeof(SwipeDetector), typeof(WelriNorMain));
+        menu.oGameDetail = Page("GameDetail", root);
+        menu.oStore = Page("StoreBX", root, typeof(StoreGUI));
+        menu.oResult = Page("Result", root, typeof(WELRINORResult));
+        menu.oLoading = Page("Loading", root, typeof(WELRINORLoading));
+        menu.oRanking = Page("Ranking", root);
+        menu.oHelp = Page("Help", root, typeof(WelriNorHelp));
+        menu.oOption = Page("Option", root, typeof(WelriNorOption));
+        menu.oCredits = Page("Credits", root, typeof(WelriNorCredits));
+        menu.oCongrats = Page("Congrats", root, typeof(WelriNorCongrats));
+        menu.oStory = Page("Story", root);
+        menu.oShop = Page("Shop", root, typeof(ShopGUI));
+
+        StoreManager store = Obj("Store", null, typeof(StoreManager)).GetComponent<StoreManager>();
+        store.oStoreBX = menu.oStore;
+        store.oShop = menu.oShop;
+    }
+}

@@ -1,0 +1,46 @@
+using System.Collections.Generic;
+using System.Xml;
+using UnityEngine;
+
+/// <summary>
+/// The game's text table (Resources/Messages): common messages, item names and item details by index.
+/// Nothing initialises it, so it loads its file on first use. A missing index gives an empty string.
+/// </summary>
+public class MessageLoader
+{
+	private static Dictionary<int, string> commonMessages;
+	private static Dictionary<int, string> itemNames;
+	private static Dictionary<int, string> itemMessages;
+
+	private static void LoadXml()
+	{
+		if (commonMessages != null) return;
+		commonMessages = new Dictionary<int, string>();
+		itemNames = new Dictionary<int, string>();
+		itemMessages = new Dictionary<int, string>();
+
+		TextAsset textAsset = (TextAsset)Resources.Load("Messages", typeof(TextAsset));
+		XmlDocument xmlDoc = new XmlDocument();
+		xmlDoc.LoadXml(textAsset.text);
+		foreach (XmlElement node in xmlDoc.DocumentElement.ChildNodes)
+		{
+			int id = int.Parse(node.GetAttribute("id"));
+			if (node.Name == "Common") commonMessages[id] = node.GetAttribute("Msg");
+			else if (node.Name == "Item")
+			{
+				itemNames[id] = node.GetAttribute("Name");
+				itemMessages[id] = node.GetAttribute("Msg");
+			}
+		}
+	}
+
+	private static string Get(Dictionary<int, string> table, int index)
+	{
+		string msg;
+		return table.TryGetValue(index, out msg) ? msg : string.Empty;
+	}
+
+	public static string GetCommonMessage(int index) { LoadXml(); return Get(commonMessages, index); }
+	public static string GetItemName(int index) { LoadXml(); return Get(itemNames, index); }
+	public static string GetItemMessage(int index) { LoadXml(); return Get(itemMessages, index); }
+}
