@@ -12,6 +12,7 @@ using UnityEngine;
 public class Host
 {
     int logShown, urlsShown;
+    string levelShown = "menu";
 
     /// <summary>The static fields of the game and of the add-on stand-ins as a new process has them.</summary>
     static readonly List<(FieldInfo field, object value)> freshStatics = Snapshot();
@@ -184,8 +185,14 @@ public class Host
     {
         StringBuilder sb = new StringBuilder();
         sb.AppendLine("== level " + Engine.LoadedLevel + "  t=" + Time.timeSinceLevelLoad.ToString("0.0", CultureInfo.InvariantCulture) + "s" + (Time.timeScale == 0 ? " (paused)" : ""));
+        if (Engine.LoadedLevel != levelShown)
+        {
+            sb.AppendLine("(the last frame before the level changed:)");
+            foreach (Drawn d in Engine.DrawnBeforeLoad) sb.AppendLine("  " + d);
+            levelShown = Engine.LoadedLevel;
+        }
         if (Engine.Dialog != null) sb.AppendLine("dialog: " + Engine.Dialog + "   [answer ok|cancel]");
-        foreach (Drawn d in Engine.Drawn) sb.AppendLine("  " + d);
+        foreach (Drawn d in Engine.Drawn.Where(d => !(d.kind == "label" && d.text == ""))) sb.AppendLine("  " + d);
         foreach (string url in Engine.openedUrls.Skip(urlsShown)) sb.AppendLine("url: " + url);
         urlsShown = Engine.openedUrls.Count;
         foreach (string l in Engine.log.Skip(logShown).Where(l => l != null && !l.StartsWith("warning"))) sb.AppendLine("log: " + l);

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -26,4 +27,24 @@ public static class Game
     }
 
     public static bool PageOpen(string page) { return GameObject.Find("Menu/" + page) != null; }
+
+    /// <summary>Gives the account the first Normal medal (as training does), then comes back to the main menu.</summary>
+    public static void OpenNormal(Host host)
+    {
+        int[] medals = PlayerData.GetNormalMedals();
+        medals[0] = 1;
+        PlayerData.SaveNormalMedals(medals);
+        host.Tap("Textures/MenuScene/Btn_Shop");
+        host.Tap("Textures/MenuScene/Btn_Back");
+    }
+
+    /// <summary>From the main menu: Normal tab, detail window, mission 1, to the loadout.</summary>
+    public static void OpenLoadoutOfMission1(Host host)
+    {
+        host.Tap("Textures/MenuScene/Btn_Lv_Normal");
+        host.Tap("Textures/MenuScene/Main_CrossHair");
+        host.Tap(new Vector2(72, 232));
+    }
+
+    public static bool Drawn(string text) { return Engine.Drawn.Any(d => d.text == text); }
 }

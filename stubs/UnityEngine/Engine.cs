@@ -51,8 +51,12 @@ namespace UnityEngine
             TouchScreenKeyboard.open = null;
         }
 
+        /// <summary>What the last frame of the level before drew (a loading page shows only that frame).</summary>
+        public static List<Drawn> DrawnBeforeLoad = new List<Drawn>();
+
         public static void LoadLevel(string name)
         {
+            DrawnBeforeLoad = GUI.drawn.ToList();
             foreach (GameObject g in objects.ToList()) DestroyNow(g);
             objects.Clear(); invokes.Clear(); routines.Clear();
             LoadedLevel = name;

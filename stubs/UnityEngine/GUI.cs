@@ -57,14 +57,25 @@ namespace UnityEngine
         internal static readonly List<Drawn> drawn = new List<Drawn>();
         internal static Vector2? tap;
         internal static Drawn tapTarget;
-        static readonly Stack<Vector2> offsets = new Stack<Vector2>();
+        /// <summary>Group and window origins, with the area they clip to (screen coordinates).</summary>
+        static readonly Stack<(Vector2 origin, Rect clip)> offsets = new Stack<(Vector2, Rect)>();
         static readonly List<Action> windows = new List<Action>();
 
-        static Vector2 Offset { get { return offsets.Count == 0 ? Vector2.zero : offsets.Peek(); } }
+        static Vector2 Offset { get { return offsets.Count == 0 ? Vector2.zero : offsets.Peek().origin; } }
+        static Rect Clip { get { return offsets.Count == 0 ? new Rect(0, 0, Screen.width, Screen.height) : offsets.Peek().clip; } }
+        static Rect Intersect(Rect a, Rect b)
+        {
+            float x = Math.Max(a.x, b.x), y = Math.Max(a.y, b.y);
+            return new Rect(x, y, Math.Max(0, Math.Min(a.xMax, b.xMax) - x), Math.Max(0, Math.Min(a.yMax, b.yMax) - y));
+        }
+        static void Push(Rect area) { offsets.Push((new Vector2(area.x, area.y), Intersect(Clip, area))); }
         static Rect Place(Rect r) { Vector2 o = Offset; return new Rect(r.x + o.x, r.y + o.y, r.width, r.height); }
         static string Name(Object o) { return o == null ? "" : o.name; }
+        /// <summary>Records a draw; what falls wholly outside the group's area is clipped away (null).</summary>
         internal static Drawn Record(string kind, string text, Rect rect)
         {
+            Rect visible = Intersect(Clip, rect);
+            if ((visible.width <= 0 || visible.height <= 0) && rect.width > 0 && rect.height > 0) return null;
             Drawn d = new Drawn { kind = kind, text = text ?? "", rect = rect };
             drawn.Add(d);
             return d;
@@ -90,7 +101,7 @@ namespace UnityEngine
 
         static bool Tapped(Drawn d)
         {
-            if (tap == null || !enabled) return false;
+            if (d == null || tap == null || !enabled || !Clip.Contains(tap.Value)) return false;
             bool hit = tapTarget != null ? tapTarget.text == d.text && tapTarget.rect.Equals(d.rect) : d.rect.Contains(tap.Value);
             if (hit) { tap = null; tapTarget = null; }
             return hit;
@@ -108,7 +119,7 @@ namespace UnityEngine
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
         {
             Drawn d = Record("slider", value.ToString("0.##"), Place(position));
-            if (tap != null && enabled && d.rect.Contains(tap.Value))
+            if (d != null && tap != null && enabled && d.rect.Contains(tap.Value))
             {
                 value = leftValue + (tap.Value.x - d.rect.x) / d.rect.width * (rightValue - leftValue);
                 tap = null;
@@ -117,7 +128,7 @@ namespace UnityEngine
             return value;
         }
 
-        public static void BeginGroup(Rect position) { offsets.Push(new Vector2(Place(position).x, Place(position).y)); }
+        public static void BeginGroup(Rect position) { Push(Place(position)); }
         public static void EndGroup() { if (offsets.Count > 0) offsets.Pop(); }
 
         public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style)
@@ -126,7 +137,7 @@ namespace UnityEngine
             windows.Add(() =>
             {
                 Record("window", string.IsNullOrEmpty(text) && style != null ? Name(style.normal.background) : text, placed);
-                offsets.Push(new Vector2(placed.x, placed.y));
+                Push(placed);
                 func(id);
                 offsets.Pop();
             });
