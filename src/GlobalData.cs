@@ -479,6 +479,7 @@ public class GlobalData : MonoBehaviour
 		gOptionSoundBM = volume[0];
 		gOptionSoundFX = volume[1];
 
+		gOptionVibeOnOff = PlayerData.LoadOptionVibeOnOff();
 		gOptionGraphic= PlayerData.LoadOptionGraphic();
 		gOptionAntiAliasing = PlayerData.LoadOptionAntiAliasing();
 		// Called after the saved value is loaded, so the quality setting matches the stored

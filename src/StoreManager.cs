@@ -709,7 +709,8 @@ string quarezaPublicKey =  "YOUR_BILLING_PUBLIC_KEY";
 		if(type ==ItemTypeCash){
 			PurchaseCashItem(item);isPurchased =true;	// Cash
 		}else if(type ==ItemTypeCoin){
-			PurchaseCoinItem(item);isPurchased =true;	// Coin
+			isPurchased =GlobalData.gPlayerMoney >=item.price;	// no coins, no purchase to refund
+			PurchaseCoinItem(item);	// Coin
 		}else if(type ==ItemTypeAmulet){
 			PurchaseAmulet(item);isPurchased =true;
 		}else{

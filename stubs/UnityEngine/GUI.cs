@@ -68,7 +68,7 @@ namespace UnityEngine
             float x = Math.Max(a.x, b.x), y = Math.Max(a.y, b.y);
             return new Rect(x, y, Math.Max(0, Math.Min(a.xMax, b.xMax) - x), Math.Max(0, Math.Min(a.yMax, b.yMax) - y));
         }
-        static void Push(Rect area) { offsets.Push((new Vector2(area.x, area.y), Intersect(Clip, area))); }
+        static void Push(Rect area, bool clip = true) { offsets.Push((new Vector2(area.x, area.y), clip ? Intersect(Clip, area) : Clip)); }
         static Rect Place(Rect r) { Vector2 o = Offset; return new Rect(r.x + o.x, r.y + o.y, r.width, r.height); }
         static string Name(Object o) { return o == null ? "" : o.name; }
         /// <summary>Records a draw; what falls wholly outside the group's area is clipped away (null).</summary>
@@ -137,7 +137,8 @@ namespace UnityEngine
             windows.Add(() =>
             {
                 Record("window", string.IsNullOrEmpty(text) && style != null ? Name(style.normal.background) : text, placed);
-                Push(placed);
+                // A window sized by its (placeholder) background does not clip what it holds.
+                Push(placed, false);
                 func(id);
                 offsets.Pop();
             });

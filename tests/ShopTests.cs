@@ -1,0 +1,31 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 5: the shop.</summary>
+public class ShopTests
+{
+    [Fact]
+    public void UnlockIsBoughtWithCoinsCashItemIsRefusedFreeCoinsEarnNothing()
+    {
+        Host host = Game.StartToMainMenu(Game.NewPrefsFile());
+        host.Tap("Textures/MenuScene/Btn_Shop");
+        host.Tap("Textures/BX/Img_Item_BX_Specail");
+        host.Tap("Textures/BX/Img_Item_BX_Unlock_Rank");
+        host.Tap("Textures/BX/Btn_Buy");
+        Assert.Equal(8500f, PlayerData.GetMoney());
+        Assert.True(PlayerPrefs.GetString(PlayerData.keyMedals_Normal).StartsWith("1"));
+        Assert.True(Game.Drawn(MessageLoader.GetItemMessage(38)));
+
+        host.Tap("Textures/BX/Img_Item_BX_Salvo");
+        host.Tap("Textures/BX/Btn_Buy");
+        Assert.Equal("showIAPWarning", Engine.Dialog.method);
+        host.Answer(true);
+        Assert.True(Game.Drawn(MessageLoader.GetCommonMessage(12)));
+        Assert.False(PlayerData.GetItemCrossFire());
+        host.Tap(new Vector2(240, 160));
+
+        host.Tap("Textures/BX/Img_Item_BX_GameCoin_05");
+        host.Wait(2);
+        Assert.Equal(8500f, PlayerData.GetMoney());
+    }
+}
