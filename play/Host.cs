@@ -193,6 +193,15 @@ public class Host
         }
         if (Engine.Dialog != null) sb.AppendLine("dialog: " + Engine.Dialog + "   [answer ok|cancel]");
         foreach (Drawn d in Engine.Drawn.Where(d => !(d.kind == "label" && d.text == ""))) sb.AppendLine("  " + d);
+        // The renderer's part: the enemies the gunner's camera sees, at their screen point.
+        Camera camera = Camera.main;
+        if (camera != null)
+            foreach (GameObject enemy in Engine.Objects.Where(o => o.GetComponent<EachFighterFlight>() != null || o.GetComponent<HaunebuFlight>() != null))
+            {
+                Vector3 view = camera.WorldToViewportPoint(enemy.transform.position);
+                if (view.z > 0 && view.x >= 0 && view.x <= 1 && view.y >= 0 && view.y <= 1)
+                    sb.AppendLine("  sees " + enemy.name.Replace("(Clone)", "") + " (" + (int)(view.x * UnityEngine.Screen.width) + "," + (int)((1 - view.y) * UnityEngine.Screen.height) + ") " + (int)view.z + "m");
+            }
         foreach (string url in Engine.openedUrls.Skip(urlsShown)) sb.AppendLine("url: " + url);
         urlsShown = Engine.openedUrls.Count;
         foreach (string l in Engine.log.Skip(logShown).Where(l => l != null && !l.StartsWith("warning"))) sb.AppendLine("log: " + l);

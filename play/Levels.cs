@@ -10,7 +10,7 @@ public static partial class Levels
     public static void Register()
     {
         Engine.RegisterLevel("menu", Menu);
-        Engine.RegisterLevel("MissionCreate", () => { });
+        Engine.RegisterLevel("MissionCreate", MissionLevel);
         Engine.RegisterLevel("SurvivalMode", () => { });
         Engine.RegisterLevel("TrainingMode", () => { });
         Engine.RegisterLevel("GameEnd", () => { });

@@ -117,9 +117,9 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public bool enabled = true;
-        public Material sharedMaterial = new Material();
+        public Material[] sharedMaterials = { new Material() };
+        public Material sharedMaterial { get { return sharedMaterials[0]; } set { sharedMaterials[0] = value; } }
         public Material material { get { return sharedMaterial; } set { sharedMaterial = value; } }
-        public Material[] sharedMaterials { get { return new[] { sharedMaterial }; } set { if (value.Length > 0) sharedMaterial = value[0]; } }
         public Material[] materials { get { return sharedMaterials; } set { sharedMaterials = value; } }
     }
 

@@ -97,7 +97,8 @@ namespace UnityEngine
         internal static Type FindType(string name)
         {
             if (typeCache.TryGetValue(name, out Type t)) return t;
-            t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name, false)).FirstOrDefault(x => x != null && typeof(Component).IsAssignableFrom(x));
+            t = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name, false) ?? a.GetType("UnityEngine." + name, false))
+                .FirstOrDefault(x => x != null && typeof(Component).IsAssignableFrom(x));
             typeCache[name] = t;
             return t;
         }
@@ -212,7 +213,8 @@ namespace UnityEngine
                 object result = m.Invoke(mb, null);
                 if (result is IEnumerator routine) StartCoroutine(mb, routine);
             }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+            // As in Unity, a script's exception is logged and the frame goes on.
+            catch (TargetInvocationException e) { LogException(e.InnerException); }
             finally { running = before; }
         }
 
@@ -253,10 +255,15 @@ namespace UnityEngine
 
             SimplePhysics.Step();
 
-            GUI.BeginFrame();
-            foreach (MonoBehaviour mb in LiveBehaviours())
-                if (mb.enabled && !mb.destroyed && mb.gameObject.live) Call(mb, "OnGUI");
-            GUI.EndFrame();
+            // As in Unity, a tap is an input event pass of OnGUI before the repaint pass that is recorded.
+            if (GUI.tap != null)
+            {
+                Event.current.type = EventType.MouseUp;
+                GUIPass();
+                GUI.tap = null; GUI.tapTarget = null;
+            }
+            Event.current.type = EventType.Repaint;
+            GUIPass();
             foreach (GameObject g in objects.Where(g => g.live).ToList())
             {
                 GUIText text = g.GetComponent<GUIText>();
@@ -276,6 +283,14 @@ namespace UnityEngine
                 pendingLevel = null;
                 LoadLevel(level);
             }
+        }
+
+        static void GUIPass()
+        {
+            GUI.BeginFrame();
+            foreach (MonoBehaviour mb in LiveBehaviours())
+                if (mb.enabled && !mb.destroyed && mb.gameObject.live) Call(mb, "OnGUI");
+            GUI.EndFrame();
         }
 
         /// <summary>Hook for add-ons that draw after OnGUI (the HUD sprite stand-in).</summary>
@@ -307,6 +322,11 @@ namespace UnityEngine
 
         internal static void Played(AudioClip clip) { if (clip != null) sounds.Add(clip.name); }
         public static void Log(string message) { log.Add(message); }
+        internal static void LogException(Exception e)
+        {
+            string where = e.StackTrace?.Split('\n').FirstOrDefault()?.Trim();
+            Log("exception: " + e.GetType().Name + ": " + e.Message + " " + where);
+        }
         internal static void OpenDialog(NativeDialog dialog) { Dialog = dialog; Log("dialog " + dialog); }
 
         /// <summary>Answers the open native dialog.</summary>
@@ -340,10 +360,21 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    /// <summary>Plain physics: rigidbody velocity and gravity, and trigger enters between sphere colliders.</summary>
+    /// <summary>Plain physics: rigidbody velocity and gravity, and trigger enters between spheres; a sphere's
+    /// path since the last frame counts, so a fast bullet does not pass through.</summary>
     static class SimplePhysics
     {
         static readonly HashSet<(Collider, Collider)> overlapping = new HashSet<(Collider, Collider)>();
+        static readonly Dictionary<Collider, Vector3> lastPositions = new Dictionary<Collider, Vector3>();
+
+        /// <summary>The closest the two spheres came while moving in a straight line over the frame.</summary>
+        static float ClosestApproach(Vector3 a0, Vector3 a1, Vector3 b0, Vector3 b1)
+        {
+            Vector3 start = a0 - b0, move = (a1 - b1) - start;
+            float len2 = Vector3.Dot(move, move);
+            float t = len2 < 1e-6f ? 0 : Mathf.Clamp01(-Vector3.Dot(start, move) / len2);
+            return (start + move * t).magnitude;
+        }
 
         public static void Step()
         {
@@ -357,14 +388,16 @@ namespace UnityEngine
             }
             var colliders = Engine.objects.Where(g => g.live).SelectMany(g => g.GetComponents<Collider>()).Where(c => !(c is CharacterController)).ToList();
             var now = new HashSet<(Collider, Collider)>();
+            var positions = colliders.ToDictionary(c => c, c => c.transform.position);
+            Vector3 Last(Collider c) { return lastPositions.TryGetValue(c, out Vector3 p) ? p : positions[c]; }
             for (int i = 0; i < colliders.Count; i++)
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
                     Collider a = colliders[i], b = colliders[j];
                     if (!a.isTrigger && !b.isTrigger) continue;
-                    if (a.gameObject == b.gameObject) continue;
+                    if (a.gameObject == b.gameObject || a.destroyed || b.destroyed) continue;
                     if (Physics.ignored.Contains((Math.Min(a.gameObject.layer, b.gameObject.layer), Math.Max(a.gameObject.layer, b.gameObject.layer)))) continue;
-                    if (Vector3.Distance(a.transform.position, b.transform.position) > a.Radius + b.Radius) continue;
+                    if (ClosestApproach(Last(a), positions[a], Last(b), positions[b]) > a.Radius + b.Radius) continue;
                     now.Add((a, b));
                     if (overlapping.Contains((a, b))) continue;
                     a.gameObject.SendMessage("OnTriggerEnter", b, SendMessageOptions.DontRequireReceiver);
@@ -372,6 +405,8 @@ namespace UnityEngine
                 }
             overlapping.Clear();
             overlapping.UnionWith(now);
+            lastPositions.Clear();
+            foreach (var kv in positions) lastPositions[kv.Key] = kv.Value;
         }
     }
 }

@@ -254,7 +254,7 @@ namespace UnityEngine
             MonoBehaviour before = Engine.running;
             if (c is MonoBehaviour running) Engine.running = running;
             try { result = m.Invoke(c, m.GetParameters().Length == 1 ? new[] { value } : null); }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+            catch (TargetInvocationException e) { Engine.LogException(e.InnerException); return true; }
             finally { Engine.running = before; }
             if (result is IEnumerator routine && c is MonoBehaviour mb) Engine.StartCoroutine(mb, routine);
             return true;
