@@ -90,6 +90,8 @@ public class Host
     public void Tap(string name)
     {
         Drawn d = Find(name) ?? throw new ArgumentException("nothing drawn named " + name);
+        // A texture drawn over an invisible button is that button's face.
+        if (d.kind != "button") d = Engine.Drawn.FirstOrDefault(b => b.kind == "button" && b.rect.Equals(d.rect)) ?? d;
         Tap(new Vector2(d.rect.x + d.rect.width / 2, d.rect.y + d.rect.height / 2), d);
     }
 

@@ -599,7 +599,7 @@ public class EachFighterFlight : MonoBehaviour
 						{
 								fHP = GlobalData.gHealthBF110G;
 								fSpeed = GlobalData.gSpeed_BF110G_BOSS;
-								fighterType = 9;
+								fighterType = 10;
 						}
 					}
 					

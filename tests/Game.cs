@@ -28,22 +28,23 @@ public static class Game
 
     public static bool PageOpen(string page) { return GameObject.Find("Menu/" + page) != null; }
 
-    /// <summary>Gives the account the first Normal medal (as training does), then comes back to the main menu.</summary>
-    public static void OpenNormal(Host host)
+    /// <summary>Gives the account the first Normal medal (as training does) and medals for the missions
+    /// before mission <paramref name="open"/>, then comes back to the main menu.</summary>
+    public static void OpenNormal(Host host, int open = 1)
     {
         int[] medals = PlayerData.GetNormalMedals();
-        medals[0] = 1;
+        for (int i = 0; i < open; i++) medals[i] = 1;
         PlayerData.SaveNormalMedals(medals);
         host.Tap("Textures/MenuScene/Btn_Shop");
         host.Tap("Textures/MenuScene/Btn_Back");
     }
 
-    /// <summary>From the main menu: Normal tab, detail window, mission 1, to the loadout.</summary>
-    public static void OpenLoadoutOfMission1(Host host)
+    /// <summary>From the main menu: Normal tab, detail window, mission 1 (to 4), to the loadout.</summary>
+    public static void OpenLoadoutOfMission1(Host host, int mission = 1)
     {
         host.Tap("Textures/MenuScene/Btn_Lv_Normal");
         host.Tap("Textures/MenuScene/Main_CrossHair");
-        host.Tap(new Vector2(72, 232));
+        host.Tap(new Vector2(72 + 100 * (mission - 1), 232));
     }
 
     public static bool Drawn(string text) { return Engine.Drawn.Any(d => d.text == text); }

@@ -5,12 +5,13 @@ using Xunit;
 /// <summary>Job 9: play a mission.</summary>
 public class MissionTests
 {
-    /// <summary>From a new account: Normal open, mission 1's loadout, Start, the briefing's OK.</summary>
-    public static Host StartMission1()
+    /// <summary>From a new account: Normal open up to the mission, its loadout, Start: the briefing.</summary>
+    public static Host StartMission1(int mission = 1, System.Action<Host> loadout = null)
     {
         Host host = Game.StartToMainMenu(Game.NewPrefsFile());
-        Game.OpenNormal(host);
-        Game.OpenLoadoutOfMission1(host);
+        Game.OpenNormal(host, mission);
+        Game.OpenLoadoutOfMission1(host, mission);
+        loadout?.Invoke(host);
         host.Tap("Textures/BX/Btn_Start");
         host.Frames(2);
         return host;
@@ -41,5 +42,24 @@ public class MissionTests
         host.Wait(8);
         Assert.Equal("GameEnd", Engine.LoadedLevel);
         Assert.DoesNotContain(Engine.log, l => l.StartsWith("exception"));
+    }
+
+    [Fact]
+    public void ShotDownBossCountsAsItsOwnType()
+    {
+        Host host = StartMission1();
+        host.Tap("Textures/MenuScene/Btn_Ok");
+        host.Wait(1);
+        GameObject system = GameObject.Find("GameSystem");
+        system.GetComponent<CreateMission>().CreateFighterForm(system.GetComponent<GameSystem>(),
+            new EventEntity { Type = 1, FormID = 9, Fighter = 10, Count = 1, Hour = 6, Trigger = 1, GunType = 1, AttackType = 1, Loop = true });
+        Assert.Equal(1, system.GetComponent<GameSystem>().goalBF110G_BOSS);
+        host.Frames(2);
+        GameObject boss = GameObject.Find("bf110g_boss(Clone)");
+        boss.SendMessage("ApplyDamage", 100000f);
+        host.Frames(2);
+        Assert.Equal(1, GlobalData.gBF110G_Boss);
+        Assert.Equal(0, GlobalData.gBF110G_Normal);
+        Assert.Equal(0, system.GetComponent<GameSystem>().goalBF110G_BOSS);
     }
 }

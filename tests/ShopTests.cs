@@ -13,7 +13,7 @@ public class ShopTests
         host.Tap("Textures/BX/Img_Item_BX_Unlock_Rank");
         host.Tap("Textures/BX/Btn_Buy");
         Assert.Equal(8500f, PlayerData.GetMoney());
-        Assert.True(PlayerPrefs.GetString(PlayerData.keyMedals_Normal).StartsWith("1"));
+        Assert.StartsWith("1", PlayerPrefs.GetString(PlayerData.keyMedals_Normal));
         Assert.True(Game.Drawn(MessageLoader.GetItemMessage(38)));
 
         host.Tap("Textures/BX/Img_Item_BX_Salvo");

@@ -1,0 +1,49 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 10: the gunner's controls.</summary>
+public class GunnerTests
+{
+    static readonly Vector2 boltPad = new Vector2(50, 270), switchButton = new Vector2(30, 60), tailTurret = new Vector2(240, 275);
+
+    [Fact]
+    public void StationChangesFireHeatsAndJamsTheGunAndTheBoltClearsIt()
+    {
+        Host host = MissionTests.StartMission1(4);
+        host.Tap("Textures/MenuScene/Btn_Ok");
+        Assert.Equal(4, GlobalData.gCurGunPos);
+        host.Tap(switchButton);
+        host.Tap(tailTurret);
+        Assert.Equal(8, GlobalData.gCurGunPos);
+        Assert.True(Game.Drawn("Tail"));
+
+        int ammo = GlobalData.GetBulletsLeft();
+        host.Hold(MissionTests.firePad, 12);
+        Assert.True(GlobalData.GetBulletsLeft() < ammo - 50);
+        Assert.True(GlobalData.gGunTemperature > 20);
+
+        bool jammed = false;
+        for (int i = 0; i < 30 && !jammed; i++)
+        {
+            host.Hold(MissionTests.firePad, 1);
+            if (!GlobalData.gGunAvailable)
+            {
+                jammed = true;
+                host.Hold(boltPad, 0.2f);
+                Assert.True(GlobalData.gGunAvailable);
+            }
+        }
+        Assert.True(jammed);
+    }
+
+    [Fact]
+    public void WeatherThatLocksStationsShowsTheWarning()
+    {
+        Host host = MissionTests.StartMission1(3);
+        host.Tap("Textures/MenuScene/Btn_Ok");
+        Assert.False(GlobalData.gGunPosMovable);
+        host.Tap(switchButton);
+        Assert.True(Game.Drawn(MessageLoader.GetCommonMessage(51)));
+        Assert.Equal(3, GlobalData.gCurGunPos);
+    }
+}
