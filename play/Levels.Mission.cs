@@ -44,6 +44,7 @@ public static partial class Levels
         go.transform.localPosition = Vector3.zero;
         GUITexture t = go.AddComponent<GUITexture>();
         t.pixelInset = inset;
+        t.texture = (Texture)Placeholder(typeof(Texture2D), name);
         foreach (Type c in components) go.AddComponent(c);
         Art(go);
         return go;
@@ -167,7 +168,7 @@ public static partial class Levels
         typeof(EachFighterFlight).GetField("is" + type).SetValue(flight, true);
         flight.isNormal = !boss;
         flight.isBoss = boss;
-        flight.oFighter = Obj("Model", fighter);
+        flight.oFighter = Obj("Model", fighter, typeof(Animation));
         flight.oDestroyed = Obj("Destroyed", fighter, typeof(FallingFighter), typeof(Rigidbody));
         flight.oDestroyed.GetComponent<FallingFighter>().explosion = Explosion("Explosion");
         Art(flight.oDestroyed);
@@ -271,7 +272,8 @@ public static partial class Levels
         Set(creator, "skybox", skybox);
     }
 
-    static void Set(Component c, string field, object value) { c.GetType().GetField(field).SetValue(c, value); }
+    /// <summary>An inspector field, where the script has it (the three game systems differ a little).</summary>
+    static void Set(Component c, string field, object value) { c.GetType().GetField(field)?.SetValue(c, value); }
 
     /// <summary>The game system's inspector fields (the same names on GameSystem, GameSystemSurvival and GameSystemTraining).</summary>
     static void SystemFields(Component system, UIToolkit sprites, UIToolkit fonts, GameObject player, GameObject startPos, GameObject briefing, GameObject telescope, GameObject items)
@@ -298,4 +300,6 @@ public static partial class Levels
     }
 
     static void MissionLevel() { GameLevel(typeof(GameSystem), typeof(CreateMission)); }
+    static void SurvivalLevel() { GameLevel(typeof(GameSystemSurvival), typeof(CreateSurvival)); }
+    static void TrainingLevel() { GameLevel(typeof(GameSystemTraining), typeof(CreateTraining)); }
 }

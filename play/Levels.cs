@@ -11,8 +11,8 @@ public static partial class Levels
     {
         Engine.RegisterLevel("menu", Menu);
         Engine.RegisterLevel("MissionCreate", MissionLevel);
-        Engine.RegisterLevel("SurvivalMode", () => { });
-        Engine.RegisterLevel("TrainingMode", () => { });
+        Engine.RegisterLevel("SurvivalMode", SurvivalLevel);
+        Engine.RegisterLevel("TrainingMode", TrainingLevel);
         Engine.RegisterLevel("GameEnd", () => { });
         Engine.RegisterLevel("GameEndFinal", () => { });
         Engine.RegisterLevel("Fighters", () => { });

@@ -631,7 +631,9 @@ public class GameSystemSurvival : MonoBehaviour
 		ShowingTime(curTime);
 		//---
 
-		if(bLoading && !clearGame)
+		// Once the round has ended (the bomber shot down), no next wave is loaded: OurForces clears
+		// clearGame again on every frame after the death, so gGameEnd is what tells.
+		if(bLoading && !clearGame && !GlobalData.gGameEnd)
 		{
 			// Banks this loop's elapsed time before the reload. Each reload of "SurvivalMode"
 			// restarts timeSinceLevelLoad at zero, so the total shown is gSurvivalTotalTime plus
@@ -740,6 +742,8 @@ public class GameSystemSurvival : MonoBehaviour
 			GlobalData.gTA152_Normal					= 0;
 			GlobalData.gME262E_Boss						= 0;
 			GlobalData.gME262E_Normal					= 0;
+			GlobalData.gBF110G_Boss						= 0;
+			GlobalData.gBF110G_Normal					= 0;
 			//---
 
 			GlobalData.gSurHaunebu						= 0;

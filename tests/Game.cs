@@ -48,4 +48,42 @@ public static class Game
     }
 
     public static bool Drawn(string text) { return Engine.Drawn.Any(d => d.text == text); }
+
+    /// <summary>A gunner on tilt steering: turns the gun toward the nearest fighter in sight by tilting the
+    /// device, and holds the fire pad while it is in the cross hair.</summary>
+    public static void AimAndFire(Host host, float seconds)
+    {
+        Vector2 firePad = new Vector2(420, 60);
+        for (float t = 0; t < seconds; t += 2 * Time.frameTime)
+        {
+            Camera camera = Camera.main;
+            EachFighterFlight target = null;
+            Vector3 best = Vector3.zero;
+            if (camera != null)
+                foreach (EachFighterFlight f in Engine.Objects.Select(o => o.GetComponent<EachFighterFlight>()).Where(f => f != null && f.curStatus != FlightFormStatus.waiting))
+                {
+                    Vector3 local = Quaternion.Inverse(camera.transform.rotation) * (f.transform.position - camera.transform.position);
+                    if (local.z > 0 && (target == null || Mathf.Atan2(new Vector3(local.x, local.y, 0).magnitude, local.z) < Mathf.Atan2(new Vector3(best.x, best.y, 0).magnitude, best.z)))
+                    {
+                        target = f;
+                        best = local;
+                    }
+                }
+            Vector3 tilt = new Vector3(0, 0, -1);
+            bool onTarget = false;
+            if (target != null)
+            {
+                float yaw = Mathf.Atan2(best.x, best.z) * Mathf.Rad2Deg, pitch = Mathf.Atan2(best.y, best.z) * Mathf.Rad2Deg;
+                tilt.y = -Mathf.Clamp(yaw / 20, -0.9f, 0.9f);
+                if (Mathf.Abs(tilt.y) < 0.12f) tilt.y = 0;
+                tilt.x = -Mathf.Clamp(pitch / 40, -0.5f, 0.5f);
+                onTarget = Mathf.Abs(yaw) < 10 && Mathf.Abs(pitch) < 10;
+            }
+            Input.acceleration = tilt;
+            Engine.SetTouches(onTarget ? new[] { new Touch { fingerId = 1, position = firePad, phase = TouchPhase.Stationary, tapCount = 1 } } : new Touch[0]);
+            host.Frames(2);
+        }
+        Engine.SetTouches();
+        Input.acceleration = new Vector3(0, 0, -1);
+    }
 }

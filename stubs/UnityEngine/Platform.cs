@@ -146,6 +146,12 @@ namespace UnityEngine
             if ((type == null || type == typeof(TextAsset)) && File.Exists(file))
                 return new TextAsset { name = path, text = File.ReadAllText(file) };
             if (type == null || type == typeof(TextAsset) || !typeof(Object).IsAssignableFrom(type) || type.IsAbstract) return null;
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                // A prefab by path: a blank inactive template.
+                GameObject prefab = Engine.Prefab(new GameObject(path));
+                return type == typeof(GameObject) ? prefab : prefab.GetComponent(type) ?? prefab.AddComponent(type);
+            }
             Object placeholder = (Object)Activator.CreateInstance(type);
             placeholder.name = path;
             return placeholder;
