@@ -13,9 +13,9 @@ public static partial class Levels
         Engine.RegisterLevel("MissionCreate", MissionLevel);
         Engine.RegisterLevel("SurvivalMode", SurvivalLevel);
         Engine.RegisterLevel("TrainingMode", TrainingLevel);
-        Engine.RegisterLevel("GameEnd", () => { });
-        Engine.RegisterLevel("GameEndFinal", () => { });
-        Engine.RegisterLevel("Fighters", () => { });
+        Engine.RegisterLevel("GameEnd", GameEnd);
+        Engine.RegisterLevel("GameEndFinal", GameEndFinal);
+        Engine.RegisterLevel("Fighters", Fighters);
         Engine.RegisterLevel("Ranking_Android", () => { });
     }
 
@@ -58,6 +58,12 @@ public static partial class Levels
         menu.oCongrats = Page("Congrats", root, typeof(WelriNorCongrats));
         menu.oStory = Page("Story", root);
         menu.oShop = Page("Shop", root, typeof(ShopGUI));
+
+        WELRINORResult result = menu.oResult.GetComponent<WELRINORResult>();
+        result.drawRate = 0.1f;     // a shot-down fighter revealed every 0.1 s
+        result.scoreRate = 0.02f;   // scores count up in 50 steps
+        result.styleOK.normal.background = (Texture2D)Resources.Load(WelriNorFilePath.TextureButtonOK1, typeof(Texture2D));
+        foreach (Transform page in root.transform) Art(page.gameObject);
 
         StoreManager store = Obj("Store", null, typeof(StoreManager)).GetComponent<StoreManager>();
         store.oStoreBX = menu.oStore;

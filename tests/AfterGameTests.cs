@@ -1,0 +1,123 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Jobs 15, 16, 17 and 19: the ending levels, the results, the promotion and the fighter guide.</summary>
+public class AfterGameTests
+{
+    /// <summary>The state a finished game leaves for the ending and result pages.</summary>
+    static Host AfterGame(int difficulty, int level, bool clear)
+    {
+        Host host = Game.StartToMainMenu(Game.NewPrefsFile());
+        GlobalData.gDifficulty = difficulty;
+        GlobalData.gCurPlayLevel = level;
+        GlobalData.gGameClear = clear;
+        GlobalData.gResultPage = clear ? 1 : 0;
+        GlobalData.gGameResultTotalOurForces = 3;
+        GlobalData.gSavedOurForces = 3;
+        GlobalData.gBF109G_Normal = 2;
+        GlobalData.gTotalDestroyed = 2;
+        GlobalData.gMenuNum = 4;
+        GlobalData.gMainMenuScrollIndex = difficulty > 0 ? 3 : 2;   // the rank the game was picked from
+        return host;
+    }
+
+    static void LeaveLevel(Host host)
+    {
+        for (int i = 0; i < 20 && Engine.LoadedLevel != "menu"; i++) host.Wait(1);
+        Assert.Equal("menu", Engine.LoadedLevel);
+        host.Frames(2);
+        Assert.True(Game.PageOpen("Result"));
+    }
+
+    [Fact]
+    public void EndingShowsTheStoryOrTheFallThenFadesToTheResults()
+    {
+        Host host = AfterGame(1, 3, true);
+        Engine.LoadLevel("GameEnd");
+        host.Wait(1);
+        Assert.Contains(Engine.Drawn, d => d.text.StartsWith("Normal mission 3:") && d.text.EndsWith("Every bomber came home. Command is proud of your gunnery."));
+        LeaveLevel(host);
+
+        host = AfterGame(2, 5, false);
+        Engine.LoadLevel("GameEnd");
+        host.Wait(1);
+        Assert.NotNull(GameObject.Find("Failed"));
+        Assert.DoesNotContain(Engine.Drawn, d => d.kind == "label" && d.text.Length > 0);
+        LeaveLevel(host);
+
+        host = AfterGame(2, 25, true);
+        Engine.LoadLevel("GameEndFinal");
+        host.Wait(1);
+        Assert.True(Game.Drawn(MessageLoader.GetCommonMessage(84)));
+        LeaveLevel(host);
+    }
+
+    [Fact]
+    public void ResultsPageThroughTheRecordBonusAndPayThenTheMenuRateOkPays3000()
+    {
+        Host host = AfterGame(1, 3, true);
+        GameObject.Find("Menu").SendMessage("LoadMenu", MenuManager.PageMenuResult);
+        host.Wait(3);
+        Assert.Equal("showRatePopup", Engine.Dialog.method);
+        float money = PlayerData.GetMoney();
+        host.Answer(true);
+        Assert.Contains(Engine.openedUrls, u => u.StartsWith("market://"));
+        Assert.Equal(money + 3000, PlayerData.GetMoney());
+        Assert.True(Game.Drawn("Shoot Down Record"));
+        Assert.Equal(2, Engine.Drawn.Count(d => d.text == "textureBf109Nor"));
+
+        host.Tap(WelriNorFilePath.TextureButtonOK1);
+        host.Wait(3);
+        Assert.True(Game.Drawn("Bonus Score"));
+        host.Tap(WelriNorFilePath.TextureButtonOK1);
+        host.Wait(3);
+        Assert.True(Game.Drawn("Total: "));
+        host.Tap(WelriNorFilePath.TextureButtonOK1);
+        Assert.True(Game.PageOpen("MainMenu"));
+    }
+
+    [Fact]
+    public void ClearedTrainingPromotesWithTheCloverThenTheMenu()
+    {
+        Host host = AfterGame(0, 0, true);
+        GameObject.Find("Menu").SendMessage("LoadMenu", MenuManager.PageMenuResult);
+        host.Answer(false);
+        for (int page = 0; page < 3 && !Game.PageOpen("Congrats"); page++)
+        {
+            host.Wait(4);
+            host.Tap(WelriNorFilePath.TextureButtonOK1);
+        }
+        Assert.True(Game.PageOpen("Congrats"));
+        Assert.True(Game.Drawn(MessageLoader.GetCommonMessage(63)));
+        host.Tap(new Vector2(240, 160));
+        host.Frames(2);
+        Assert.True(Game.Drawn(MessageLoader.GetItemName(17)));
+        host.Tap(new Vector2(240, 160));
+        Assert.True(Game.PageOpen("MainMenu"));
+    }
+
+    [Fact]
+    public void FighterGuideTurnsItsPagesThenReturnsToTheMainMenu()
+    {
+        Host host = Game.StartToMainMenu(Game.NewPrefsFile());
+        host.Tap("Textures/MenuScene/Btn_Lv_Normal");
+        host.Swipe(new Vector2(200, 110), new Vector2(300, 110));
+        host.Wait(1);
+        host.Tap("Textures/MenuScene/Main_CrossHair");
+        host.Tap("Textures/MissionMenu/Btn_Tutorial_Info");
+        Assert.Equal("Fighters", Engine.LoadedLevel);
+        host.Frames(2);
+        Assert.True(Game.Drawn("Medal Bonus (Mission Mode Only)"));
+        HelpFighters guide = GameObject.Find("HelpFighters").GetComponent<HelpFighters>();
+        for (int page = 1; page <= 9; page++)
+        {
+            host.Tap(new Vector2(240, 160));
+            Assert.Equal(page, guide.fighterIndex);
+        }
+        host.Tap(new Vector2(240, 160));
+        Assert.Equal("menu", Engine.LoadedLevel);
+        host.Frames(2);
+        Assert.True(Game.PageOpen("MainMenu"));
+    }
+}
