@@ -26,6 +26,17 @@ public static class Game
         return host;
     }
 
+    /// <summary>A new account's main menu, swiped to the training rank, its detail window open.</summary>
+    public static Host StartToTrainingRank()
+    {
+        Host host = StartToMainMenu(NewPrefsFile());
+        host.Tap("Textures/MenuScene/Btn_Lv_Normal");
+        host.Swipe(new Vector2(200, 110), new Vector2(300, 110));
+        host.Wait(1);
+        host.Tap("Textures/MenuScene/Main_CrossHair");
+        return host;
+    }
+
     public static bool PageOpen(string page) { return GameObject.Find("Menu/" + page) != null; }
 
     /// <summary>Gives the account the first Normal medal (as training does) and medals for the missions

@@ -60,11 +60,7 @@ public class SurvivalTrainingTests
     [Fact]
     public void TrainingPagesLessonsAndMissionSaveTheMedalAndOpenNormal()
     {
-        Host host = Game.StartToMainMenu(Game.NewPrefsFile());
-        host.Tap("Textures/MenuScene/Btn_Lv_Normal");
-        host.Swipe(new Vector2(200, 110), new Vector2(300, 110));
-        host.Wait(1);
-        host.Tap("Textures/MenuScene/Main_CrossHair");
+        Host host = Game.StartToTrainingRank();
         host.Tap("Textures/MissionMenu/Btn_Tutorial_Mission");
         host.Frames(2);
         GameSystemTraining training = GameObject.Find("GameSystem").GetComponent<GameSystemTraining>();
