@@ -36,8 +36,12 @@ public class Host
     /// <summary>Call before a test touches the game, so the fresh statics are taken first.</summary>
     public static void TakeFreshStatics() { }
 
-    /// <summary>A new run of the game, as a new process: the game's static state starts again.</summary>
-    public Host(string prefsFile, int seed, string friends = null)
+    /// <summary>The ranking server address the game names (Facebook.cs), mapped to the stand-in.</summary>
+    public const string RankingAddress = "http://203.0.113.10:8081";
+
+    /// <summary>A new run of the game, as a new process: the game's static state starts again.
+    /// rankingServer: where the ranking server stand-in listens (none: the game's address is not mapped).</summary>
+    public Host(string prefsFile, int seed, string friends = null, string rankingServer = null)
     {
         foreach (var (field, value) in freshStatics) field.SetValue(null, Copy(value));
         Engine.Reset(seed);
@@ -48,6 +52,8 @@ public class Host
             string[] p = friend.Split(':');
             FacebookAndroid.Friends.Add(new KeyValuePair<string, string>(p[0], p.Length > 1 ? p[1] : p[0]));
         }
+        WWW.AddressMap.Clear();
+        if (rankingServer != null) WWW.AddressMap[RankingAddress] = rankingServer;
         Levels.Register();
         Engine.LoadLevel("menu");
         Frames(1);

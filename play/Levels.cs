@@ -16,7 +16,7 @@ public static partial class Levels
         Engine.RegisterLevel("GameEnd", GameEnd);
         Engine.RegisterLevel("GameEndFinal", GameEndFinal);
         Engine.RegisterLevel("Fighters", Fighters);
-        Engine.RegisterLevel("Ranking_Android", () => { });
+        Engine.RegisterLevel("Ranking_Android", Ranking);
     }
 
     /// <summary>A new object under parent (or a root), with an AudioSource and the given components.</summary>
@@ -68,5 +68,14 @@ public static partial class Levels
         StoreManager store = Obj("Store", null, typeof(StoreManager)).GetComponent<StoreManager>();
         store.oStoreBX = menu.oStore;
         store.oShop = menu.oShop;
+    }
+
+    /// <summary>Ranking_Android: the friends' ranking (Facebook.cs) with its swipe detector.</summary>
+    static void Ranking()
+    {
+        GameObject ranking = Obj("Ranking", null, typeof(SwipeDetector), typeof(Facebook));
+        Facebook facebook = ranking.GetComponent<Facebook>();
+        facebook.swipeDetector = ranking.GetComponent<SwipeDetector>();
+        Art(ranking);
     }
 }

@@ -1,6 +1,7 @@
 // The host's start: `dotnet run --project play [-- options] [commands-file]`.
 // Options: --prefs FILE (where PlayerPrefs are kept, default player.prefs), --seed N (Random seed, default 1),
-// --friends id:Name,id:Name (the friends the sign-in stand-in lists).
+// --friends id:Name,id:Name (the friends the sign-in stand-in lists), --ranking-port N (where the ranking
+// server stand-in listens on 127.0.0.1; default a free port).
 using System;
 using System.IO;
 
@@ -9,15 +10,17 @@ public static class Program
     public static int Main(string[] args)
     {
         string prefs = "player.prefs", friends = null, script = null;
-        int seed = 1;
+        int seed = 1, rankingPort = 0;
         for (int i = 0; i < args.Length; i++)
         {
             if (args[i] == "--prefs") prefs = args[++i];
             else if (args[i] == "--seed") seed = int.Parse(args[++i]);
             else if (args[i] == "--friends") friends = args[++i];
+            else if (args[i] == "--ranking-port") rankingPort = int.Parse(args[++i]);
             else script = args[i];
         }
-        Host host = new Host(prefs, seed, friends);
+        using RankingServer ranking = new RankingServer(rankingPort);
+        Host host = new Host(prefs, seed, friends, ranking.Address);
         TextReader input = script != null ? new StreamReader(script) : Console.In;
         Console.WriteLine(host.Screen());
         string line;

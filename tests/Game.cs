@@ -17,9 +17,9 @@ public static class Game
     }
 
     /// <summary>Starts the game on that file and answers the one-time sign-in dialogs, up to the main menu.</summary>
-    public static Host StartToMainMenu(string prefs)
+    public static Host StartToMainMenu(string prefs, string friends = null, string rankingServer = null)
     {
-        Host host = new Host(prefs, 1);
+        Host host = new Host(prefs, 1, friends, rankingServer);
         host.Wait(10);
         while (Engine.Dialog != null) host.Answer(true);
         host.Wait(1);

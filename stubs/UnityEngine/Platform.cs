@@ -176,7 +176,15 @@ namespace UnityEngine
             catch (Exception e) { request = Task.FromException<string>(e); }
         }
 
-        public bool isDone { get { return request.IsCompleted; } }
+        /// <summary>The frames are faster than the network: a request is waited for (10 s at most) when first asked.</summary>
+        public bool isDone
+        {
+            get
+            {
+                try { request.Wait(TimeSpan.FromSeconds(10)); } catch (Exception) { }
+                return request.IsCompleted;
+            }
+        }
         public string text
         {
             get

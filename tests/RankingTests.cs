@@ -1,0 +1,37 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 18: the friends' ranking.</summary>
+public class RankingTests
+{
+    [Fact]
+    public void SignInListsTheFriendsAndTheSubmittedBestSurvivalScoreComesBack()
+    {
+        using RankingServer server = new RankingServer();
+        Host host = Game.StartToMainMenu(Game.NewPrefsFile(), "2001:Anna,2002:Ben", server.Address);
+        PlayerData.SaveSurvivalScores(new float[] { 1234, 7, 1 });
+        host.Tap("Textures/MenuScene/Btn_MenuUp");
+        host.Tap("Textures/MenuScene/Btn_Ranking");
+        Assert.Equal("Ranking_Android", Engine.LoadedLevel);
+        host.Answer(true);
+        host.Tap("Textures/MenuScene/Btn_ShowRanking");
+        Assert.True(Game.Drawn("Anna") && Game.Drawn("Ben") && Game.Drawn("Player"));
+        // The list's score column (the bar at the bottom shows the saved best all along).
+        System.Func<string, bool> listed = text => Engine.Drawn.Any(d => d.kind == "label" && d.text == text && d.rect.x == 295);
+        Assert.False(listed("1234"));
+
+        host.Tap("Textures/MenuScene/Btn_Submit");
+        host.Wait(1);
+        Drawn first = Engine.Drawn.First(d => d.text == "1");
+        Assert.Contains(Engine.Drawn, d => d.text == "Player" && d.rect.y - first.rect.y < 5);
+        Assert.True(listed("1234"));
+        Assert.Contains(Engine.Drawn, d => d.text == "7" && d.rect.x == 330);
+
+        host.Swipe(new Vector2(240, 200), new Vector2(240, 100));
+        host.Tap("Textures/MenuScene/Btn_Back");
+        Assert.Equal("menu", Engine.LoadedLevel);
+        host.Frames(2);
+        Assert.True(Game.PageOpen("MainMenu"));
+    }
+}
