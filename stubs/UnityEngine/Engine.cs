@@ -19,6 +19,8 @@ namespace UnityEngine
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<Routine> routines = new List<Routine>();
         static readonly List<MonoBehaviour> pendingAwake = new List<MonoBehaviour>();
+        /// <summary>Components of inactive objects: Awake when their object first goes live.</summary>
+        static readonly List<MonoBehaviour> sleeping = new List<MonoBehaviour>();
         static int building;
         static readonly Dictionary<string, Action> setups = new Dictionary<string, Action>();
         static readonly List<string> levelNames = new List<string>();
@@ -41,13 +43,13 @@ namespace UnityEngine
         /// <summary>Forget every object, level, input and record: a new run (the static game state is the game's).</summary>
         public static void Reset(int seed)
         {
-            objects.Clear(); destroyQueue.Clear(); invokes.Clear(); routines.Clear(); pendingAwake.Clear();
+            objects.Clear(); destroyQueue.Clear(); invokes.Clear(); routines.Clear(); pendingAwake.Clear(); sleeping.Clear();
             setups.Clear(); levelNames.Clear(); openedUrls.Clear(); log.Clear(); sounds.Clear();
             pendingLevel = null; LoadedLevel = null; Dialog = null; quit = false; building = 0;
             Time.time = 0; Time.frameCount = 0; Time.timeScale = 1; levelStart = 0;
             Random.source = new System.Random(seed);
             GUI.BeginFrame(); GUI.tap = null; GUI.tapTarget = null;
-            Input.currentTouches = new Touch[0]; Input.keysDown.Clear(); Input.axes.Clear();
+            Input.currentTouches = new Touch[0]; Input.keysDown.Clear();
             TouchScreenKeyboard.open = null;
         }
 
@@ -87,12 +89,11 @@ namespace UnityEngine
             {
                 MonoBehaviour mb = pendingAwake[0];
                 pendingAwake.RemoveAt(0);
-                if (mb.destroyed || !mb.gameObject.live) { if (!mb.destroyed) pendingAwake2.Add(mb); continue; }
-                mb.awoken = true;
+                if (mb.destroyed) continue;
+                if (!mb.gameObject.live) { sleeping.Add(mb); continue; }
                 Call(mb, "Awake");
             }
         }
-        static readonly List<MonoBehaviour> pendingAwake2 = new List<MonoBehaviour>();
 
         internal static Type FindType(string name)
         {
@@ -153,7 +154,7 @@ namespace UnityEngine
             for (Type t = from.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.Name == "awoken" || f.Name == "started" || f.IsInitOnly) continue;
+                    if (f.Name == "started" || f.IsInitOnly) continue;
                     object v = f.GetValue(from);
                     if (v is Object o && map.TryGetValue(o, out object mapped)) v = mapped;
                     else if (v is Array a && a.GetType().GetElementType() != null && typeof(Object).IsAssignableFrom(a.GetType().GetElementType()))
@@ -228,9 +229,9 @@ namespace UnityEngine
         {
             Time.frameCount++;
             Time.time += Time.deltaTime;
-            foreach (MonoBehaviour mb in pendingAwake2.ToList())
-                if (mb.destroyed) pendingAwake2.Remove(mb);
-                else if (mb.gameObject.live) { pendingAwake2.Remove(mb); mb.awoken = true; Call(mb, "Awake"); }
+            foreach (MonoBehaviour mb in sleeping.ToList())
+                if (mb.destroyed) sleeping.Remove(mb);
+                else if (mb.gameObject.live) { sleeping.Remove(mb); Call(mb, "Awake"); }
 
             foreach (MonoBehaviour mb in LiveBehaviours())
                 if (!mb.started && mb.enabled && !mb.destroyed) { mb.started = true; Call(mb, "Start"); }
@@ -349,7 +350,6 @@ namespace UnityEngine
             TouchScreenKeyboard.open.done = true;
             return true;
         }
-        public static void SetAxis(string axis, float value) { Input.axes[axis] = value; }
         public static IReadOnlyList<Drawn> Drawn { get { return GUI.drawn; } }
         public static IEnumerable<GameObject> Objects { get { return objects.Where(g => g.live); } }
     }

@@ -58,13 +58,13 @@ namespace UnityEngine
         internal static Touch[] currentTouches = new Touch[0];
         internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         public static Vector3 acceleration = new Vector3(0, 0, -1);
-        internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
         public static Touch[] touches { get { return currentTouches; } }
         public static int touchCount { get { return currentTouches.Length; } }
         public static int accelerationEventCount { get { return 1; } }
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
         public static bool GetKey(KeyCode key) { return keysDown.Contains(key); }
-        public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float v) ? v : 0; }
+        /// <summary>No joystick or mouse axes on the device.</summary>
+        public static float GetAxis(string axisName) { return 0; }
     }
 
     public enum TouchScreenKeyboardType { Default, NamePhonePad }
