@@ -14,7 +14,8 @@ public class Joystick : MonoBehaviour
 
     public virtual void Update()
     {
-        if (disabled || guiTexture == null) return;
+        // A pad whose texture is switched off (the bolt pad while the bolt slides back) takes no touch.
+        if (disabled || guiTexture == null || !guiTexture.enabled) { fingerId = -1; tapCount = 0; position = Vector2.zero; return; }
         Rect r = guiTexture.ScreenRect;
         bool down = false;
         foreach (Touch t in Input.touches)
