@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml;
-using UnityEngine;
 
 /// <summary>
 /// The game's text table (Resources/Messages): common messages, item names and item details by index.
@@ -19,10 +18,7 @@ public class MessageLoader
 		itemNames = new Dictionary<int, string>();
 		itemMessages = new Dictionary<int, string>();
 
-		TextAsset textAsset = (TextAsset)Resources.Load("Messages", typeof(TextAsset));
-		XmlDocument xmlDoc = new XmlDocument();
-		xmlDoc.LoadXml(textAsset.text);
-		foreach (XmlElement node in xmlDoc.DocumentElement.ChildNodes)
+		foreach (XmlElement node in XmlTextAsset.Entries("Messages"))
 		{
 			int id = int.Parse(node.GetAttribute("id"));
 			if (node.Name == "Common") commonMessages[id] = node.GetAttribute("Msg");

@@ -14,10 +14,7 @@ public class MissionLoader : MonoBehaviour
 	public void LoadXml(string name)
 	{
 		missions.Clear();
-		TextAsset textAsset = (TextAsset)Resources.Load(name, typeof(TextAsset));
-		XmlDocument xmlDoc = new XmlDocument();
-		xmlDoc.LoadXml(textAsset.text);
-		foreach (XmlElement node in xmlDoc.DocumentElement.ChildNodes)
+		foreach (XmlElement node in XmlTextAsset.Entries(name))
 		{
 			MissionEntity mission = new MissionEntity();
 			mission.BasicScore = GetInt(node, "BasicScore");

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Xml;
-using UnityEngine;
 
 /// <summary>
 /// One story message; a backslash in Msg marks a line break.
@@ -30,10 +29,7 @@ public class StoryMsgLoader
 	public void LoadXml(string name)
 	{
 		levels.Clear();
-		TextAsset textAsset = (TextAsset)Resources.Load(name, typeof(TextAsset));
-		XmlDocument xmlDoc = new XmlDocument();
-		xmlDoc.LoadXml(textAsset.text);
-		foreach (XmlElement node in xmlDoc.DocumentElement.ChildNodes)
+		foreach (XmlElement node in XmlTextAsset.Entries(name))
 		{
 			int level = int.Parse(node.GetAttribute("Level"));
 			StoryLevelEntity entity;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Globalization;
 using System.Xml;
-using UnityEngine;
 
 /// <summary>
 /// One text of a training page: its TextAnchor name, its rect on the 480x320 layout and the text
@@ -34,11 +33,8 @@ public class TranningUILoader
 
 	public void LoadXml(string name)
 	{
-		TextAsset textAsset = (TextAsset)Resources.Load(name, typeof(TextAsset));
-		XmlDocument xmlDoc = new XmlDocument();
-		xmlDoc.LoadXml(textAsset.text);
 		List<List<TrainingMessageEntity>> pages = new List<List<TrainingMessageEntity>>();
-		foreach (XmlElement node in xmlDoc.DocumentElement.ChildNodes)
+		foreach (XmlElement node in XmlTextAsset.Entries(name))
 		{
 			int step = int.Parse(node.GetAttribute("Step"));
 			while (pages.Count <= step) pages.Add(new List<TrainingMessageEntity>());
