@@ -62,13 +62,29 @@ public static partial class Levels
         WELRINORResult result = menu.oResult.GetComponent<WELRINORResult>();
         result.drawRate = 0.1f;     // a shot-down fighter revealed every 0.1 s
         result.scoreRate = 0.02f;   // scores count up in 50 steps
-        result.styleOK.normal.background = (Texture2D)Resources.Load(WelriNorFilePath.TextureButtonOK1, typeof(Texture2D));
+        result.styleOK.normal.background = Texture(WelriNorFilePath.TextureButtonOK1);
+        // The shot-down fighters' art: LoadResult counts the kills with it before the page's Start loads it again.
+        result.textureHaunebu = Texture(WelriNorFilePath.TextureResultHaunebu);
+        result.textureBf109Boss = Texture(WelriNorFilePath.TextureResultBF109_B);
+        result.textureBf109Nor = Texture(WelriNorFilePath.TextureResultBF109_N);
+        result.textureFw190dBoss = Texture(WelriNorFilePath.TextureResultFW190_B);
+        result.textureFw190dNor = Texture(WelriNorFilePath.TextureResultFW190_N);
+        result.textureTa152Boss = Texture(WelriNorFilePath.TextureResultTA152_B);
+        result.textureTa152Nor = Texture(WelriNorFilePath.TextureResultTA152_N);
+        result.textureMe262eBoss = Texture(WelriNorFilePath.TextureResultME262_B);
+        result.textureMe262eNor = Texture(WelriNorFilePath.TextureResultME262_N);
+        result.textureBf110GNor = Texture(WelriNorFilePath.TextureResultME262_N);
+        result.textureBf110GBoss = Texture(WelriNorFilePath.TextureResultME262_N);
         foreach (Transform page in root.transform) Art(page.gameObject);
+        // The textures the page sets from the game's state stay unset.
+        result.curMedal = result.textureCurRank = result.textureDifficulty = null;
 
         StoreManager store = Obj("Store", null, typeof(StoreManager)).GetComponent<StoreManager>();
         store.oStoreBX = menu.oStore;
         store.oShop = menu.oShop;
     }
+
+    static Texture2D Texture(string path) { return (Texture2D)Resources.Load(path, typeof(Texture2D)); }
 
     /// <summary>Ranking_Android: the friends' ranking (Facebook.cs) with its swipe detector.</summary>
     static void Ranking()

@@ -65,7 +65,9 @@ public class AfterGameTests
         Assert.Contains(Engine.openedUrls, u => u.StartsWith("market://"));
         Assert.Equal(money + 3000, PlayerData.GetMoney());
         Assert.True(Game.Drawn("Shoot Down Record"));
-        Assert.Equal(2, Engine.Drawn.Count(d => d.text == "textureBf109Nor"));
+        Assert.Equal(2, Engine.Drawn.Count(d => d.text == WelriNorFilePath.TextureResultBF109_N));
+        int total = Engine.Drawn.ToList().FindIndex(d => d.text == "total : ");
+        Assert.Equal((2 * GlobalData.gScoreBf109Nor).ToString(), Engine.Drawn[total + 1].text);
 
         host.Tap(WelriNorFilePath.TextureButtonOK1);
         host.Wait(3);

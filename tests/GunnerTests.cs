@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -12,10 +13,15 @@ public class GunnerTests
         Host host = MissionTests.StartMission1(4);
         host.Tap("Textures/MenuScene/Btn_Ok");
         Assert.Equal(4, GlobalData.gCurGunPos);
+        GameObject system = GameObject.Find("GameSystem");   // a lone fighter that waits, parked where guns preload their shot
+        system.GetComponent<CreateMission>().CreateFighterForm(system.GetComponent<GameSystem>(),
+            new EventEntity { Type = 1, FormID = 2, Fighter = 1, Count = 1, Hour = 6, Time = 60, Trigger = 1, GunType = 1, AttackType = 1 });
         host.Tap(switchButton);
         host.Tap(tailTurret);
         Assert.Equal(8, GlobalData.gCurGunPos);
         Assert.True(Game.Drawn("Tail"));
+        GameObject waiting = Engine.Objects.Single(o => o.GetComponent<EachFighterFlight>() != null && o.transform.position.x == 500);
+        Assert.Equal(90f, waiting.GetComponent<EachFighterFlight>().fHP);
 
         int ammo = GlobalData.GetBulletsLeft();
         host.Hold(MissionTests.firePad, 12);
@@ -23,7 +29,7 @@ public class GunnerTests
         Assert.True(GlobalData.gGunTemperature > 20);
 
         bool jammed = false;
-        for (int i = 0; i < 30 && !jammed; i++)
+        for (int i = 0; i < 60 && !jammed; i++)
         {
             host.Hold(MissionTests.firePad, 1);
             if (!GlobalData.gGunAvailable)

@@ -33,6 +33,7 @@ public class MissionTests
 
         host.Wait(5);
         Assert.Equal(2, Engine.Objects.Count(o => o.GetComponent<EachFighterFlight>() != null));
+        Assert.Equal(0, GlobalData.gTotalDestroyed);
         host.Hold(firePad, 20);
         Assert.Equal(2, GlobalData.gBF109G_Normal);
         Assert.True(GlobalData.gGameClear);

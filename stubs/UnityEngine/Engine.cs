@@ -51,6 +51,7 @@ namespace UnityEngine
             GUI.BeginFrame(); GUI.tap = null; GUI.tapTarget = null;
             Input.currentTouches = new Touch[0]; Input.keysDown.Clear();
             TouchScreenKeyboard.open = null;
+            Resources.loaded.Clear();
         }
 
         /// <summary>What the last frame of the level before drew (a loading page shows only that frame).</summary>
@@ -386,7 +387,9 @@ namespace UnityEngine
                 if (rb.useGravity) rb.velocity = rb.velocity + Physics.gravity * dt;
                 g.transform.position = g.transform.position + rb.velocity * dt;
             }
-            var colliders = Engine.objects.Where(g => g.live).SelectMany(g => g.GetComponents<Collider>()).Where(c => !(c is CharacterController)).ToList();
+            // As in Unity, what was passed to Destroy this frame takes no part.
+            var colliders = Engine.objects.Where(g => g.live && !Engine.destroyQueue.Contains(g)).SelectMany(g => g.GetComponents<Collider>())
+                .Where(c => !(c is CharacterController) && !Engine.destroyQueue.Contains(c)).ToList();
             var now = new HashSet<(Collider, Collider)>();
             var positions = colliders.ToDictionary(c => c, c => c.transform.position);
             Vector3 Last(Collider c) { return lastPositions.TryGetValue(c, out Vector3 p) ? p : positions[c]; }

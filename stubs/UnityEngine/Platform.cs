@@ -139,6 +139,9 @@ namespace UnityEngine
         /// <summary>The folder holding the text assets (Resources/ beside the program).</summary>
         public static string Folder = Path.Combine(AppContext.BaseDirectory, "Resources");
 
+        /// <summary>The art already loaded: one asset path is one object, as in Unity.</summary>
+        internal static readonly Dictionary<(string, Type), Object> loaded = new Dictionary<(string, Type), Object>();
+
         public static Object Load(string path) { return Load(path, null); }
         public static Object Load(string path, Type type)
         {
@@ -152,9 +155,10 @@ namespace UnityEngine
                 GameObject prefab = Engine.Prefab(new GameObject(path));
                 return type == typeof(GameObject) ? prefab : prefab.GetComponent(type) ?? prefab.AddComponent(type);
             }
+            if (loaded.TryGetValue((path, type), out Object asset)) return asset;
             Object placeholder = (Object)Activator.CreateInstance(type);
             placeholder.name = path;
-            return placeholder;
+            return loaded[(path, type)] = placeholder;
         }
     }
 
