@@ -290,11 +290,14 @@ public static partial class Levels
     static GameObject Haunebu()
     {
         GameObject haunebu = Obj("Haunebu", null, typeof(HaunebuFlight), typeof(HaunebuLauncher));
+        haunebu.AddComponent<Rigidbody>().useGravity = false;   // HaunebuFlight flies it by its velocity
         SphereCollider hit = haunebu.AddComponent<SphereCollider>();
         hit.radius = 15;
         HaunebuFlight flight = haunebu.GetComponent<HaunebuFlight>();
         flight.oExplosion = Explosion("HaunebuExplosion").transform;
         flight.smoke = Explosion("HaunebuSmoke").transform;
+        HaunebuLauncher guns = haunebu.GetComponent<HaunebuLauncher>();
+        for (int i = 0; i < guns.muzzleFlash.Length; i++) guns.muzzleFlash[i] = Flash("MuzzleFlash" + i, haunebu);
         Art(haunebu);
         return Engine.Prefab(haunebu);
     }

@@ -19,6 +19,7 @@ public class AfterGameTests
         GlobalData.gTotalDestroyed = 2;
         GlobalData.gMenuNum = 4;
         GlobalData.gMainMenuScrollIndex = difficulty > 0 ? 3 : 2;   // the rank the game was picked from
+        GlobalData.gDetailOpen = true;                              // in the detail window
         return host;
     }
 
@@ -57,7 +58,7 @@ public class AfterGameTests
     public void ResultsPageThroughTheRecordBonusAndPayThenTheMenuRateOkPays3000()
     {
         Host host = AfterGame(1, 3, true);
-        GameObject.Find("Menu").SendMessage("LoadMenu", MenuManager.PageMenuResult);
+        Engine.LoadLevel("menu");   // as the ending hands back to level 0
         host.Wait(3);
         Assert.Equal("showRatePopup", Engine.Dialog.method);
         float money = PlayerData.GetMoney();
@@ -77,6 +78,7 @@ public class AfterGameTests
         Assert.True(Game.Drawn("Total: "));
         host.Tap(WelriNorFilePath.TextureButtonOK1);
         Assert.True(Game.PageOpen("MainMenu"));
+        Assert.DoesNotContain(Engine.log, l => l.StartsWith("exception"));
     }
 
     [Fact]

@@ -63,4 +63,17 @@ public class MissionTests
         Assert.Equal(0, GlobalData.gBF110G_Normal);
         Assert.Equal(0, system.GetComponent<GameSystem>().goalBF110G_BOSS);
     }
+
+    [Fact]
+    public void HaunebuFliesWithItsMuzzleFlashes()
+    {
+        Host host = StartMission1();
+        host.Tap("Textures/MenuScene/Btn_Ok");
+        GameObject system = GameObject.Find("GameSystem");
+        system.GetComponent<CreateMission>().CreateHaunebu(system.GetComponent<GameSystem>(),
+            new EventEntity { Type = 3, FormID = 8, Time = 1, Hour = -1, Angle = -1, Trigger = 1 });
+        host.Wait(2);
+        Assert.NotNull(GameObject.Find("Haunebu(Clone)"));
+        Assert.DoesNotContain(Engine.log, l => l.StartsWith("exception"));
+    }
 }

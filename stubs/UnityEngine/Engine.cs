@@ -290,8 +290,8 @@ namespace UnityEngine
         static void GUIPass()
         {
             GUI.BeginFrame();
-            foreach (MonoBehaviour mb in LiveBehaviours())
-                if (mb.enabled && !mb.destroyed && mb.gameObject.live) Call(mb, "OnGUI");
+            foreach (MonoBehaviour mb in LiveBehaviours())   // Start comes before a behaviour's other per-frame calls
+                if (mb.started && mb.enabled && !mb.destroyed && mb.gameObject.live) Call(mb, "OnGUI");
             GUI.EndFrame();
         }
 
