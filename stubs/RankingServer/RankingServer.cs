@@ -1,8 +1,9 @@
 // Stand-in for the game's ranking server (SetScore.asp, GetRanking.asp): a small HTTP server on 127.0.0.1
-// that keeps the submitted scores in memory and answers the ranking query from them, best score first.
+// that keeps the submitted scores in a file and answers the ranking query from them, best score first.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
@@ -11,22 +12,22 @@ using System.Threading.Tasks;
 
 public class RankingServer : IDisposable
 {
-    class Entry { public int rank, kill; public float score; }
+    class Entry { public int rank { get; set; } public int kill { get; set; } public float score { get; set; } }
 
     readonly HttpListener listener = new HttpListener();
     readonly Dictionary<string, Entry> entries = new Dictionary<string, Entry>();
+    readonly string file;
     public readonly string Address;
 
-    /// <summary>Listens on 127.0.0.1 at the port (0: a free one).</summary>
-    public RankingServer(int port = 0)
+    /// <summary>Listens on a free port of 127.0.0.1; the table is kept in the file, read from it at start.</summary>
+    public RankingServer(string file)
     {
-        if (port == 0)
-        {
-            var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-        }
+        this.file = file;
+        if (File.Exists(file)) entries = JsonSerializer.Deserialize<Dictionary<string, Entry>>(File.ReadAllText(file));
+        var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
         Address = "http://127.0.0.1:" + port;
         listener.Prefixes.Add(Address + "/");
         listener.Start();
@@ -62,6 +63,7 @@ public class RankingServer : IDisposable
                     score = float.Parse(query["Score"] ?? "0", CultureInfo.InvariantCulture),
                     kill = (int)float.Parse(query["Kills"] ?? "0", CultureInfo.InvariantCulture)
                 };
+                File.WriteAllText(file, JsonSerializer.Serialize(entries));
                 return "1";
             }
             if (path.EndsWith("/GetRanking.asp", StringComparison.OrdinalIgnoreCase))
