@@ -150,6 +150,9 @@ public class Host
     {
         string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         string rest = line.Substring(w[0].Length).Trim();
+        // A native dialog takes the input until it is answered.
+        if (Engine.Dialog != null && (w[0] == "tap" || w[0] == "hold" || w[0] == "swipe" || w[0] == "key"))
+            return "a dialog is open: answer it\n" + Screen();
         try
         {
             switch (w[0])
@@ -199,7 +202,7 @@ public class Host
             foreach (Drawn d in Engine.DrawnBeforeLoad) sb.AppendLine("  " + d);
             levelShown = Engine.LoadedLevel;
         }
-        if (Engine.Dialog != null) sb.AppendLine("dialog: " + Engine.Dialog + "   [answer ok|cancel]");
+        if (Engine.Dialog != null) sb.AppendLine("dialog: " + Engine.Dialog + (Engine.Dialog.HasCancel ? "   [answer ok|cancel]" : "   [answer ok]"));
         foreach (Drawn d in Engine.Drawn.Where(d => !(d.kind == "label" && d.text == ""))) sb.AppendLine("  " + d);
         // The renderer's part: the enemies the gunner's camera sees, at their screen point.
         Camera camera = Camera.main;

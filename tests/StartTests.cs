@@ -5,11 +5,14 @@ using Xunit;
 public class StartTests
 {
     [Fact]
-    public void FirstStartSignsInAndCreatesTheAccountSecondStartKeepsIt()
+    public void FirstStartSignsInThroughItsDialogsAndCreatesTheAccountSecondStartKeepsIt()
     {
         string prefs = Game.NewPrefsFile();
         Host host = new Host(prefs, 1);
         host.Wait(10);
+        Assert.Equal("showMessage", Engine.Dialog.method);
+        Assert.StartsWith("this dialog has no cancel button", host.Run("answer cancel"));
+        Assert.StartsWith("a dialog is open: answer it", host.Run("tap 240 160"));
         Assert.Equal("showMessage", Engine.Dialog.method);
         while (Engine.Dialog != null) host.Answer(true);
         host.Wait(1);

@@ -335,6 +335,7 @@ namespace UnityEngine
         public static void AnswerDialog(bool ok)
         {
             NativeDialog d = Dialog;
+            if (d != null && !ok && !d.HasCancel) throw new ArgumentException("this dialog has no cancel button");
             Dialog = null;
             d?.Answer(ok);
         }

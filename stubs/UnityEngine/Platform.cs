@@ -231,6 +231,9 @@ namespace UnityEngine
 
         public override string ToString() { return method + "(" + string.Join(", ", args.Select(a => "\"" + a + "\"")) + ")"; }
 
+        /// <summary>A message opened with an empty cancel label has no cancel button.</summary>
+        public bool HasCancel { get { return !(method == "showMessage" && args.Length > 3 && string.IsNullOrEmpty(args[3]?.ToString())); } }
+
         /// <summary>The callback the activity sends: onDialogOk/onDialogCancel(tag) for showMessage and showIAPWarning,
         /// onDialogOk("notice") when the notice closes, onPopupOk/onPopupCancel for showRatePopup,
         /// onWarningOK for the rank warning; a quit dialog's ok ends the program.</summary>
