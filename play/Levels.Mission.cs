@@ -222,6 +222,7 @@ public static partial class Levels
         HudTexture("HaunebuHealthBar", gui, new Rect(140, 290, 200, 10));
         HudTexture("HaunebuHealthBar_Red", gui, new Rect(140, 290, 200, 10));
         GameObject jammingText = HudText("GunJammingText", gui, 0.5f, 0.3f);
+        jammingText.GetComponent<GUIText>().text = "Gun jammed! Tap the bolt.";
         GameObject available = HudTexture("GunAvailable", gui, new Rect(20, 100, 40, 40));
         GunJammingTexture jamming = HudTexture("GunJamming", gui, new Rect(20, 100, 40, 40), typeof(GunJammingTexture)).GetComponent<GunJammingTexture>();
         jamming.uiGunAvailable = available.guiTexture;

@@ -35,6 +35,7 @@ public class GunnerTests
             if (!GlobalData.gGunAvailable)
             {
                 jammed = true;
+                Assert.Contains(Engine.Drawn, d => d.kind == "guitext" && d.text == "Gun jammed! Tap the bolt.");
                 host.Hold(boltPad, 0.2f);
                 Assert.True(GlobalData.gGunAvailable);
             }

@@ -5,7 +5,7 @@ using Xunit;
 public class OptionTests
 {
     [Fact]
-    public void TogglesAndSliderAreSavedOnBackAndReadAtTheNextStart()
+    public void TogglesAndDraggedSliderAreSavedOnBackAndReadAtTheNextStart()
     {
         string prefs = Game.NewPrefsFile();
         Host host = Game.StartToMainMenu(prefs);
@@ -16,7 +16,7 @@ public class OptionTests
         host.Tap(new Vector2(100, 155));   // graphics off
         host.Tap(new Vector2(100, 225));   // tilt off: touch pad
         host.Tap(new Vector2(320, 270));   // vibration off
-        host.Tap(new Vector2(120, 270));   // tilt speed slider
+        host.Swipe(new Vector2(70, 270), new Vector2(118, 270));   // drag the tilt speed slider
         Assert.Equal(0, GlobalData.gOptionSoundBM);
         host.Tap("Textures/MenuScene/Btn_Back");
         Assert.True(Game.PageOpen("MainMenu"));
@@ -27,6 +27,6 @@ public class OptionTests
         Assert.Equal(0, GlobalData.gOptionGraphic);
         Assert.Equal(0, GlobalData.gOptionTiltOnOff);
         Assert.Equal(0, GlobalData.gOptionVibeOnOff);
-        Assert.Equal(25f + (120f - 60f) / 64f * 200f, GlobalData.gRotationSpeed.x, 1);
+        Assert.Equal(25f + (118f - 60f) / 64f * 200f, GlobalData.gRotationSpeed.x, 1);
     }
 }

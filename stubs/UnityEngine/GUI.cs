@@ -119,9 +119,13 @@ namespace UnityEngine
         public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
         {
             Drawn d = Record("slider", value.ToString("0.##"), Place(position));
-            if (d != null && tap != null && enabled && d.rect.Contains(tap.Value))
+            // The thumb follows a tap, or a finger that moves (dragging) inside the slider.
+            Vector2? finger = tap;
+            foreach (Touch t in Input.touches)
+                if (finger == null && t.phase == TouchPhase.Moved) finger = new Vector2(t.position.x, Screen.height - t.position.y);
+            if (d != null && finger != null && enabled && d.rect.Contains(finger.Value))
             {
-                value = leftValue + (tap.Value.x - d.rect.x) / d.rect.width * (rightValue - leftValue);
+                value = leftValue + (finger.Value.x - d.rect.x) / d.rect.width * (rightValue - leftValue);
                 tap = null;
                 d.text = value.ToString("0.##");
             }
