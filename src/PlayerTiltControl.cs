@@ -122,10 +122,6 @@ public class PlayerTiltControl : MonoBehaviour
             transform.eulerAngles = tempEnEu;
         }
 
-        // Replaces the inspector value with the global setting. Both tilt and pad input scale by
-        // it.
-        rotationSpeed = GlobalData.gRotationSpeed;
-
         textureControl = (Texture2D)Resources.Load(WelriNorFilePath.TextureSceneTouch, typeof(Texture2D));
         textureControlGlow = (Texture2D)Resources.Load(WelriNorFilePath.TextureSceneTouchGlow, typeof(Texture2D));
 
@@ -235,6 +231,10 @@ public class PlayerTiltControl : MonoBehaviour
 
     public void Update()
     {
+        // Replaces the inspector value with the global setting on every frame, so a change made in
+        // the pause window takes effect at once. Both tilt and pad input scale by it.
+        rotationSpeed = GlobalData.gRotationSpeed;
+
         //  if pause don't run this (30May2011)
         if (Time.timeScale >= 1)
         {

@@ -632,9 +632,8 @@ public class ShopGUI : MonoBehaviour
 			if(Input.GetKeyDown(KeyCode.Escape))
 			{
 				Debug.Log("On Escape");
-				// On Android the Escape key returns pending coin money, clears per-run item flags
-				// and leaves to the menu.
-				ReturnMoney();
+				// On Android the Escape key does what the Back button does: shop purchases are kept,
+				// per-run item flags are cleared and the shop leaves to the menu.
 				ResetItem();
 				if(GlobalData.gDifficulty < 4)
 					transform.SendMessageUpwards("LoadMenu", 1);							

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -5,7 +6,7 @@ using Xunit;
 public class PauseTests
 {
     [Fact]
-    public void PauseStopsTimeSavesTheControlOptionsAndQuitGoesBackToTheMenu()
+    public void PauseStopsTimeAppliesAndSavesTheControlOptionsAndQuitGoesBackToTheMenu()
     {
         Host host = MissionTests.StartMission1();
         host.Tap("Textures/MenuScene/Btn_Ok");
@@ -25,6 +26,8 @@ public class PauseTests
         host.Tap("Textures/UIGameScene/Btn_Resume");
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(187.5f, PlayerData.LoadOptionTilt().x, 1);
+        host.Frames(1);   // the gun turns at the new speed at once
+        Assert.Equal(187.5f, Engine.Objects.Select(o => o.GetComponent<PlayerTiltControl>()).First(c => c != null).rotationSpeed.x, 1);
 
         host.Tap("Textures/UIGameScene/Btn_Pause");
         host.Tap("Textures/UIGameScene/Btn_Quit");

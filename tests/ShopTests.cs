@@ -5,7 +5,7 @@ using Xunit;
 public class ShopTests
 {
     [Fact]
-    public void UnlockIsBoughtWithCoinsCashItemIsRefusedFreeCoinsEarnNothing()
+    public void UnlockIsBoughtWithCoinsCashItemIsRefusedFreeCoinsEarnNothingBackKeepsThePurchase()
     {
         Host host = Game.StartToMainMenu(Game.NewPrefsFile());
         host.Tap("Textures/MenuScene/Btn_Shop");
@@ -26,6 +26,10 @@ public class ShopTests
 
         host.Tap("Textures/BX/Img_Item_BX_GameCoin_05");
         host.Wait(2);
+        Assert.Equal(8500f, PlayerData.GetMoney());
+
+        host.Key(KeyCode.Escape);   // Android's back: out of the shop, the unlock still paid for
+        Assert.True(Game.PageOpen("MainMenu"));
         Assert.Equal(8500f, PlayerData.GetMoney());
     }
 }
