@@ -719,6 +719,9 @@ public class WelriNorMain : MonoBehaviour {
 		Debug.Log( "select difficult: " + diff + ", levle: " + level );
 		GlobalData.gDifficulty = diff;
 		GlobalData.gCurPlayLevel = level;
+		// Survival's rank, 1 to 12: four survival levels (1, 3, 5, 7) for each difficulty 4 to 6.
+		if(diff >= 4)
+			GlobalData.gCurrentPlayRanks = (diff - 4) * 4 + (level + 1) / 2;
 		
 		transform.SendMessageUpwards("PlaySoundBolt");
 		if(diff > 0)

@@ -43,6 +43,20 @@ public class SurvivalTrainingTests
     }
 
     [Fact]
+    public void SurvivalOfTheSecondNormalPagePlaysAsRankTwo()
+    {
+        Host host = Game.StartToMainMenu(Game.NewPrefsFile());
+        Game.OpenNormal(host, 13);
+        host.Tap("Textures/MenuScene/Btn_Lv_Normal");
+        host.Swipe(new Vector2(300, 110), new Vector2(200, 110));
+        host.Wait(1);
+        host.Tap("Textures/MenuScene/Main_CrossHair");
+        host.Tap(new Vector2(372, 292));   // survival
+        Assert.Equal(3, GlobalData.gCurPlayLevel);
+        Assert.Equal(2, GlobalData.gCurrentPlayRanks);   // what the run saves for the ranking
+    }
+
+    [Fact]
     public void SecondSurvivalRunStartsFromNoKills()
     {
         Host host = Game.StartToMainMenu(Game.NewPrefsFile());
