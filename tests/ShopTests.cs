@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -31,5 +32,18 @@ public class ShopTests
         host.Key(KeyCode.Escape);   // Android's back: out of the shop, the unlock still paid for
         Assert.True(Game.PageOpen("MainMenu"));
         Assert.Equal(8500f, PlayerData.GetMoney());
+    }
+
+    [Fact]
+    public void PaidCoinPackAddsTheCoinsItsNameSays()
+    {
+        Host host = Game.StartToMainMenu(Game.NewPrefsFile());
+        IABAndroid.AnswerPaidForTest(true);
+        host.Tap("Textures/MenuScene/Btn_Shop");
+        host.Tap("Textures/BX/Img_Item_BX_GameCoin_04");
+        int named = int.Parse(Engine.Drawn.First(d => d.text.EndsWith(" coins")).text.Split(' ')[0]);
+        host.Tap("Textures/BX/Btn_Buy");
+        host.Answer(true);
+        Assert.Equal(10000f + named, PlayerData.GetMoney());
     }
 }
