@@ -33,9 +33,6 @@ public class Host
 
     static object Copy(object value) { return value is Array a ? a.Clone() : value; }
 
-    /// <summary>Call before a test touches the game, so the fresh statics are taken first.</summary>
-    public static void TakeFreshStatics() { }
-
     /// <summary>The ranking server address the game names (Facebook.cs), mapped to the stand-in.</summary>
     public const string RankingAddress = "http://203.0.113.10:8081";
 

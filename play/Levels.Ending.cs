@@ -41,7 +41,6 @@ public static partial class Levels
     /// <summary>Fighters: the guide's page script and the fighter models it shows.</summary>
     static void Fighters()
     {
-        FadingCamera();
         HelpFighters guide = Obj("HelpFighters", null, typeof(HelpFighters)).GetComponent<HelpFighters>();
         foreach (string model in new[] { "oBF109Normal", "oBF109Boss", "oFW190Normal", "oFW190Boss", "oTA152Normal", "oTA152Boss", "oME262ENormal", "oME262EBoss", "oBF110G" })
             Set(guide, model, Obj(model.Substring(1), null));

@@ -7,11 +7,6 @@ using UnityEngine;
 /// </summary>
 public static class FighterFormBuilder
 {
-	// The game systems' per-type goals, in fighter-code order.
-	private static readonly string[] goalNames = {
-		"goalBF109G_NORMAL", "goalBF109G_BOSS", "goalFW190D_NORMAL", "goalFW190D_BOSS", "goalTA152_NORMAL",
-		"goalTA152_BOSS", "goalME262E_NORAML", "goalME262E_BOSS", "goalBF110G_NORMAL", "goalBF110G_BOSS" };
-
 	/// <summary>
 	/// prefabs in fighter-code order: bf109, bf109_boss, fw190d, fw190d_boss, ta152, ta152_boss,
 	/// me262, me262_boss, bf110g, bf110g_boss.
@@ -68,22 +63,32 @@ public static class FighterFormBuilder
 	}
 
 	/// <summary>
-	/// 목표수 증가 on GameSystem, GameSystemSurvival or GameSystemTraining (the same fields in each):
-	/// every fighter counts for totalGoal; looping ones also for their type's goal, as
-	/// GetDestroyedFighter lowers them; a final target turns the final mode on.
+	/// 목표수 증가, on the game system's own fields: every fighter counts for totalGoal; a looping one
+	/// also for its type's goal (the goals in fighter-code order), as GetDestroyedFighter lowers it;
+	/// a final target turns the final mode on.
 	/// </summary>
-	public static void RaiseGoals(MonoBehaviour gameSystem, EventEntity @event)
+	public static void RaiseGoals(EventEntity @event, ref int totalGoal, ref bool isFinalMode,
+		ref int bf109, ref int bf109Boss, ref int fw190d, ref int fw190dBoss, ref int ta152, ref int ta152Boss,
+		ref int me262, ref int me262Boss, ref int bf110g, ref int bf110gBoss)
 	{
-		AddToGoal(gameSystem, "totalGoal", @event.Count);
+		totalGoal += @event.Count;
 		if (@event.Loop)
-			AddToGoal(gameSystem, goalNames[@event.Fighter - 1], @event.Count);
+		{
+			switch (@event.Fighter)
+			{
+				case 1: bf109 += @event.Count; break;
+				case 2: bf109Boss += @event.Count; break;
+				case 3: fw190d += @event.Count; break;
+				case 4: fw190dBoss += @event.Count; break;
+				case 5: ta152 += @event.Count; break;
+				case 6: ta152Boss += @event.Count; break;
+				case 7: me262 += @event.Count; break;
+				case 8: me262Boss += @event.Count; break;
+				case 9: bf110g += @event.Count; break;
+				case 10: bf110gBoss += @event.Count; break;
+			}
+		}
 		if (@event.Final)
-			gameSystem.GetType().GetField("isFinalMode").SetValue(gameSystem, true);
-	}
-
-	private static void AddToGoal(MonoBehaviour gameSystem, string goal, int count)
-	{
-		System.Reflection.FieldInfo field = gameSystem.GetType().GetField(goal);
-		field.SetValue(gameSystem, (int)field.GetValue(gameSystem) + count);
+			isFinalMode = true;
 	}
 }

@@ -3,7 +3,7 @@ using System.Xml;
 
 /// <summary>
 /// The game's text table (Resources/Messages): common messages, item names and item details by index.
-/// Nothing initialises it, so it loads its file on first use. A missing index gives an empty string.
+/// Nothing initialises it, so it loads its file on first use.
 /// </summary>
 public class MessageLoader
 {
@@ -30,13 +30,7 @@ public class MessageLoader
 		}
 	}
 
-	private static string Get(Dictionary<int, string> table, int index)
-	{
-		string msg;
-		return table.TryGetValue(index, out msg) ? msg : string.Empty;
-	}
-
-	public static string GetCommonMessage(int index) { LoadXml(); return Get(commonMessages, index); }
-	public static string GetItemName(int index) { LoadXml(); return Get(itemNames, index); }
-	public static string GetItemMessage(int index) { LoadXml(); return Get(itemMessages, index); }
+	public static string GetCommonMessage(int index) { LoadXml(); return commonMessages[index]; }
+	public static string GetItemName(int index) { LoadXml(); return itemNames[index]; }
+	public static string GetItemMessage(int index) { LoadXml(); return itemMessages[index]; }
 }

@@ -11,11 +11,10 @@ public class StoryMessageEntity
 
 /// <summary>
 /// The messages of one level, in file order: [0] intro, [1] every bomber saved, [2] some lost,
-/// [3] only the player's bomber left. Level -1 holds the opening text.
+/// [3] only the player's bomber left. Level -1 (in the Normal file) holds the opening text.
 /// </summary>
 public class StoryLevelEntity
 {
-	public int Level;
 	public List<StoryMessageEntity> Messages = new List<StoryMessageEntity>();
 }
 
@@ -36,7 +35,6 @@ public class StoryMsgLoader
 			if (!levels.TryGetValue(level, out entity))
 			{
 				entity = new StoryLevelEntity();
-				entity.Level = level;
 				levels[level] = entity;
 			}
 			StoryMessageEntity message = new StoryMessageEntity();

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 15, 16, 17 and 19: the ending levels, the results, the promotion and the fighter guide.</summary>
+/// <summary>The ending levels, the results, the promotion and the fighter guide.</summary>
 public class AfterGameTests
 {
     /// <summary>The state a finished game leaves for the ending and result pages.</summary>

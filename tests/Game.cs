@@ -12,7 +12,6 @@ public static class Game
 {
     public static string NewPrefsFile()
     {
-        Host.TakeFreshStatics();
         return Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N") + ".prefs");
     }
 

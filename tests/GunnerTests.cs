@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 10: the gunner's controls.</summary>
+/// <summary>The gunner's controls.</summary>
 public class GunnerTests
 {
     static readonly Vector2 boltPad = new Vector2(50, 270), switchButton = new Vector2(30, 60), tailTurret = new Vector2(240, 275);

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7 and 8: help and credits.</summary>
+/// <summary>Help and credits.</summary>
 public class HelpCreditsTests
 {
     [Fact]

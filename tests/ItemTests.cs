@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 11: items in play.</summary>
+/// <summary>Items in play.</summary>
 public class ItemTests
 {
     static void Buy(Host host, Vector2 category, Vector2 item)

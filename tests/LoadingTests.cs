@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 4: the loading page.</summary>
+/// <summary>The loading page.</summary>
 public class LoadingTests
 {
     [Theory]

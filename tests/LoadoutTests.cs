@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 3: the loadout before a mission.</summary>
+/// <summary>The loadout before a mission.</summary>
 public class LoadoutTests
 {
     static readonly Vector2 ammoCategory = new Vector2(176, 58), api99 = new Vector2(240, 132), api108 = new Vector2(304, 132);

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 2: the main menu.</summary>
+/// <summary>The main menu.</summary>
 public class MainMenuTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 9: play a mission.</summary>
+/// <summary>Play a mission.</summary>
 public class MissionTests
 {
     /// <summary>From a new account: Normal open up to the mission, its loadout, Start: the briefing.</summary>

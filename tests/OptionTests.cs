@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 6: the options.</summary>
+/// <summary>The options.</summary>
 public class OptionTests
 {
     [Fact]

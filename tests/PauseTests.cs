@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12: the pause window.</summary>
+/// <summary>The pause window.</summary>
 public class PauseTests
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 18: the friends' ranking.</summary>
+/// <summary>The friends' ranking.</summary>
 public class RankingTests
 {
     /// <summary>From the main menu to the friends' list of the ranking level.</summary>

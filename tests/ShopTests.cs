@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 5: the shop.</summary>
+/// <summary>The shop.</summary>
 public class ShopTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 1: start the game.</summary>
+/// <summary>Start the game.</summary>
 public class StartTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 13 and 14: survival and training.</summary>
+/// <summary>Survival and training.</summary>
 public class SurvivalTrainingTests
 {
     static readonly Vector2 windowCentre = new Vector2(240, 160);
@@ -78,7 +78,9 @@ public class SurvivalTrainingTests
         host.Tap("Textures/MissionMenu/Btn_Tutorial_Mission");
         host.Frames(2);
         GameSystemTraining training = GameObject.Find("GameSystem").GetComponent<GameSystemTraining>();
-        Assert.True(Game.Drawn(new TranningUILoaderReader().FirstMessage(0)));
+        TranningUILoader texts = new TranningUILoader();
+        texts.LoadXml("TranningUI");
+        Assert.True(Game.Drawn(texts.GetStep(0).Messages[0].Msg.Replace("\\", "\n")));
         for (int page = 1; page <= 4; page++)
         {
             host.Tap(windowCentre);
@@ -104,16 +106,5 @@ public class SurvivalTrainingTests
         Assert.True(PlayerData.GetMoney() > 10000);
         host.Wait(1);
         Assert.True(Game.PageOpen("Result"));
-    }
-
-    /// <summary>The first text of a training page, as the TranningUI data holds it.</summary>
-    class TranningUILoaderReader
-    {
-        public string FirstMessage(int page)
-        {
-            TranningUILoader loader = new TranningUILoader();
-            loader.LoadXml("TranningUI");
-            return loader.GetStep(page).Messages[0].Msg.Replace("\\", "\n");
-        }
     }
 }

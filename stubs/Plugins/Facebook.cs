@@ -19,7 +19,6 @@ public class FacebookAndroid
         session = true;
         FacebookAndroidManager.authDidSucceedEvent?.Invoke();
     }
-    public static void logout() { session = false; }
 
     static Hashtable Person(string id, string name) { return new Hashtable { ["id"] = id, ["name"] = name, ["picture"] = "" }; }
 

@@ -20,8 +20,7 @@ public class UIToolkit : MonoBehaviour
 
 public struct UIEdgeOffsets
 {
-    public int top, left, bottom, right;
-    public UIEdgeOffsets(int offset) { top = left = bottom = right = offset; }
+    public UIEdgeOffsets(int offset) { }
 }
 
 public class UISprite

@@ -71,15 +71,14 @@ namespace UnityEngine
         public float volume = 1, minDistance = 1, maxDistance = 500, time;
         public AudioRolloffMode rolloffMode;
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; Engine.Played(clip); }
+        public void Play() { isPlaying = true; }
         public void Stop() { isPlaying = false; }
-        public void PlayOneShot(AudioClip shot) { Engine.Played(shot); }
+        public void PlayOneShot(AudioClip shot) { }
     }
 
     public class Animation : Behaviour
     {
-        public string playing;
-        public bool Play(string animation) { playing = animation; return true; }
+        public bool Play(string animation) { return true; }
     }
 
     public class Texture : Object

@@ -34,7 +34,6 @@ namespace UnityEngine
         public static readonly List<string> openedUrls = new List<string>();
         public static readonly List<string> log = new List<string>();
         public static NativeDialog Dialog { get; private set; }
-        public static readonly List<string> sounds = new List<string>();
 
         /// <summary>Levels in build order: index 0 first.</summary>
         public static void RegisterLevel(string name, Action setup) { setups[name] = setup; levelNames.Add(name); }
@@ -44,7 +43,7 @@ namespace UnityEngine
         public static void Reset(int seed)
         {
             objects.Clear(); destroyQueue.Clear(); invokes.Clear(); routines.Clear(); pendingAwake.Clear(); sleeping.Clear();
-            setups.Clear(); levelNames.Clear(); openedUrls.Clear(); log.Clear(); sounds.Clear();
+            setups.Clear(); levelNames.Clear(); openedUrls.Clear(); log.Clear();
             pendingLevel = null; LoadedLevel = null; Dialog = null; quit = false; building = 0;
             Time.time = 0; Time.frameCount = 0; Time.timeScale = 1; levelStart = 0;
             Random.source = new System.Random(seed);
@@ -234,8 +233,7 @@ namespace UnityEngine
                 if (mb.destroyed) sleeping.Remove(mb);
                 else if (mb.gameObject.live) { sleeping.Remove(mb); Call(mb, "Awake"); }
 
-            foreach (MonoBehaviour mb in LiveBehaviours())
-                if (!mb.started && mb.enabled && !mb.destroyed) { mb.started = true; Call(mb, "Start"); }
+            StartNew();
             foreach (MonoBehaviour mb in LiveBehaviours())
                 if (mb.started && mb.enabled && !mb.destroyed && mb.gameObject.live) Call(mb, "Update");
 
@@ -264,6 +262,7 @@ namespace UnityEngine
                 GUIPass();
                 GUI.tap = null; GUI.tapTarget = null;
             }
+            StartNew();   // what this frame switched on starts before it is drawn
             Event.current.type = EventType.Repaint;
             GUIPass();
             foreach (GameObject g in objects.Where(g => g.live).ToList())
@@ -285,6 +284,12 @@ namespace UnityEngine
                 pendingLevel = null;
                 LoadLevel(level);
             }
+        }
+
+        static void StartNew()
+        {
+            foreach (MonoBehaviour mb in LiveBehaviours())
+                if (!mb.started && mb.enabled && !mb.destroyed) { mb.started = true; Call(mb, "Start"); }
         }
 
         static void GUIPass()
@@ -322,7 +327,6 @@ namespace UnityEngine
             else o.destroyed = true;
         }
 
-        internal static void Played(AudioClip clip) { if (clip != null) sounds.Add(clip.name); }
         public static void Log(string message) { log.Add(message); }
         internal static void LogException(Exception e)
         {

@@ -30,7 +30,7 @@ namespace UnityEngine
         public bool wordWrap;
     }
 
-    public enum EventType { MouseDown, MouseUp, Repaint, Layout }
+    public enum EventType { MouseUp, Repaint }
 
     public class Event
     {

@@ -48,7 +48,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public int layer;
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -141,7 +140,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-        public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
         public Transform transform { get { return gameObject.transform; } }
 
         public Component GetComponent(Type type) { return gameObject.GetComponent(type); }

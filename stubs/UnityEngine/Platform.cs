@@ -23,7 +23,6 @@ namespace UnityEngine
         public static void LoadLevel(int index) { Engine.pendingLevel = Engine.LevelName(index); }
         public static void LoadLevel(string name) { Engine.pendingLevel = name; }
         public static void OpenURL(string url) { Engine.openedUrls.Add(url); Engine.Log("open URL " + url); }
-        public static void Quit() { Engine.quit = true; }
     }
 
     public class Screen
@@ -42,7 +41,7 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
     }
 
-    public enum KeyCode { None, Escape }
+    public enum KeyCode { Escape }
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
     public struct Touch
@@ -67,7 +66,7 @@ namespace UnityEngine
         public static float GetAxis(string axisName) { return 0; }
     }
 
-    public enum TouchScreenKeyboardType { Default, NamePhonePad }
+    public enum TouchScreenKeyboardType { NamePhonePad }
 
     public class TouchScreenKeyboard
     {
@@ -122,7 +121,6 @@ namespace UnityEngine
 
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { Values.Remove(key); Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
         public static float GetFloat(string key) { return GetFloat(key, 0); }

@@ -1,10 +1,9 @@
 // Stand-in for UnityScript.Lang.Array (runtime of UnityScript-converted code): a growable list.
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
 {
-    public class Array : IEnumerable
+    public class Array
     {
         readonly List<object> items = new List<object>();
         public int length { get { return items.Count; } }
@@ -21,6 +20,5 @@ namespace UnityScript.Lang
             items.RemoveAt(items.Count - 1);
             return last;
         }
-        public IEnumerator GetEnumerator() { return items.GetEnumerator(); }
     }
 }
