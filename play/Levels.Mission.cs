@@ -219,8 +219,8 @@ public static partial class Levels
         Obj("WarningWindow", gui, typeof(InGameWarningMsg));
         GameObject telescope = HudTexture("Item_Telescope", gui, new Rect(200, 250, 80, 30));
         GameObject briefing = HudText("AutoBriefingText", gui, 0.5f, 0.75f, typeof(HideBriefing));
-        HudTexture("HaunebuHealthBar", gui, new Rect(140, 290, 200, 10));
-        HudTexture("HaunebuHealthBar_Red", gui, new Rect(140, 290, 200, 10));
+        HudTexture("HaunebuHealthBar", gui, new Rect(140, 290, 200, 10)).guiTexture.enabled = false;
+        HudTexture("HaunebuHealthBar_Red", gui, new Rect(140, 290, 200, 10)).guiTexture.enabled = false;
         GameObject jammingText = HudText("GunJammingText", gui, 0.5f, 0.3f);
         jammingText.GetComponent<GUIText>().text = "Gun jammed! Tap the bolt.";
         GameObject available = HudTexture("GunAvailable", gui, new Rect(20, 100, 40, 40));
