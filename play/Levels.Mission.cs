@@ -161,7 +161,7 @@ public static partial class Levels
     /// <summary>A fighter: its model, the wreck that falls when it is shot down, its guns and a hit sphere.</summary>
     static GameObject Fighter(string name, string type, bool boss)
     {
-        GameObject fighter = Obj(name, null, typeof(EachFighterFlight));
+        GameObject fighter = Obj(name, null, typeof(EachFighterFlight), typeof(DrawArrowForEachFighters));
         SphereCollider hit = fighter.AddComponent<SphereCollider>();
         hit.radius = 3;
         EachFighterFlight flight = fighter.GetComponent<EachFighterFlight>();
@@ -229,7 +229,6 @@ public static partial class Levels
         jamming.uiGunJamming = jammingText.GetComponent<GUIText>();
         HudTexture("GunTemperature", gui, new Rect(0, 0, 480, 320), typeof(GunTemperatureUpdate));
         HudTexture("CrossHair", gui, new Rect(215, 135, 50, 50), typeof(CrossHair));
-        HudTexture("Arrows", gui, new Rect(0, 0, 0, 0), typeof(DrawArrowForEachFighters));
         GameObject hp = HudTexture("HPBar", gui, new Rect(10, 300, 100, 10));
         OurForces ourForces = player.GetComponent<OurForces>();
         ourForces.oHealthBarImg = hp.guiTexture;
@@ -290,7 +289,7 @@ public static partial class Levels
 
     static GameObject Haunebu()
     {
-        GameObject haunebu = Obj("Haunebu", null, typeof(HaunebuFlight), typeof(HaunebuLauncher));
+        GameObject haunebu = Obj("Haunebu", null, typeof(HaunebuFlight), typeof(HaunebuLauncher), typeof(DrawArrowForEachFighters));
         haunebu.AddComponent<Rigidbody>().useGravity = false;   // HaunebuFlight flies it by its velocity
         SphereCollider hit = haunebu.AddComponent<SphereCollider>();
         hit.radius = 15;

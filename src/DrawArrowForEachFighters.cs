@@ -138,10 +138,10 @@ public virtual void Update () {
 	viewPos = curCamera.WorldToViewportPoint(transform.position);
 	bool isBack = (viewPos.z <0 );
 	
-	// For a point behind the camera, z is negative and the viewport x and y come out mirrored;
-	// multiplying by the sign flips them back, so the arrow points the right way and z becomes a
+	// For a point behind the camera, z is negative and the viewport x and y come out mirrored
+	// about the centre; mirroring them back makes the arrow point the right way, and z becomes a
 	// positive distance.
-	viewPos *= Mathf.Sign(viewPos.z);
+	if(isBack) viewPos = new Vector3(1 - viewPos.x, 1 - viewPos.y, -viewPos.z);
 	
 	// rotAngle is the knob value in eighths of a turn, clockwise from up: 0 is top, 0.25 right,
 	// 0.5 bottom, 0.75 left. Points exactly on an edge keep the previous angle.

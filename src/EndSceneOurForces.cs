@@ -8,20 +8,20 @@ public class EndSceneOurForces : MonoBehaviour {
 
 	public void Start () {
 
+		// The emitter begins disabled whether or not explosions run.
+		oExplosion.enabled = false;
+
 		// Explosions run only when health is below 40% of perfect health. For example, with a
 		// perfect health of 100, a health of 39 triggers them and 40 does not.
 		if (GlobalData.gPlayerHealth < GlobalData.gPlayerPerfectHealth * 0.4f) {
 			StartCoroutine(ExplosionEffect());
 		}
-
-		// This runs right after the coroutine starts, so the emitter begins disabled whether or
-		// not explosions run.
-		oExplosion.enabled = false;
 	}
 	
 	public IEnumerator ExplosionEffect () {
-		// The loop draws one coin per frame. Each hit raises gEndingSceneTotal and rerolls the
-		// smoke, so from a starting value of 0 the loop stops after two hits.
+		// The loop draws one coin per frame: a hit shows the explosion, a miss hides it. Each hit
+		// raises gEndingSceneTotal and rerolls the smoke, so from a starting value of 0 the loop
+		// stops after two hits.
 		while(GlobalData.gEndingSceneTotal <= 1)
 		{
 			// The integer Random.Range excludes its upper bound, so this yields only 0 or 1.
@@ -29,7 +29,7 @@ public class EndSceneOurForces : MonoBehaviour {
 			if (randomExplosion == 0)
 				oExplosion.enabled = false;
 			else if (randomExplosion == 1) {
-				oExplosion.enabled = false;
+				oExplosion.enabled = true;
 				GlobalData.gEndingSceneTotal++;
 				PropellerSmokeEffect();
 			}

@@ -434,6 +434,10 @@ public class Facebook : MonoBehaviour {
 		idList.Clear();
 		
 		Hashtable obj = (Hashtable)MiniJSON.jsonDecode(www.text);
+		if(obj == null) {
+			inProcess = false;
+			yield break;
+		}
 		foreach(Hashtable rankInfo in obj["data"] as IEnumerable) {
 			Debug.Log("rankInfo : " + rankInfo["id"] + ", " + rankInfo["kill"]+ ", " + rankInfo["score"]);
 			Hashtable friend = members[rankInfo["id"].ToString()] as Hashtable;

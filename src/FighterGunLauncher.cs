@@ -122,7 +122,7 @@ public class FighterGunLauncher : MonoBehaviour {
 				// The left round adds our force's forward speed; the right round uses bullet speed
 				// alone.
 				vel = (vel.normalized * speed) + GlobalData.gOurForceSpeed*Vector3.forward;
-				o.SendMessage("SetVelocity" , leftLauncher.TransformDirection (vel) );
+				o.SendMessage("SetVelocity" , vel );
 			}
 			
 			//fire gun right

@@ -536,7 +536,7 @@ public class HaunebuFlight : MonoBehaviour
 		}
 		// Health 5400 with stat rate 1 at the highest tier becomes 5400 * 1.4 = 7560.
 		fHealth	=	(((fHealth	*	GlobalData.gFighterStatRate))	*	difficultyHPRate);
-		haunebuSpeed	=	(((haunebuSpeed	*	GlobalData.gFighterStatRate))	*	difficultySpeedRate);
+		speed	=	(((speed	*	GlobalData.gFighterStatRate))	*	difficultySpeedRate);
 		gunDamage	*=	difficultyDamageRate;
 	}
 	

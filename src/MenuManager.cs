@@ -353,8 +353,8 @@ public class MenuManager : MonoBehaviour
     public virtual void StartMenu()
     {
         isStarted = true;
-        GlobalData.gAppStarted = true;
         LoadMenu( GlobalData.gMenuNum );
+        GlobalData.gAppStarted = true;
     }
 
     public virtual void PlaySoundBolt()

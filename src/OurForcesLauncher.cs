@@ -180,6 +180,8 @@ public class OurForcesLauncher : MonoBehaviour
             StartCoroutine(InsBullets(oTailTurret));
 		}
 		
+        m_LastFrameShot = Time.frameCount;
+        enabled = true;
 
 		bDoneFire = false;
 	}

@@ -49,19 +49,19 @@ public class OurForcesUpDown : MonoBehaviour
     {
         if (goingUp)
         {
-            float updateY = transform.position.y + speed;
-            transform.position = new Vector3(transform.position.x, updateY, transform.position.z);
+            float updateY = transform.localPosition.y + speed;
+            transform.localPosition = new Vector3(transform.localPosition.x, updateY, transform.localPosition.z);
 
-            if (transform.position.y >= randomUp)
+            if (transform.localPosition.y >= randomUp)
                 goingUp = false;
 
         }
         else
         {
-            float updateY = transform.position.y - speed;
-            transform.position = new Vector3(transform.position.x, updateY, transform.position.z);
+            float updateY = transform.localPosition.y - speed;
+            transform.localPosition = new Vector3(transform.localPosition.x, updateY, transform.localPosition.z);
 
-            if (transform.position.y <= randomDown)
+            if (transform.localPosition.y <= randomDown)
                 goingUp = true;
         }
     }

@@ -1305,11 +1305,14 @@ public class PlayerData : MonoBehaviour
 		{
 			array = extremeScores;
 		}
+		// Training is one level, and a difficulty outside 1 to 3 has no table: both give level 0.
+		if (array == null)
+		{
+			return 0;
+		}
 		int num = 0;
 		// The loop scans slots 0 to limitedScores-2 and returns the first one without a positive
 		// score; with 26 slots, a full run of 25 cleared levels returns 24, never the last slot.
-		// For difficulty 0 with a positive training score, array stays null, so indexing it here
-		// throws a NullReferenceException.
 		while (num < limitedScores - 1)
 		{
 			if (!(array[num] > 0f))

@@ -279,10 +279,10 @@ public class PlayerTiltControl : MonoBehaviour
                 position.y = angle1;
 
                 // Dead zone on the side-to-side axis. For example, with y = 0.55 and minimum 0.1,
-                // x = -(0.45/0.9) = -0.5. Below the minimum, x stays 0.
+                // x = -(0.45/0.9) = -0.5, and y = -0.55 gives 0.5. Below the minimum, x stays 0.
                 if (Mathf.Abs(acceleration.y) >= tiltXAxisMinimum)
                 {
-                    position.x = -((acceleration.y - tiltXAxisMinimum) / (1 - tiltXAxisMinimum));
+                    position.x = -((acceleration.y - Mathf.Sign(acceleration.y) * tiltXAxisMinimum) / (1 - tiltXAxisMinimum));
                 }
 
 
@@ -565,7 +565,7 @@ public class PlayerTiltControl : MonoBehaviour
             }
 
             //  Glow Button Tilt
-            if ((GlobalData.gNoticeTilt) && (oTouchPad.active == iTrue))
+            if ((GlobalData.gNoticeTilt) && oTouchPad && (oTouchPad.active == iTrue))
             {
                 // Bright for the first half of each second and dark for the second half, so the
                 // button blinks once per second.

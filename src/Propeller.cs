@@ -19,10 +19,8 @@ public class Propeller : MonoBehaviour
         if (oFluffySmoke)
         {
             oFluffySmoke.enabled = false;
-            // damagedSpeed is only initialised when a smoke emitter is set. Without one it starts
-            // at 0.
-            damagedSpeed = rotateSpeed;
         }
+        damagedSpeed = rotateSpeed;
     }
 
     public void Update()
@@ -43,7 +41,7 @@ public class Propeller : MonoBehaviour
         // iTest makes the smoke switch on only once, on the first damaged frame.
         if (iTest < 1)
         {
-            oFluffySmoke.enabled = true;
+            if (oFluffySmoke) oFluffySmoke.enabled = true;
             iTest++;
         }
         //  rotate to zero
@@ -53,8 +51,11 @@ public class Propeller : MonoBehaviour
             damagedSpeed = 0;
 
             //  wind round
-            oFluffySmoke.minEnergy = 0;
-            oFluffySmoke.maxEnergy = 0;
+            if (oFluffySmoke)
+            {
+                oFluffySmoke.minEnergy = 0;
+                oFluffySmoke.maxEnergy = 0;
+            }
 
         }
         transform.RotateAround(transform.position, Vector3.forward, Time.deltaTime * damagedSpeed);

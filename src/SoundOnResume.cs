@@ -37,9 +37,7 @@ public class SoundOnResume : MonoBehaviour {
 		}
 		
 		if(bBigDamage) {
-			// bBigDamage becomes whether the small-damage clip loaded. soundSmallDamage is still
-			// unset at this point.
-			bBigDamage =  (AudioClip) Resources.Load(WelriNorFilePath.Sound_Fx_B17_Small_damage, typeof(AudioClip)) != null;
+			soundSmallDamage =  (AudioClip) Resources.Load(WelriNorFilePath.Sound_Fx_B17_Small_damage, typeof(AudioClip));
 			soundPlayOneShot = soundSmallDamage ;
 			PlaySound();
 		}	

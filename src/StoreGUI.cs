@@ -566,10 +566,11 @@ public class StoreGUI : MonoBehaviour {
 			SetItemListPinupgirl();
 		}
 		else {
-			// An unknown slot index keeps the previous item list in place and skips selection, but
-			// curSlotIndex is still set to it below.
+			// An unknown slot index (an empty slot) keeps the previous item list, selection and
+			// slot in place.
 			Debug.LogError("indexError, " + index);
 			isSelectItem	= false;
+			return;
 		}
 		
 		// Cleared before the loop so that a list holding none of the slot's items shows no owned

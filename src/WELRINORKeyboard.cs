@@ -132,9 +132,9 @@ public class WELRINORKeyboard : MonoBehaviour
 		{
 			taken = true;
 			
-			normal = PlayerData.GetExtremeScores();
+			normal = PlayerData.GetNormalScores();
 			hard = PlayerData.GetHardScores();
-			extreme = PlayerData.GetNormalScores();
+			extreme = PlayerData.GetExtremeScores();
 			
 			difficulty = PlayerData.GetLastGameDifficulty();
 			int level = PlayerData.GetLastGameLevel(difficulty);

@@ -191,9 +191,9 @@ public class WELRINORLoginDelete : MonoBehaviour
 			{
 				transform.SendMessageUpwards("PlaySoundFire");
 			}
-			// OK deletes the selected account in both modes, the warning included, and then clears
-			// the selection so another pick is needed.
-			account[selectedIndex].DeleteAccount();
+			// OK deletes the selected account (the English-only warning only closes), and then
+			// clears the selection so another pick is needed.
+			if (!warningEnglishOnly) account[selectedIndex].DeleteAccount();
 			bDeleteWindowOpen = false;
 			warningEnglishOnly = false;
 			selectedIndex = -1;

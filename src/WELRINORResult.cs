@@ -595,7 +595,7 @@ public class WELRINORResult : MonoBehaviour
 			}
 			else if ( bf110gBoss > 0 )
 			{
-				fighters[a] = textureBf109Boss;
+				fighters[a] = textureBf110GBoss;
 				bf110gBoss --;
 			}
 			else

@@ -187,7 +187,10 @@ public class WelrinorAccount : MonoBehaviour
         fontHelveticaWhite.alignment = fontAlignment;
 
         if (GUI.Button(rectButton, string.Empty, buttonEmpty))
-            ClosePopupWindow();
+        {
+            PlayerData.LoadPlayerAccount();
+            StartGame();
+        }
     }
 
     //start

@@ -695,8 +695,8 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		if(!PlayerPrefs.HasKey(playerID)) { Debug.LogError("there are no players saved at all. create your id first."); return null; }
 		if(GetPlayerName(idIndex)==string.Empty) { Debug.LogError("no player["+idIndex+"]"); return null; }
 				
-		// The bullet key suffix is written out here and in GetBullets rather than kept as a field.
-		// DeletePlayer does not remove this key.
+		// The bullet key suffix is written out here, in GetBullets and in DeletePlayer rather than
+		// kept as a field.
 		var bulletsKey = idIndex.ToString() + "_PlayerBullets";
 		var getBulletsCount = PlayerPrefsX.GetIntArray( bulletsKey, 0, limitedBullets);		
 		// bulletsIndex must be smaller than the stored length, which is limitedBullets (2) when
@@ -761,6 +761,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		
 		var loadSurvivalScoreKey = idIndex.ToString() + keySurvivalScores;
 		PlayerPrefs.DeleteKey(loadSurvivalScoreKey);
+		PlayerPrefs.DeleteKey(idIndex.ToString() + "_PlayerBullets");
 		
 		//501 a - 2048-48 PURCHASE -------------------------------------------------------------		
 		var unlockBulletsKey = idIndex.ToString() + keyUnlockBullets;
@@ -953,11 +954,9 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		
 		if(difficulty==0) {
 			curScores = getTrainingScoreList;
-			// If every training level has a score this loop does not return. Control then falls
-			// through to the scan below with the training array, which has only 8 entries, so
-			// index 8 throws. Difficulty 0 therefore needs a zero score somewhere in the 8
-			// training levels.
+			// If every training level has a score, the last training level is the last one played.
 			for(int i=0; i<limitedTraining; i++) { if(curScores[i]<=0) { return i; } }
+			return limitedTraining-1;
 		}
 		else if(difficulty==1) { curScores = getNormalScoreList; }
 		else if(difficulty==2) { curScores = getHardScoreList; }

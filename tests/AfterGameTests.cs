@@ -35,9 +35,12 @@ public class AfterGameTests
     public void EndingShowsTheStoryOrTheFallThenFadesToTheResults()
     {
         Host host = AfterGame(1, 3, true);
+        GlobalData.gPlayerPerfectHealth = 1000;
+        GlobalData.gPlayerHealth = 300;   // badly hit: the bombers burn
         Engine.LoadLevel("GameEnd");
         host.Wait(1);
         Assert.Contains(Engine.Drawn, d => d.text.StartsWith("Normal mission 3:") && d.text.EndsWith("Every bomber came home. Command is proud of your gunnery."));
+        Assert.Contains(Engine.Objects, o => o.GetComponent<EndSceneOurForces>() != null && o.GetComponent<EndSceneOurForces>().oExplosion.enabled);
         LeaveLevel(host);
 
         host = AfterGame(2, 5, false);
@@ -52,6 +55,17 @@ public class AfterGameTests
         host.Wait(1);
         Assert.True(Game.Drawn(MessageLoader.GetCommonMessage(84)));
         LeaveLevel(host);
+    }
+
+    [Fact]
+    public void ResultsDrawABf110GBossWithTheBf110GArt()
+    {
+        Host host = AfterGame(1, 3, true);
+        GlobalData.gBF110G_Boss = 1;
+        Engine.LoadLevel("menu");
+        host.Wait(3);
+        Assert.Equal(1, Engine.Drawn.Count(d => d.text == WelriNorFilePath.TextureResultME262_N));
+        Assert.DoesNotContain(Engine.Drawn, d => d.text == WelriNorFilePath.TextureResultBF109_B);
     }
 
     [Fact]

@@ -44,6 +44,23 @@ public class GunnerTests
     }
 
     [Fact]
+    public void TiltTurnsTheGunAsFastToEitherSide()
+    {
+        Host host = MissionTests.StartMission1();
+        host.Tap("Textures/MenuScene/Btn_Ok");
+        Transform gun = Camera.main.transform;
+        float start = gun.eulerAngles.y;
+        Input.acceleration = new Vector3(0, 0.55f, -1);
+        host.Wait(0.5f);
+        float turned = gun.eulerAngles.y;
+        Input.acceleration = new Vector3(0, -0.55f, -1);
+        host.Wait(0.5f);
+        Input.acceleration = new Vector3(0, 0, -1);
+        Assert.NotEqual(start, turned, 0);
+        Assert.Equal(start, gun.eulerAngles.y, 1);
+    }
+
+    [Fact]
     public void WeatherThatLocksStationsShowsTheWarning()
     {
         Host host = MissionTests.StartMission1(3);

@@ -34,6 +34,22 @@ public class LoadoutTests
     }
 
     [Fact]
+    public void AnEmptySlotKeepsTheCategoryTheNextPurchaseIsEquippedIn()
+    {
+        Host host = OpenLoadout();
+        host.Tap(ammoCategory);
+        host.Tap(api99);
+        host.Tap(new Vector2(435, 70));   // the next page of slots
+        host.Wait(1);
+        host.Tap(new Vector2(240, 58));   // an empty slot
+        host.Tap(api99);
+        Assert.True(GlobalData.gBulletAPI99);
+        host.Tap(new Vector2(45, 70));    // back to the first page
+        host.Wait(1);
+        Assert.Contains(Engine.Drawn, d => d.text == "Textures/BX/Img_Item_BX_Ammu_02_APlx99" && d.rect.x == 155);
+    }
+
+    [Fact]
     public void ShortOfCoinsOpensNoCoinAndBackRefundsThisVisit()
     {
         Host host = OpenLoadout();

@@ -65,7 +65,7 @@ public class MissionTests
     }
 
     [Fact]
-    public void HaunebuFliesWithItsMuzzleFlashes()
+    public void HaunebuFliesWithItsMuzzleFlashesFasterOnExtreme()
     {
         Host host = StartMission1();
         host.Tap("Textures/MenuScene/Btn_Ok");
@@ -74,6 +74,39 @@ public class MissionTests
             new EventEntity { Type = 3, FormID = 8, Time = 1, Hour = -1, Angle = -1, Trigger = 1 });
         host.Wait(2);
         Assert.NotNull(GameObject.Find("Haunebu(Clone)"));
+        Assert.Equal(GlobalData.gSpeed_Haunebu * GlobalData.gFighterStatRate, GameObject.Find("Haunebu(Clone)").GetComponent<HaunebuFlight>().speed);
+        Assert.DoesNotContain(Engine.log, l => l.StartsWith("exception"));
+
+        GlobalData.gDifficulty = 3;
+        Object.Destroy(GameObject.Find("Haunebu(Clone)"));
+        system.GetComponent<CreateMission>().CreateHaunebu(system.GetComponent<GameSystem>(),
+            new EventEntity { Type = 3, FormID = 9, Time = 1, Hour = -1, Angle = -1, Trigger = 1 });
+        host.Frames(2);
+        Assert.Equal(GlobalData.gSpeed_Haunebu * GlobalData.gFighterStatRate * 1.3f, GameObject.Find("Haunebu(Clone)").GetComponent<HaunebuFlight>().speed, 3);
+    }
+
+    [Fact]
+    public void ArrowPointsToTheSideOfAFighterBehindTheGunner()
+    {
+        Host host = StartMission1();
+        host.Tap("Textures/MenuScene/Btn_Ok");
+        host.Wait(5);
+        Transform camera = Camera.main.transform;
+        GameObject.Find("bf109(Clone)").transform.position = camera.position + camera.rotation * new Vector3(20, 0, -20);
+        host.Frames(1);
+        Assert.Contains(Engine.Drawn, d => d.text == "Img_Enemy_Position_D.png" && d.rect.x > 400);
+    }
+
+    [Fact]
+    public void ADamagedPropellerWindsDown()
+    {
+        Host host = StartMission1();
+        host.Tap("Textures/MenuScene/Btn_Ok");
+        PropellerControl bomber = Engine.Objects.Select(o => o.GetComponent<PropellerControl>()).First(p => p != null && p.gameObject.active);
+        bomber.SendMessage("SetDamaged", 0);
+        host.Wait(1);
+        Propeller propeller = bomber.oPropellerControl[0];
+        Assert.InRange(propeller.damagedSpeed, 1, propeller.rotateSpeed - 1);
         Assert.DoesNotContain(Engine.log, l => l.StartsWith("exception"));
     }
 }

@@ -47,5 +47,10 @@ public class RankingTests
         host = Game.StartToMainMenu(prefs, "2001:Anna,2002:Ben", again.Address);
         ShowRanking(host);
         Assert.True(Listed("1234"));
+
+        again.Dispose();   // the server goes away: a submit fails and can be tried again
+        host.Tap("Textures/MenuScene/Btn_Submit");
+        host.Tap("Textures/MenuScene/Btn_Submit");
+        Assert.DoesNotContain(Engine.log, l => l.StartsWith("exception") || l.EndsWith("in process"));
     }
 }
