@@ -51,9 +51,9 @@ public virtual void Start () {
 	// This scales the height with Width, not Height, unlike the horizontal texture.
 	verTexHeight = ScreenResolution.Width(verTexture.height);
 	
-	rectHorArrow = new Rect((fsWidth/2) - (horArrow.width/2), fsHeight/2 - tempVerPos - 5,
+	rectHorArrow = new Rect((fsWidth/2) - (ScreenResolution.Width(horArrow.width)/2), fsHeight/2 - tempVerPos - 5,
 		ScreenResolution.Width(horArrow.width),	ScreenResolution.Height(horArrow.height));
-	rectVerArrow = new Rect((fsWidth/2) - tempHorPos - 5, (fsHeight/2) - (verArrow.height/2),
+	rectVerArrow = new Rect((fsWidth/2) - tempHorPos - 5, (fsHeight/2) - (ScreenResolution.Height(verArrow.height)/2),
 		ScreenResolution.Width(verArrow.width),	ScreenResolution.Height(verArrow.height));
 }
 

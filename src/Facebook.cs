@@ -392,6 +392,7 @@ public class Facebook : MonoBehaviour {
 	
 	public virtual void graphRequestDidFailEvent (string error ){
 		Debug.Log("Graph Failed" + error);
+		inProcess = false;
 	}
 	
 	public virtual void imageUploadDidSucceedEvent (){

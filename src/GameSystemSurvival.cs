@@ -262,9 +262,9 @@ public class GameSystemSurvival : MonoBehaviour
 		rectPause						= new Rect(screenX - texturePause[0].width - 5, 5,
 												   texturePause[0].width, texturePause[0].height);
 		rectPauseWindowTexture			= new Rect(0, 0, texturePauseWindow.width, texturePauseWindow.height);
-		// The label height comes from rectTiltJoypad after it has been scaled, while x and width
-		// are still unscaled. The label's rect is then scaled again.
-		rectLabelSure					= new Rect(0, 20, texturePauseWindow.width / 3, rectTiltJoypad.height);
+		// The label is as high as the tilt/joypad button, in the same unscaled units as its x and
+		// width; the label's rect is scaled below.
+		rectLabelSure					= new Rect(0, 20, texturePauseWindow.width / 3, textureTiltJoypad[0].height);
 
 		rectPause						= ScreenResolution.RectX(rectPause);
 		rectPauseWindowTexture			= ScreenResolution.RectX(rectPauseWindowTexture);

@@ -576,6 +576,11 @@ public class GameSystemTraining : MonoBehaviour
 			GlobalData.gMenuNum = GlobalData.gCurLoadedMenu;
 			SaveItemData();
 			PlayerData.SaveOptionTilt(GlobalData.gRotationSpeed);
+			// Quitting in a steering lesson puts back the player's own steering option.
+			if (bTiltTraining || bJoypadTraining)
+			{
+				GlobalData.gOptionTiltOnOff = origTiltOption;
+			}
 			Application.LoadLevel("menu");
 		}
 		if (GUI.Button(rectCancel, string.Empty, buttonCancel))
@@ -1110,7 +1115,9 @@ public class GameSystemTraining : MonoBehaviour
 	{
 		float trainingScores = PlayerData.GetTrainingScores();
 		int trainingMedals = PlayerData.GetTrainingMedals();
-		PlayerData.SaveTrainingScores(CalculateScore());
+		float score = CalculateScore();
+		// A replay keeps the better training score.
+		PlayerData.SaveTrainingScores((trainingScores > score) ? trainingScores : score);
 		PlayerData.SaveTrainingMedals(1);
 		PlayerData.SaveNormalScores(0, 500f);
 		PlayerData.SaveNormalMedals(0, 1);

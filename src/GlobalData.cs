@@ -847,10 +847,9 @@ public class GlobalData : MonoBehaviour
             foreach (Material _m2 in _r.sharedMaterials)
             {
                 _m = _m2;
-                // The texture is read through sharedMaterial, the first material, on every pass of
-                // the inner loop.
-                if (_r.sharedMaterial.mainTexture != null)
-                    _texWidth = _r.sharedMaterial.mainTexture.width;
+                // Each material's texture is touched in turn.
+                if (_m.mainTexture != null)
+                    _texWidth = _m.mainTexture.width;
             }
         }
         
@@ -861,8 +860,8 @@ public class GlobalData : MonoBehaviour
             foreach (Material _m3 in _r.sharedMaterials)
             {
                 _m = _m3;
-                if (_r.sharedMaterial.mainTexture != null)
-                    _texWidth = _r.sharedMaterial.mainTexture.width;
+                if (_m.mainTexture != null)
+                    _texWidth = _m.mainTexture.width;
             }
         }
     }

@@ -250,7 +250,7 @@ public class GunLauncherChild : MonoBehaviour
                 nextReduceTempTime = Time.time - Time.deltaTime;
 
             // Drops 3 per reduceTemperatureRate seconds. The temperature is clamped to 0 after the
-            // loop, but only the value before clamping is written to GlobalData.
+            // loop, and the clamped value is written to GlobalData.
             while (nextReduceTempTime < Time.time && gunTemperature > 0)
             {
                 gunTemperature -= 3;
@@ -261,6 +261,7 @@ public class GunLauncherChild : MonoBehaviour
             }
             if (gunTemperature <= 0)
                 gunTemperature = 0;
+            GlobalData.gGunTemperature = gunTemperature;
         }
     }
 

@@ -403,10 +403,10 @@ public class HaunebuFlight : MonoBehaviour
 		{
 			nextHorAngle	-=	360;
 		}
-		// Negative angles are mirrored rather than wrapped, e.g. 30 - 60 = -30 becomes 30.
+		// Wraps below 0, e.g. 30 - 60 = -30 becomes 330.
 		if (nextHorAngle	<	0)
 		{
-			nextHorAngle	*=	-1;
+			nextHorAngle	+=	360;
 		}
 		if (nextVerAngle	==	0)
 		{

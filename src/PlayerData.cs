@@ -445,9 +445,8 @@ public class PlayerData : MonoBehaviour
 	{
 		if (!CheckAccountExist())
 		{
-			// Without an account the fallback is (125, 2), while a missing key with an account
-			// reads as (125, 125).
-			Vector2 result = new Vector2(125f, 2f);
+			// Without an account the fallback is (125, 125), as a missing key with an account reads.
+			Vector2 result = new Vector2(125f, 125f);
 			Debug.LogWarning("no account, LoadOptionTilt");
 			return result;
 		}

@@ -172,7 +172,7 @@ public class PlayerTilt : MonoBehaviour
                if (Mathf.Abs(acceleration.y) >= this.tiltXAxisMinimum) //轉角範圍 //正負值范圍 0.1 - 1
                {
                    //轉角率 //速度因子  
-                   position.x = -(acceleration.y - this.tiltXAxisMinimum) / (1.0f - this.tiltXAxisMinimum);
+                   position.x = -(acceleration.y - Mathf.Sign(acceleration.y) * this.tiltXAxisMinimum) / (1.0f - this.tiltXAxisMinimum);
                }
            }
 

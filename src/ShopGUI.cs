@@ -456,10 +456,11 @@ public class ShopGUI : MonoBehaviour
 		}
 		else
 		{
-			// Any index other than the three category slots only logs. The old selection is kept
-			// because SetSelectedItem is skipped.
+			// Any index other than the three category slots only logs. The old list, selection and
+			// slot are kept.
 			Debug.LogError("indexError, " + index);
 			isValid = false;
+			return;
 		}
 		
 		rectItemListOwned = new Rect(0,0,0,0);

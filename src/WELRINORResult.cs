@@ -915,7 +915,7 @@ public class WELRINORResult : MonoBehaviour
 				bestScore = totalScore;
 			if ( GlobalData.gDifficulty > 3 )
 			{
-				if ( !( bestScore >= totalScore ) )
+				if ( !( totalDifficultyScore >= totalScore ) )
 					totalDifficultyScore = totalScore;
 			}
 			

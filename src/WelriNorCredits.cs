@@ -428,9 +428,9 @@ public class WelriNorCredits : MonoBehaviour
 	
 	public virtual void Update()
 	{	
-		// Scrolls at 25 design units per second, independent of frame rate. The speed is not
-		// scaled by screen resolution.
-		float delta = (Time.deltaTime * speed);
+		// Scrolls at 25 design units per second, independent of frame rate, scaled to the screen
+		// like the content.
+		float delta = ScreenResolution.Height(Time.deltaTime * speed);
 		
 		// Keeps scrolling while y is at or above the negative of (content height minus window
 		// height). With a scale of 1 this is 1020 minus 240, so scrolling stops once y passes

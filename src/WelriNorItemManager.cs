@@ -226,6 +226,7 @@ public class WelriNorItemManager : MonoBehaviour
 			return;
 		}
 		itemOilGUITexture.enabled = true;
+		itemOilGUIText.enabled = true;
 		itemOilGUIText.text = GlobalData.gItemOil.ToString();
 		float num;
 		Color color;
