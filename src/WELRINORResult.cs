@@ -94,6 +94,8 @@ public class WELRINORResult : MonoBehaviour
 	bool bLifeScore = true;
 	bool bSaveScore;
 	bool bMedalScore;
+	bool bBonusCounting;
+	bool bPayCounting;
 	public bool bBasicPay = true;
 	public bool bCombatPay;
 	public float scoreRate;
@@ -889,8 +891,12 @@ public class WELRINORResult : MonoBehaviour
 		}
 		else if ( GlobalData.gResultPage == 2 )
 		{
-			// Called on every OnGUI pass while this page is showing.
-			StartCoroutine ( ShowBonusScores());
+			// The count starts on the first OnGUI pass of this page only.
+			if ( !bBonusCounting )
+			{
+				bBonusCounting = true;
+				StartCoroutine ( ShowBonusScores());
+			}
 			
 			stringTitle = "Bonus Score";
 			
@@ -919,7 +925,11 @@ public class WELRINORResult : MonoBehaviour
 					totalDifficultyScore = totalScore;
 			}
 			
-			StartCoroutine ( ShowGameMoney() );
+			if ( !bPayCounting )
+			{
+				bPayCounting = true;
+				StartCoroutine ( ShowGameMoney() );
+			}
 
 			stringTitle = "Paycheck";
 			

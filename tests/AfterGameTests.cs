@@ -93,6 +93,17 @@ public class AfterGameTests
         host.Tap(WelriNorFilePath.TextureButtonOK1);
         Assert.True(Game.PageOpen("MainMenu"));
         Assert.DoesNotContain(Engine.log, l => l.StartsWith("exception"));
+
+        // The bonus counts up one step (2 %) every 0.6 s, however many GUI passes draw the page.
+        host = AfterGame(1, 3, true);
+        GlobalData.gLifeScore = 1000;
+        Engine.LoadLevel("menu");
+        host.Wait(3);
+        host.Answer(true);
+        host.Tap(WelriNorFilePath.TextureButtonOK1);
+        host.Wait(3);
+        int life = Engine.Drawn.ToList().FindIndex(d => d.text == "Life :");
+        Assert.InRange(int.Parse(Engine.Drawn[life + 1].text), 100, 120);
     }
 
     [Fact]
