@@ -3,7 +3,7 @@
 /// </summary>
 public class CompilerGenerated
 {
-    public delegate void t(float x, float y);
-    public delegate void u();
-    public delegate void v(SwipeDirection direction, float speed);
+    public delegate void PointCallback(float x, float y);
+    public delegate void DragEndCallback();
+    public delegate void SwipeCallback(SwipeDirection direction, float speed);
 }

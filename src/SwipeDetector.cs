@@ -80,10 +80,10 @@ public class SwipeDetector : UnityEngine.MonoBehaviour
     private float deltaX;
     private float deltaY;
     private float deltaTime;
-    public CompilerGenerated.t onTouch;
-    public CompilerGenerated.t onDrag;
-    public CompilerGenerated.u onDragEnd;
-    public CompilerGenerated.v onSwipe;
+    public CompilerGenerated.PointCallback onTouch;
+    public CompilerGenerated.PointCallback onDrag;
+    public CompilerGenerated.DragEndCallback onDragEnd;
+    public CompilerGenerated.SwipeCallback onSwipe;
     public virtual void Main()
     {
     }
