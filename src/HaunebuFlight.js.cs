@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable()]
 public class HaunebuFlight : MonoBehaviour
@@ -340,7 +339,7 @@ public class HaunebuFlight : MonoBehaviour
 	{
 		if (oOurForces)
 		{
-			Debug.LogWarning(RuntimeServices.op_Addition(RuntimeServices.op_Addition("ApplyBrokenWinDamage, ", transform.name), " in ourforces"));
+			Debug.LogWarning("ApplyBrokenWinDamage, " + transform.name + " in ourforces");
 			oOurForces.SendMessage("ApplyDamagePlayerB17", dmg);
 		}
 	}
@@ -485,7 +484,7 @@ public class HaunebuFlight : MonoBehaviour
 	
 	public	virtual	void	ApplyDamage (float	damage	)
 	{
-		Debug.LogWarning(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("damage: ", damage), ", fHealth: "), fHealth));
+		Debug.LogWarning("damage: " + damage + ", fHealth: " + fHealth);
 		fHealth	-=	damage;
 		if (fHealth	<=	0)
 		{
@@ -568,11 +567,11 @@ public class HaunebuFlight : MonoBehaviour
 			if (GlobalData.gItemTelescope)
 			{
 				itemTelescope.enabled	=	true;
-				autoBriefingText.text	=	RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(MessageLoader.GetCommonMessage(60), autoBriefAngle.ToString()), MessageLoader.GetCommonMessage(59)), curVerAngle.ToString());
+				autoBriefingText.text	=	MessageLoader.GetCommonMessage(60) + autoBriefAngle.ToString() + MessageLoader.GetCommonMessage(59) + curVerAngle.ToString();
 			}
 			else
 			{
-				autoBriefingText.text	=	RuntimeServices.op_Addition(RuntimeServices.op_Addition(MessageLoader.GetCommonMessage(60), autoBriefAngle.ToString()), MessageLoader.GetCommonMessage(59));
+				autoBriefingText.text	=	MessageLoader.GetCommonMessage(60) + autoBriefAngle.ToString() + MessageLoader.GetCommonMessage(59);
 			}
 			Invoke("HideAutoBriefing", 3);
 		}

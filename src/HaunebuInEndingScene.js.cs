@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Ending-scene flyby that shows a difficulty message and fades the camera out after timeOut

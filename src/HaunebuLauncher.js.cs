@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable()]
 public class HaunebuLauncher : MonoBehaviour

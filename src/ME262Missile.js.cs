@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Missile flying in a straight line; a hit is decided by SetResult, not by collision.

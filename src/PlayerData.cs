@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class PlayerData : MonoBehaviour
@@ -119,9 +118,9 @@ public class PlayerData : MonoBehaviour
 	{
 		// The creation date, written as month/day/year, doubles as the account marker;
 		// CheckAccountExist only tests that this key is present.
-		string text = DateTime.Now.ToString("MM/dd/yyyy");
-		Debug.Log(RuntimeServices.op_Addition("create new account, ", text));
-		PlayerPrefs.SetString(keyPlayerAccount, text);
+		string date = DateTime.Now.ToString("MM/dd/yyyy");
+		Debug.Log("create new account, " + date);
+		PlayerPrefs.SetString(keyPlayerAccount, date);
 	}
 
 	/// <summary>
@@ -281,7 +280,7 @@ public class PlayerData : MonoBehaviour
 	public static void DeleteKeys(string key)
 	{
 		PlayerPrefs.DeleteKey(key);
-		Debug.Log(RuntimeServices.op_Addition("delete key: ", key));
+		Debug.Log("delete key: " + key);
 	}
 
 	/// <summary>
@@ -331,10 +330,10 @@ public class PlayerData : MonoBehaviour
 		}
 		// Reads the stored pair, using a default of 0 when it is missing, then overwrites both
 		// slots, so the result always holds two values.
-		int[] intArray = PlayerPrefsX.GetIntArray(keyOption_Sound, 0, 2);
-		intArray[0] = valBG;
-		intArray[1] = valFX;
-		PlayerPrefsX.SetIntArray(keyOption_Sound, intArray);
+		int[] soundValues = PlayerPrefsX.GetIntArray(keyOption_Sound, 0, 2);
+		soundValues[0] = valBG;
+		soundValues[1] = valFX;
+		PlayerPrefsX.SetIntArray(keyOption_Sound, soundValues);
 	}
 
 	public static int[] LoadOptionSound()
@@ -343,12 +342,11 @@ public class PlayerData : MonoBehaviour
 		{
 			// Without an account the stored value, or the default of 1 for both channels, is still
 			// returned; the check only adds a warning.
-			int[] intArray = PlayerPrefsX.GetIntArray(keyOption_Sound, 1, 2);
+			int[] soundValues = PlayerPrefsX.GetIntArray(keyOption_Sound, 1, 2);
 			Debug.LogWarning("no account, LoadOptionSound");
-			return intArray;
+			return soundValues;
 		}
-		int[] intArray2 = PlayerPrefsX.GetIntArray(keyOption_Sound, 1, 2);
-		return intArray2;
+		return PlayerPrefsX.GetIntArray(keyOption_Sound, 1, 2);
 	}
 
 	public static void SaveOptionGraphic(int graphicValue)
@@ -373,8 +371,7 @@ public class PlayerData : MonoBehaviour
 		{
 			PlayerPrefs.SetInt(keyOption_Graphic, 1);
 		}
-		int @int = PlayerPrefs.GetInt(keyOption_Graphic);
-		return @int;
+		return PlayerPrefs.GetInt(keyOption_Graphic);
 	}
 
 	public static void SaveOptionAntiAliasing(int val)
@@ -398,8 +395,7 @@ public class PlayerData : MonoBehaviour
 		{
 			PlayerPrefs.SetInt(keyOption_AntiAliasing, 0);
 		}
-		int @int = PlayerPrefs.GetInt(keyOption_AntiAliasing);
-		return @int;
+		return PlayerPrefs.GetInt(keyOption_AntiAliasing);
 	}
 
 	public static void SaveOptionTiltOnOff(int tiltValue)
@@ -423,8 +419,7 @@ public class PlayerData : MonoBehaviour
 		{
 			PlayerPrefs.SetInt(keyOption_TiltKeyOnOff, 1);
 		}
-		int @int = PlayerPrefs.GetInt(keyOption_TiltKeyOnOff);
-		return @int;
+		return PlayerPrefs.GetInt(keyOption_TiltKeyOnOff);
 	}
 
 	public static void SaveOptionTilt(Vector2 tiltValue)
@@ -435,10 +430,10 @@ public class PlayerData : MonoBehaviour
 			return;
 		}
 		// Missing tilt data defaults to 125 in both slots before being overwritten.
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyOption_TiltKey, 125f, 2);
-		floatArray[0] = tiltValue.x;
-		floatArray[1] = tiltValue.y;
-		PlayerPrefsX.SetFloatArray(keyOption_TiltKey, floatArray);
+		float[] tiltValues = PlayerPrefsX.GetFloatArray(keyOption_TiltKey, 125f, 2);
+		tiltValues[0] = tiltValue.x;
+		tiltValues[1] = tiltValue.y;
+		PlayerPrefsX.SetFloatArray(keyOption_TiltKey, tiltValues);
 	}
 
 	public static Vector2 LoadOptionTilt()
@@ -450,9 +445,8 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, LoadOptionTilt");
 			return result;
 		}
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyOption_TiltKey, 125f, 2);
-		Vector2 result2 = new Vector2(floatArray[0], floatArray[1]);
-		return result2;
+		float[] tiltValues = PlayerPrefsX.GetFloatArray(keyOption_TiltKey, 125f, 2);
+		return new Vector2(tiltValues[0], tiltValues[1]);
 	}
 
 	public static void SaveOptionVibeOnOff(int vibeValue)
@@ -476,13 +470,12 @@ public class PlayerData : MonoBehaviour
 		{
 			PlayerPrefs.SetInt(keyOption_VibeKey, 1);
 		}
-		int @int = PlayerPrefs.GetInt(keyOption_VibeKey);
-		return @int;
+		return PlayerPrefs.GetInt(keyOption_VibeKey);
 	}
 
 	public static void SetUnlockBulletsStatus(int bPurchased)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PlayerData.SetUnlockBulletsStatus( ", bPurchased), " )"));
+		Debug.Log("PlayerData.SetUnlockBulletsStatus( " + bPurchased + " )");
 		PlayerPrefs.SetInt(keyUnlockItem_Bullets, bPurchased);
 	}
 
@@ -565,7 +558,7 @@ public class PlayerData : MonoBehaviour
 
 	public static void SetUpgradeArmorStatus(int bPurchased)
 	{
-		Debug.LogWarning(RuntimeServices.op_Addition("SetUpgradeBulletDamageStatus: ", bPurchased));
+		Debug.LogWarning("SetUpgradeBulletDamageStatus: " + bPurchased);
 		PlayerPrefs.SetInt(keyUpgradeItem_Armor, bPurchased);
 	}
 
@@ -626,7 +619,7 @@ public class PlayerData : MonoBehaviour
 
 	public static void SetUnlockArmorStatus(int bPurchased)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PlayerData.SetUnlockArmorStatus( ", bPurchased), " )"));
+		Debug.Log("PlayerData.SetUnlockArmorStatus( " + bPurchased + " )");
 		PlayerPrefs.SetInt(keyUnlockItem_Armor, bPurchased);
 	}
 
@@ -647,7 +640,7 @@ public class PlayerData : MonoBehaviour
 
 	public static void SetUnlockTelescopeStatus(int bPurchased)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PlayerData.SetUnlockTelescopeStatus( ", bPurchased), " )"));
+		Debug.Log("PlayerData.SetUnlockTelescopeStatus( " + bPurchased + " )");
 		PlayerPrefs.SetInt(keyUnlockItem_Telescope, bPurchased);
 	}
 
@@ -668,7 +661,7 @@ public class PlayerData : MonoBehaviour
 
 	public static void SetUnlockOilStatus(int bPurchased)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("PlayerData.SetUnlockOilStatus( ", bPurchased), " )"));
+		Debug.Log("PlayerData.SetUnlockOilStatus( " + bPurchased + " )");
 		PlayerPrefs.SetInt(keyUnlockItem_Oil, bPurchased);
 	}
 
@@ -696,9 +689,9 @@ public class PlayerData : MonoBehaviour
 		}
 		// Level must be in 0 to limitedCongrats-1 (13 slots) when the array is freshly created; an
 		// index outside the stored array throws.
-		int[] intArray = PlayerPrefsX.GetIntArray(keyPlayerInfo_Congrats, 0, limitedCongrats);
-		intArray[level] = result;
-		PlayerPrefsX.SetIntArray(keyPlayerInfo_Congrats, intArray);
+		int[] congrats = PlayerPrefsX.GetIntArray(keyPlayerInfo_Congrats, 0, limitedCongrats);
+		congrats[level] = result;
+		PlayerPrefsX.SetIntArray(keyPlayerInfo_Congrats, congrats);
 	}
 
 	/// <summary>
@@ -722,17 +715,17 @@ public class PlayerData : MonoBehaviour
 			return null;
 		}
 		// No default is given here, so a missing key goes to the null branch and logs an error.
-		int[] intArray = PlayerPrefsX.GetIntArray(keyPlayerInfo_Congrats);
-		if (intArray != null)
+		int[] congrats = PlayerPrefsX.GetIntArray(keyPlayerInfo_Congrats);
+		if (congrats != null)
 		{
-			string text = "congrats";
+			string logText = "congrats";
 			// The loop only builds a log string and never outputs it. It assumes at least
 			// limitedCongrats entries and throws on a shorter stored array.
 			for (int i = 0; i < limitedCongrats; i++)
 			{
-				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, " / "), intArray[i].ToString());
+				logText = logText + " / " + congrats[i].ToString();
 			}
-			return intArray;
+			return congrats;
 		}
 		Debug.LogError("there are no congrats saved");
 		return null;
@@ -763,8 +756,7 @@ public class PlayerData : MonoBehaviour
 			// integer type.
 			PlayerPrefs.SetInt(keyScores_Training, 0);
 		}
-		float @float = PlayerPrefs.GetFloat(keyScores_Training);
-		return @float;
+		return PlayerPrefs.GetFloat(keyScores_Training);
 	}
 
 	public static void SaveTrainingMedals(int medal)
@@ -792,9 +784,9 @@ public class PlayerData : MonoBehaviour
 		{
 			PlayerPrefs.SetInt(keyMedals_Training, 0);
 		}
-		int @int = PlayerPrefs.GetInt(keyMedals_Training);
-		Debug.Log(RuntimeServices.op_Addition("training medal: ", @int));
-		return @int;
+		int medal = PlayerPrefs.GetInt(keyMedals_Training);
+		Debug.Log("training medal: " + medal);
+		return medal;
 	}
 
 	public static void SaveSurvivalScores(int level, float score)
@@ -805,9 +797,9 @@ public class PlayerData : MonoBehaviour
 			return;
 		}
 		// Survival has limitedSurvival slots (3), so level must be 0 to 2 on first save.
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Survival, 0f, limitedSurvival);
-		floatArray[level] = score;
-		PlayerPrefsX.SetFloatArray(keyScores_Survival, floatArray);
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Survival, 0f, limitedSurvival);
+		scores[level] = score;
+		PlayerPrefsX.SetFloatArray(keyScores_Survival, scores);
 	}
 
 	public static void SaveSurvivalScores(float[] scores)
@@ -829,15 +821,15 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetSurvivalScores");
 			return null;
 		}
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Survival);
-		if (floatArray != null)
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Survival);
+		if (scores != null)
 		{
-			string text = "Survival";
+			string logText = "Survival";
 			for (int i = 0; i < limitedSurvival; i++)
 			{
-				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, " / "), floatArray[i].ToString());
+				logText = logText + " / " + scores[i].ToString();
 			}
-			return floatArray;
+			return scores;
 		}
 		Debug.LogError("there are no scores saved");
 		return null;
@@ -852,10 +844,10 @@ public class PlayerData : MonoBehaviour
 			// level must index the stored array.
 			return -1f;
 		}
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Survival);
-		if (floatArray != null)
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Survival);
+		if (scores != null)
 		{
-			return floatArray[level];
+			return scores[level];
 		}
 		Debug.LogError("there are no scores saved");
 		return -1f;
@@ -870,9 +862,9 @@ public class PlayerData : MonoBehaviour
 		}
 		// Normal, hard and extreme tables each hold limitedScores slots (26), so level must be 0
 		// to 25.
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Normal, 0f, limitedScores);
-		floatArray[level] = score;
-		PlayerPrefsX.SetFloatArray(keyScores_Normal, floatArray);
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Normal, 0f, limitedScores);
+		scores[level] = score;
+		PlayerPrefsX.SetFloatArray(keyScores_Normal, scores);
 	}
 
 	public static void SaveNormalScores(float[] scores)
@@ -894,15 +886,15 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetNormalScores");
 			return null;
 		}
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Normal);
-		if (floatArray != null)
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Normal);
+		if (scores != null)
 		{
-			string text = "normal";
+			string logText = "normal";
 			for (int i = 0; i < limitedScores; i++)
 			{
-				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, " / "), floatArray[i].ToString());
+				logText = logText + " / " + scores[i].ToString();
 			}
-			return floatArray;
+			return scores;
 		}
 		Debug.LogError("there are no scores saved");
 		return null;
@@ -915,10 +907,10 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetNormalScores");
 			return -1f;
 		}
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Normal);
-		if (floatArray != null)
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Normal);
+		if (scores != null)
 		{
-			return floatArray[level];
+			return scores[level];
 		}
 		Debug.LogError("there are no scores saved");
 		return -1f;
@@ -931,9 +923,9 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, SaveNormalMedals");
 			return;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Normal, 0, limitedScores);
-		intArray[level] = medal;
-		PlayerPrefsX.SetIntArray(keyMedals_Normal, intArray);
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Normal, 0, limitedScores);
+		medals[level] = medal;
+		PlayerPrefsX.SetIntArray(keyMedals_Normal, medals);
 	}
 
 	public static void SaveNormalMedals(int[] medal)
@@ -945,9 +937,9 @@ public class PlayerData : MonoBehaviour
 		}
 		// The array read here is discarded; the given array is stored as is, so its length
 		// replaces the stored one.
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Normal, 0, limitedScores);
-		intArray = medal;
-		PlayerPrefsX.SetIntArray(keyMedals_Normal, intArray);
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Normal, 0, limitedScores);
+		medals = medal;
+		PlayerPrefsX.SetIntArray(keyMedals_Normal, medals);
 	}
 
 	public static int GetNormalMedals(int level)
@@ -957,10 +949,10 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetNormalMedals");
 			return -1;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Normal);
-		if (intArray != null)
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Normal);
+		if (medals != null)
 		{
-			return intArray[level];
+			return medals[level];
 		}
 		Debug.LogError("there are no medals saved");
 		return -1;
@@ -973,15 +965,15 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetNormalMedals");
 			return null;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Normal);
-		if (intArray != null)
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Normal);
+		if (medals != null)
 		{
-			string text = "normal medal";
+			string logText = "normal medal";
 			for (int i = 0; i < limitedScores; i++)
 			{
-				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, " / "), intArray[i].ToString());
+				logText = logText + " / " + medals[i].ToString();
 			}
-			return intArray;
+			return medals;
 		}
 		Debug.LogError("there are no medals saved");
 		return null;
@@ -994,9 +986,9 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, SaveHardScores");
 			return;
 		}
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Hard, 0f, limitedScores);
-		floatArray[level] = score;
-		PlayerPrefsX.SetFloatArray(keyScores_Hard, floatArray);
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Hard, 0f, limitedScores);
+		scores[level] = score;
+		PlayerPrefsX.SetFloatArray(keyScores_Hard, scores);
 	}
 
 	public static void SaveHardScores(float[] scores)
@@ -1018,15 +1010,15 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetHardScores");
 			return null;
 		}
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Hard);
-		if (floatArray != null)
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Hard);
+		if (scores != null)
 		{
-			string text = "hard";
+			string logText = "hard";
 			for (int i = 0; i < limitedScores; i++)
 			{
-				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, " / "), floatArray[i].ToString());
+				logText = logText + " / " + scores[i].ToString();
 			}
-			return floatArray;
+			return scores;
 		}
 		Debug.LogError("there are no scores saved");
 		return null;
@@ -1039,10 +1031,10 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetHardScores");
 			return -1f;
 		}
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Hard);
-		if (floatArray != null)
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Hard);
+		if (scores != null)
 		{
-			return floatArray[level];
+			return scores[level];
 		}
 		Debug.LogError("there are no scores saved");
 		return -1f;
@@ -1055,9 +1047,9 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, SaveHardMedals");
 			return;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Hard, 0, limitedScores);
-		intArray[level] = medal;
-		PlayerPrefsX.SetIntArray(keyMedals_Hard, intArray);
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Hard, 0, limitedScores);
+		medals[level] = medal;
+		PlayerPrefsX.SetIntArray(keyMedals_Hard, medals);
 	}
 
 	public static void SaveHardMedals(int[] medal)
@@ -1067,9 +1059,9 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, SaveNormalMedals");
 			return;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Hard, 0, limitedScores);
-		intArray = medal;
-		PlayerPrefsX.SetIntArray(keyMedals_Hard, intArray);
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Hard, 0, limitedScores);
+		medals = medal;
+		PlayerPrefsX.SetIntArray(keyMedals_Hard, medals);
 	}
 
 	public static int GetHardMedals(int level)
@@ -1079,10 +1071,10 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetHardMedals");
 			return -1;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Hard);
-		if (intArray != null)
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Hard);
+		if (medals != null)
 		{
-			return intArray[level];
+			return medals[level];
 		}
 		Debug.LogError("there are no medals saved");
 		return -1;
@@ -1095,15 +1087,15 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetHardMedals");
 			return null;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Hard);
-		if (intArray != null)
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Hard);
+		if (medals != null)
 		{
-			string text = "hard medal";
+			string logText = "hard medal";
 			for (int i = 0; i < limitedScores; i++)
 			{
-				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, " / "), intArray[i].ToString());
+				logText = logText + " / " + medals[i].ToString();
 			}
-			return intArray;
+			return medals;
 		}
 		Debug.LogError("there are no scores saved");
 		return null;
@@ -1116,9 +1108,9 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, SaveExtremeScores");
 			return;
 		}
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Extreme, 0f, limitedScores);
-		floatArray[level] = score;
-		PlayerPrefsX.SetFloatArray(keyScores_Extreme, floatArray);
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Extreme, 0f, limitedScores);
+		scores[level] = score;
+		PlayerPrefsX.SetFloatArray(keyScores_Extreme, scores);
 	}
 
 	public static void SaveExtremeScores(float[] scores)
@@ -1140,15 +1132,15 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetExtremeScores");
 			return null;
 		}
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Extreme);
-		if (floatArray != null)
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Extreme);
+		if (scores != null)
 		{
-			string text = "extreme";
+			string logText = "extreme";
 			for (int i = 0; i < limitedScores; i++)
 			{
-				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, " / "), floatArray[i].ToString());
+				logText = logText + " / " + scores[i].ToString();
 			}
-			return floatArray;
+			return scores;
 		}
 		Debug.LogError("there are no scores saved");
 		return null;
@@ -1161,10 +1153,10 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetExtremeScores");
 			return -1f;
 		}
-		float[] floatArray = PlayerPrefsX.GetFloatArray(keyScores_Extreme);
-		if (floatArray != null)
+		float[] scores = PlayerPrefsX.GetFloatArray(keyScores_Extreme);
+		if (scores != null)
 		{
-			return floatArray[level];
+			return scores[level];
 		}
 		Debug.LogError("there are no scores saved");
 		return -1f;
@@ -1177,9 +1169,9 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, SaveExtremeMedals");
 			return;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Extreme, 0, limitedScores);
-		intArray[level] = medal;
-		PlayerPrefsX.SetIntArray(keyMedals_Extreme, intArray);
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Extreme, 0, limitedScores);
+		medals[level] = medal;
+		PlayerPrefsX.SetIntArray(keyMedals_Extreme, medals);
 	}
 
 	public static void SaveExtremeMedals(int[] medal)
@@ -1189,9 +1181,9 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, SaveNormalMedals");
 			return;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Extreme, 0, limitedScores);
-		intArray = medal;
-		PlayerPrefsX.SetIntArray(keyMedals_Extreme, intArray);
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Extreme, 0, limitedScores);
+		medals = medal;
+		PlayerPrefsX.SetIntArray(keyMedals_Extreme, medals);
 	}
 
 	public static int GetExtremeMedals(int level)
@@ -1201,10 +1193,10 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetExtremeMedals");
 			return -1;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Extreme);
-		if (intArray != null)
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Extreme);
+		if (medals != null)
 		{
-			return intArray[level];
+			return medals[level];
 		}
 		Debug.LogError("there are no medals saved");
 		return -1;
@@ -1217,15 +1209,15 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, GetExtremeMedals");
 			return null;
 		}
-		int[] intArray = PlayerPrefsX.GetIntArray(keyMedals_Extreme);
-		if (intArray != null)
+		int[] medals = PlayerPrefsX.GetIntArray(keyMedals_Extreme);
+		if (medals != null)
 		{
-			string text = "extreme medal";
+			string logText = "extreme medal";
 			for (int i = 0; i < limitedScores; i++)
 			{
-				text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text, " / "), intArray[i].ToString());
+				logText = logText + " / " + medals[i].ToString();
 			}
-			return intArray;
+			return medals;
 		}
 		Debug.LogError("there are no scores saved");
 		return null;
@@ -1250,11 +1242,11 @@ public class PlayerData : MonoBehaviour
 		if (!(0f > money))
 		{
 			@float = money;
-			Debug.Log(RuntimeServices.op_Addition("player has $", @float));
+			Debug.Log("player has $" + @float);
 			PlayerPrefs.SetFloat(keyPlayerInfo_Money, @float);
 			return true;
 		}
-		Debug.LogWarning(RuntimeServices.op_Addition("not enough money: ", @float));
+		Debug.LogWarning("not enough money: " + @float);
 		return false;
 	}
 
@@ -1284,7 +1276,7 @@ public class PlayerData : MonoBehaviour
 		float[] normalScores = GetNormalScores();
 		float[] hardScores = GetHardScores();
 		float[] extremeScores = GetExtremeScores();
-		float[] array = null;
+		float[] scores = null;
 		if (difficulty == 0)
 		{
 			if (!(trainingScores > 0f))
@@ -1294,31 +1286,31 @@ public class PlayerData : MonoBehaviour
 		}
 		else if (difficulty == 1)
 		{
-			array = normalScores;
+			scores = normalScores;
 		}
 		else if (difficulty == 2)
 		{
-			array = hardScores;
+			scores = hardScores;
 		}
 		else if (difficulty == 3)
 		{
-			array = extremeScores;
+			scores = extremeScores;
 		}
 		// Training is one level, and a difficulty outside 1 to 3 has no table: both give level 0.
-		if (array == null)
+		if (scores == null)
 		{
 			return 0;
 		}
-		int num = 0;
+		int level = 0;
 		// The loop scans slots 0 to limitedScores-2 and returns the first one without a positive
 		// score; with 26 slots, a full run of 25 cleared levels returns 24, never the last slot.
-		while (num < limitedScores - 1)
+		while (level < limitedScores - 1)
 		{
-			if (!(array[num] > 0f))
+			if (!(scores[level] > 0f))
 			{
-				return num;
+				return level;
 			}
-			num++;
+			level++;
 		}
 		return limitedScores - 2;
 	}
@@ -1438,7 +1430,7 @@ public class PlayerData : MonoBehaviour
 	public static bool SaveRateCancelCount(int cancelCount)
 	{
 		// Logged at error level, although the save always succeeds and returns true.
-		Debug.LogError(RuntimeServices.op_Addition("SaveRateCancelCount: ", cancelCount));
+		Debug.LogError("SaveRateCancelCount: " + cancelCount);
 		PlayerPrefs.SetInt(keyRate_CancelCount, cancelCount);
 		return true;
 	}
@@ -1449,8 +1441,7 @@ public class PlayerData : MonoBehaviour
 		{
 			return 0;
 		}
-		int @int = PlayerPrefs.GetInt(keyRate_CancelCount);
-		return @int;
+		return PlayerPrefs.GetInt(keyRate_CancelCount);
 	}
 
 	public static bool SaveUpgradeItemAdFree(bool adfree)

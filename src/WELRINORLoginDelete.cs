@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -186,7 +185,7 @@ public class WELRINORLoginDelete : MonoBehaviour
 		GUI.Label(position2, text, fontHelvetica14White);
 		if (GUI.Button(rectOK, string.Empty, buttonOK))
 		{
-			Debug.Log(RuntimeServices.op_Addition("ok, selectedIndex : ", selectedIndex));
+			Debug.Log("ok, selectedIndex : " + selectedIndex);
 			if (!warningEnglishOnly)
 			{
 				transform.SendMessageUpwards("PlaySoundFire");

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -764,7 +763,7 @@ public class menu : MonoBehaviour
 			GlobalData.gCurrentPlayRanks = 1;
 			break;
 		}
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("GlobalData.gCurPlayLevel: ", GlobalData.gCurPlayLevel), ", GlobalData.gDifficulty: "), GlobalData.gDifficulty));
+		Debug.Log("GlobalData.gCurPlayLevel: " + GlobalData.gCurPlayLevel + ", GlobalData.gDifficulty: " + GlobalData.gDifficulty);
 		transform.SendMessageUpwards("PlaySoundBolt");
 		transform.SendMessageUpwards("LoadMenu", 3);
 	}
