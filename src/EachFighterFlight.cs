@@ -1144,7 +1144,7 @@ public class EachFighterFlight : MonoBehaviour
 			}
 			
 			public virtual bool  ProbabilityOfAttackSuccess ( int percentage  ){  // 1-100
-					int num = UnityEngine.Random.Range(0, 100);
+					int roll = UnityEngine.Random.Range(0, 100);
 					int rate = percentage;
 					
 					// amulet
@@ -1157,9 +1157,9 @@ public class EachFighterFlight : MonoBehaviour
 					else if(GlobalData.gCurAmulet == 4)
 					   rate = (int)(rate * 0.8f);
 					
-					// num is 0..99, so a rate of 80 hits on 80 of 100 rolls; rate 0 never hits and
+					// roll is 0..99, so a rate of 80 hits on 80 of 100 rolls; rate 0 never hits and
 					// 100 or more always hits.
-					return (num >= rate) ? false : true;
+					return roll < rate;
 			}
 			
 			public virtual void  StatusRun (){

@@ -486,14 +486,14 @@ public class GameSystemSurvival : MonoBehaviour
 		//---	Custom Tilt On Off Button
 		if (GUI.Button(rectTiltJoypad, string.Empty))
 		{
-			int		iver						= 0;
+			int		newOptionTiltOnOff						= 0;
 			// Toggles between 0 and 1. Any stored value above 0 counts as on.
 			if(GlobalData.gOptionTiltOnOff > 0)
-				iver							= 0;
+				newOptionTiltOnOff							= 0;
 			else
-				iver							= 1;
+				newOptionTiltOnOff							= 1;
 			
-			GlobalData.gOptionTiltOnOff			= iver;
+			GlobalData.gOptionTiltOnOff			= newOptionTiltOnOff;
 			PlayerData.SaveOptionTiltOnOff(GlobalData.gOptionTiltOnOff);
 		}
 		

@@ -305,7 +305,7 @@ public class GameSystemTraining : MonoBehaviour
 		rectMissionText = ScreenResolution.RectX(new Rect(20f, 90f, 340f, 80f));
 		Debug.Log("GlobalData.gCurPlayLevel: " + GlobalData.gCurPlayLevel + ", GlobalData.gDifficulty: " + GlobalData.gDifficulty);
 		CreateTraining createTraining = (CreateTraining)GetComponent("CreateTraining");
-		if ((bool)createTraining)
+		if (createTraining)
 		{
 			createTraining.CreateMissionData();
 		}
@@ -382,7 +382,7 @@ public class GameSystemTraining : MonoBehaviour
 		{
 			gameObject.AddComponent("AudioSource");
 		}
-		if ((bool)audio)
+		if (audio)
 		{
 			soundStart = (AudioClip)Resources.Load(WelriNorFilePath.Sound_Start, typeof(AudioClip));
 			soundBailOut = (AudioClip)Resources.Load(WelriNorFilePath.SoundVoiceBailOut, typeof(AudioClip));
@@ -564,10 +564,10 @@ public class GameSystemTraining : MonoBehaviour
 	{
 		GlobalData.gGamePause = true;
 		Time.timeScale = 0f;
-		string text = "Control";
+		string txtWarning = "Control";
 		GUI.DrawTexture(rectPauseWindowTexture, texturePauseWindow);
 		fontHelvetica14White.alignment = TextAnchor.UpperCenter;
-		GUI.Label(rectLabelSure, text, fontHelvetica14White);
+		GUI.Label(rectLabelSure, txtWarning, fontHelvetica14White);
 		if (GUI.Button(rectQuit, string.Empty, buttonQuit))
 		{
 			bPauseWindowOpen = false;
@@ -592,17 +592,17 @@ public class GameSystemTraining : MonoBehaviour
 		}
 		if (GUI.Button(rectTiltJoypad, string.Empty))
 		{
-			int num;
+			int newOptionTiltOnOff;
 			// Switches between tilt (1) and joypad (0) and saves the choice at once.
 			if (GlobalData.gOptionTiltOnOff > 0)
 			{
-				num = 0;
+				newOptionTiltOnOff = 0;
 			}
 			else
 			{
-				num = 1;
+				newOptionTiltOnOff = 1;
 			}
-			GlobalData.gOptionTiltOnOff = num;
+			GlobalData.gOptionTiltOnOff = newOptionTiltOnOff;
 			PlayerData.SaveOptionTiltOnOff(GlobalData.gOptionTiltOnOff);
 		}
 		GUI.DrawTexture(rectTiltJoypad, (GlobalData.gOptionTiltOnOff > 0) ? textureTiltJoypad[0] : textureTiltJoypad[1]);
@@ -1058,7 +1058,7 @@ public class GameSystemTraining : MonoBehaviour
 	/// </summary>
 	public virtual void DestroyOurForces(int index)
 	{
-		if ((bool)oOurForce[index])
+		if (oOurForce[index])
 		{
 			Debug.LogWarning("destroying");
 			oOurForce[index].SendMessage("KillItself");
@@ -1134,8 +1134,7 @@ public class GameSystemTraining : MonoBehaviour
 		float money = PlayerData.GetMoney();
 		basicPay = 1200f;
 		GlobalData.gBasicPay = basicPay;
-		int num = (int)(shootdownScore * 0.25f);
-		combatPay = num;
+		combatPay = (int)(shootdownScore * 0.25f);
 		GlobalData.gCombatPay = combatPay;
 		totalPay = basicPay + combatPay;
 		GlobalData.gTotalPay = totalPay;
@@ -1246,30 +1245,30 @@ public class GameSystemTraining : MonoBehaviour
 			// give 3000.
 			saveScore = (oOurForces.transform.childCount - 2) * 1000;
 			GlobalData.gCurMedal = CalculateMedals(GlobalData.gDifficulty, GlobalData.gCurPlayLevel);
-			float num = default(float);
+			float percentMedal = 0f;
 			// Medal bonus as a share of shootdown: 5 medals gives 2x, 4 gives 1x, 3 gives 0.5x, 2
 			// gives 0.25x, and 1 gives nothing. For example, 1000 with 4 medals adds 1000.
 			if (GlobalData.gCurMedal >= 5)
 			{
-				num = 2f;
+				percentMedal = 2f;
 			}
 			else if (GlobalData.gCurMedal == 4)
 			{
-				num = 1f;
+				percentMedal = 1f;
 			}
 			else if (GlobalData.gCurMedal == 3)
 			{
-				num = 0.5f;
+				percentMedal = 0.5f;
 			}
 			else if (GlobalData.gCurMedal == 2)
 			{
-				num = 0.25f;
+				percentMedal = 0.25f;
 			}
 			else
 			{
-				num = 0f;
+				percentMedal = 0f;
 			}
-			medalScore = shootdownScore * num;
+			medalScore = shootdownScore * percentMedal;
 		}
 		else
 		{
@@ -1280,8 +1279,7 @@ public class GameSystemTraining : MonoBehaviour
 		GlobalData.gLifeScore = lifeScore;
 		GlobalData.gSaveScore = saveScore;
 		GlobalData.gMedalScore = medalScore;
-		int num2 = (int)(shootdownScore + lifeScore + saveScore + medalScore);
-		totalScore = num2;
+		totalScore = (int)(shootdownScore + lifeScore + saveScore + medalScore);
 		GlobalData.gTotalScore = totalScore;
 		return GlobalData.gTotalScore;
 	}
@@ -1423,9 +1421,9 @@ public class GameSystemTraining : MonoBehaviour
 	/// </summary>
 	public virtual void SetGoalStatus()
 	{
-		bool flag = false;
-		int num = 0;
-		int[] array = new int[11]
+		bool check = false;
+		int index = 0;
+		int[] goal = new int[11]
 		{
 			goalBF109G_NORMAL,
 			goalBF109G_BOSS,
@@ -1439,26 +1437,26 @@ public class GameSystemTraining : MonoBehaviour
 			goalBF110G_NORMAL,
 			goalBF110G_BOSS
 		};
-		for (; num < 11; num++)
+		for (; index < 11; index++)
 		{
-			if (array[num] <= 0)
+			if (goal[index] <= 0)
 			{
-				flag = true;
+				check = true;
 			}
 			else
 			{
-				flag = false;
+				check = false;
 				break;
 			}
 		}
 		if (isFinalMode)
 		{
-			if (flag && goalFinalDestroyed && totalGoal <= 0)
+			if (check && goalFinalDestroyed && totalGoal <= 0)
 			{
 				goalStatus = true;
 			}
 		}
-		else if (flag && totalGoal <= 0)
+		else if (check && totalGoal <= 0)
 		{
 			goalStatus = true;
 		}
@@ -1471,46 +1469,46 @@ public class GameSystemTraining : MonoBehaviour
 	public virtual void ShowMissionGoal()
 	{
 		GlobalData.gShowingGameGoal = true;
-		string text = null;
+		string stringChangeGunPos = null;
 		if (GlobalData.gGunPosMovable)
 		{
-			text = MessageLoader.GetCommonMessage(41);
+			stringChangeGunPos = MessageLoader.GetCommonMessage(41);
 		}
 		else
 		{
-			text = MessageLoader.GetCommonMessage(42);
+			stringChangeGunPos = MessageLoader.GetCommonMessage(42);
 		}
 		if (GlobalData.gStartGunPos == 1)
 		{
-			stringGunPos = MessageLoader.GetCommonMessage(31) + text;
+			stringGunPos = MessageLoader.GetCommonMessage(31) + stringChangeGunPos;
 		}
 		else if (GlobalData.gStartGunPos == 2)
 		{
-			stringGunPos = MessageLoader.GetCommonMessage(32) + text;
+			stringGunPos = MessageLoader.GetCommonMessage(32) + stringChangeGunPos;
 		}
 		else if (GlobalData.gStartGunPos == 3)
 		{
-			stringGunPos = MessageLoader.GetCommonMessage(33) + text;
+			stringGunPos = MessageLoader.GetCommonMessage(33) + stringChangeGunPos;
 		}
 		else if (GlobalData.gStartGunPos == 4)
 		{
-			stringGunPos = MessageLoader.GetCommonMessage(34) + text;
+			stringGunPos = MessageLoader.GetCommonMessage(34) + stringChangeGunPos;
 		}
 		else if (GlobalData.gStartGunPos == 5)
 		{
-			stringGunPos = MessageLoader.GetCommonMessage(35) + text;
+			stringGunPos = MessageLoader.GetCommonMessage(35) + stringChangeGunPos;
 		}
 		else if (GlobalData.gStartGunPos == 6)
 		{
-			stringGunPos = MessageLoader.GetCommonMessage(36) + text;
+			stringGunPos = MessageLoader.GetCommonMessage(36) + stringChangeGunPos;
 		}
 		else if (GlobalData.gStartGunPos == 7)
 		{
-			stringGunPos = MessageLoader.GetCommonMessage(37) + text;
+			stringGunPos = MessageLoader.GetCommonMessage(37) + stringChangeGunPos;
 		}
 		else if (GlobalData.gStartGunPos == 8)
 		{
-			stringGunPos = MessageLoader.GetCommonMessage(38) + text;
+			stringGunPos = MessageLoader.GetCommonMessage(38) + stringChangeGunPos;
 		}
 		else
 		{
@@ -1518,7 +1516,7 @@ public class GameSystemTraining : MonoBehaviour
 		}
 		if (GlobalData.gStartGunPosRandom)
 		{
-			stringGunPos = MessageLoader.GetCommonMessage(39) + text;
+			stringGunPos = MessageLoader.GetCommonMessage(39) + stringChangeGunPos;
 		}
 		stringGunPos = stringGunPos + (MessageLoader.GetCommonMessage(40) + totalGoal.ToString());
 	}

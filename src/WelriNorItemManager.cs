@@ -107,7 +107,7 @@ public class WelriNorItemManager : MonoBehaviour
 		{
 			gameObject.AddComponent("AudioSource");
 		}
-		if ((bool)audio)
+		if (audio)
 		{
 			salvoFireSound = (AudioClip)Resources.Load(WelriNorFilePath.Sound_SalvoFire, typeof(AudioClip));
 			Debug.Log("Sound: " + salvoFireSound);
@@ -228,26 +228,20 @@ public class WelriNorItemManager : MonoBehaviour
 		itemOilGUITexture.enabled = true;
 		itemOilGUIText.enabled = true;
 		itemOilGUIText.text = GlobalData.gItemOil.ToString();
-		float num;
-		Color color;
-		float num2;
-		Color color2;
 		// Using oil snaps the icon to transparent once and clears the flag. Later frames then fade
 		// it back in by 0.05, reaching full alpha in 20 frames.
 		if (GlobalData.gItemOilUsed)
 		{
-			num = 0f;
-			color = itemOilGUITexture.color;
-			color.a = num;
+			Color color = itemOilGUITexture.color;
+			color.a = 0f;
 			itemOilGUITexture.color = color;
 			GlobalData.gItemOilUsed = false;
 		}
 		else if (!(itemOilGUITexture.color.a >= 1f))
 		{
-			num2 = itemOilGUITexture.color.a + 0.05f;
-			color2 = itemOilGUITexture.color;
-			color2.a = num2;
-			itemOilGUITexture.color = color2;
+			Color color = itemOilGUITexture.color;
+			color.a += 0.05f;
+			itemOilGUITexture.color = color;
 		}
 	}
 
@@ -256,35 +250,34 @@ public class WelriNorItemManager : MonoBehaviour
 		// Alpha is reset to 1 so HideRandomItem fades it out again from full. At 0.02 per frame
 		// that takes 50 frames.
 		getItems.enabled = true;
-		float num = 1f;
 		Color color = getItems.color;
-		color.a = num;
+		color.a = 1f;
 		getItems.color = color;
-		// Range with int bounds excludes the maximum, so num3 is 1 to 6. Values 4, 5 and 6 all
+		// Range with int bounds excludes the maximum, so itemIndex is 1 to 6. Values 4, 5 and 6 all
 		// show bullets, so bullets come up half the time.
-		int num3 = UnityEngine.Random.Range(1, 7);
+		int itemIndex = UnityEngine.Random.Range(1, 7);
 		// The item is applied before the texture is chosen, so the HUD shows the same index that
 		// was used.
-		GlobalData.UseRandomlySelectedItem(num3);
-		if (num3 == 1)
+		GlobalData.UseRandomlySelectedItem(itemIndex);
+		if (itemIndex == 1)
 		{
 			getItems.texture = itemCoffee;
 		}
-		else if (num3 == 2)
+		else if (itemIndex == 2)
 		{
 			getItems.texture = itemSoup;
 		}
-		else if (num3 == 3)
+		else if (itemIndex == 3)
 		{
 			getItems.texture = itemChocolate;
 		}
-		else if (num3 == 4 || num3 == 5 || num3 == 6)
+		else if (itemIndex == 4 || itemIndex == 5 || itemIndex == 6)
 		{
 			getItems.texture = itemBullets;
 		}
 		else
 		{
-			Debug.LogError("Item index error! " + num3);
+			Debug.LogError("Item index error! " + itemIndex);
 		}
 	}
 
@@ -292,9 +285,8 @@ public class WelriNorItemManager : MonoBehaviour
 	{
 		if (getItems.color.a > 0)
 		{
-			float num = getItems.color.a - 0.02f;
 			Color color = getItems.color;
-			color.a = num;
+			color.a -= 0.02f;
 			getItems.color = color;
 		}
 		else
@@ -310,32 +302,32 @@ public class WelriNorItemManager : MonoBehaviour
 
 	public virtual void CallItemBomb()
 	{
-		int num = fighters.Length;
-		int num2 = 0;
-		while (num2 < num)
+		int count = fighters.Length;
+		int i = 0;
+		while (i < count)
 		{
 			// Entries may already be destroyed, and a destroyed GameObject tests false, so those
 			// are skipped.
-			if ((bool)fighters[num2])
+			if (fighters[i])
 			{
-				fighters[num2].SendMessage("BlowupFighters");
+				fighters[i].SendMessage("BlowupFighters");
 			}
-			num2++;
+			i++;
 		}
 	}
 
 	public virtual void EndPushFighters()
 	{
 		isEndPushFighters = true;
-		int num = arrayFighters.length;
-		fighters = new GameObject[num];
-		int num2 = 0;
-		while (num2 < num)
+		int count = arrayFighters.length;
+		fighters = new GameObject[count];
+		int i = 0;
+		while (i < count)
 		{
 			// Pop takes from the end, so fighters ends up in reverse push order. This also empties
 			// arrayFighters, so a second call before new pushes leaves fighters empty.
-			fighters[num2] = (GameObject)arrayFighters.Pop();
-			num2++;
+			fighters[i] = (GameObject)arrayFighters.Pop();
+			i++;
 		}
 	}
 

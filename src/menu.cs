@@ -221,13 +221,13 @@ public class menu : MonoBehaviour
 		{
 			// A positive x moves toward lower card numbers.
 			scrollPos -= x;
-			float num = ScreenResolution.Width(textureRanks[1].width + 30);
+			float stride = ScreenResolution.Width(textureRanks[1].width + 30);
 			// One card stride in screen units; 12 strides give 13 card positions.
-			if (!(scrollPos < 12f * num))
+			if (!(scrollPos < 12f * stride))
 			{
 				// Clamps to the last card. The 0.0001 keeps floor(scrollPos / stride) from
 				// dropping to 11 through rounding, so DrawRanks yields card 13 at the end.
-				scrollPos = 12f * num + 0.0001f;
+				scrollPos = 12f * stride + 0.0001f;
 			}
 			if (!(scrollPos >= 0f))
 			{
@@ -309,10 +309,10 @@ public class menu : MonoBehaviour
 		buttonBack.active.background = textureBack[1];
 		// Bottom-row y puts the buttons flush with the bottom of the reference screen. The credits
 		// texture height is used for all four buttons.
-		float num = ScreenResolution.Height((float)screenY - (float)textureCredits[0].height);
+		float buttonY = ScreenResolution.Height((float)screenY - (float)textureCredits[0].height);
 		// Column x positions at 4%, 24%, 44%, 64% and 84% of the 480 reference width; Credits sits
 		// at 0.24 * 480 = 115.2.
-		float[] array = new float[5]
+		float[] columnX = new float[5]
 		{
 			ScreenResolution.Width(screenX * 0.04f),
 			ScreenResolution.Width(screenX * 0.24f),
@@ -324,10 +324,10 @@ public class menu : MonoBehaviour
 		rectDifficulty = ScreenResolution.RectX(new Rect((screenX - (float)textureNormal.width) / 2f, rectWelriNorLogo.y + (float)textureWelriNorLogo.height - 10f, textureNormal.width, textureNormal.height));
 		rectButtonMission = ScreenResolution.RectX(new Rect(10f, 215f, textureMissionEnabled[0].width, textureMissionEnabled[0].height));
 		rectButtonSurvival = ScreenResolution.RectX(new Rect(screenX - (float)textureSurvivalEnabled[0].width - 10f, 215f, textureSurvivalEnabled[0].width, textureSurvivalEnabled[0].height));
-		rectCredits = new Rect(array[1], num, ScreenResolution.Width(textureCredits[0].width), ScreenResolution.Height(textureCredits[0].height));
-		rectRanking = new Rect(array[2], num, ScreenResolution.Width(textureRanking[0].width), ScreenResolution.Height(textureRanking[0].height));
-		rectOption = new Rect(array[3], num, ScreenResolution.Width(textureOption[0].width), ScreenResolution.Height(textureOption[0].height));
-		rectBack = new Rect(array[4], num, ScreenResolution.Width(textureBack[0].width), ScreenResolution.Height(textureBack[0].height));
+		rectCredits = new Rect(columnX[1], buttonY, ScreenResolution.Width(textureCredits[0].width), ScreenResolution.Height(textureCredits[0].height));
+		rectRanking = new Rect(columnX[2], buttonY, ScreenResolution.Width(textureRanking[0].width), ScreenResolution.Height(textureRanking[0].height));
+		rectOption = new Rect(columnX[3], buttonY, ScreenResolution.Width(textureOption[0].width), ScreenResolution.Height(textureOption[0].height));
+		rectBack = new Rect(columnX[4], buttonY, ScreenResolution.Width(textureBack[0].width), ScreenResolution.Height(textureBack[0].height));
 		rectButtonBackground = ScreenResolution.RectX(new Rect(0f, screenY - (float)textureButtonBackground.height, textureButtonBackground.width, textureButtonBackground.height));
 		buttonMission.normal.background = textureMissionEnabled[0];
 		buttonMission.active.background = textureMissionEnabled[1];
@@ -402,26 +402,26 @@ public class menu : MonoBehaviour
 		// ended.
 		if (!isDragging && !isScrollDone)
 		{
-			float num = ScreenResolution.Width(textureRanks[1].width + 30);
+			float stride = ScreenResolution.Width(textureRanks[1].width + 30);
 			// Fraction of a stride past the current card boundary, from 0 to 1.
-			float num2 = scrollPos / num - Mathf.Floor(scrollPos / num);
+			float fraction = scrollPos / stride - Mathf.Floor(scrollPos / stride);
 			// Each frame moves half the remaining distance to the nearer card boundary. From a
 			// fraction of 0.5 it takes nine frames to get within 0.001 (0.5 / 2^9 ≈ 0.00098).
-			if (!(num2 <= 0.5f))
+			if (!(fraction <= 0.5f))
 			{
-				scrollPos += (1f - num2) * num / 2f;
+				scrollPos += (1f - fraction) * stride / 2f;
 			}
 			else
 			{
-				scrollPos -= num2 * num / 2f;
+				scrollPos -= fraction * stride / 2f;
 			}
 			swipeSpeed = 0f;
-			isScrollDone = ((!(num2 > 0.001f)) ? true : ((!((1f - num2) > 0.001f)) ? true : false));
+			isScrollDone = !(fraction > 0.001f) || !((1f - fraction) > 0.001f);
 			if (isScrollDone)
 			{
 				// Snaps exactly onto the boundary. The 0.0001 keeps the floor in DrawRanks from
 				// falling back to the previous card.
-				scrollPos = Mathf.Round(scrollPos / num) * num + 0.0001f;
+				scrollPos = Mathf.Round(scrollPos / stride) * stride + 0.0001f;
 			}
 		}
 		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
@@ -480,70 +480,70 @@ public class menu : MonoBehaviour
 		// A fifth of the distance from the centre comes off both width and height, and half of
 		// that is added to y so the card stays vertically centred. A card 50 units off centre
 		// loses 10 each way and moves down 5.
-		float num = Mathf.Abs(center - result.x) / 5f;
-		result.width -= num;
-		result.height -= num;
-		result.y += num / 2f;
+		float shrink = Mathf.Abs(center - result.x) / 5f;
+		result.width -= shrink;
+		result.height -= shrink;
+		result.y += shrink / 2f;
 		return result;
 	}
 
 	public virtual void DrawRanks()
 	{
-		float num = ScreenResolution.Width(textureRanks[1].width + 30);
+		float stride = ScreenResolution.Width(textureRanks[1].width + 30);
 		// Card index is 1-based: scrollPos from 0 up to one stride is card 1. This is where
 		// gMainMenuScrollIndex is set; Update and the buttons read it.
-		int num2 = Mathf.FloorToInt(scrollPos / num) + 1;
-		GlobalData.gMainMenuScrollIndex = num2;
+		int index = Mathf.FloorToInt(scrollPos / stride) + 1;
+		GlobalData.gMainMenuScrollIndex = index;
 		Rect origRect = default(Rect);
-		float num3 = scrollPos - (float)(num2 - 1) * num;
-		float num4 = num3 / num;
+		float offset = scrollPos - (float)(index - 1) * stride;
+		float fraction = offset / stride;
 		// Slot 1's x is the focus point. SetRect shrinks each card by its distance from it, and
 		// slot 1 draws textureRanks[index], the selected card.
 		float x = rectRanksArea[1].x;
-		if (textureRanks[num2 - 1] != null)
+		if (textureRanks[index - 1] != null)
 		{
-			origRect = SetRect(x, num3, num, rectRanksArea[0]);
-			float alpha = ((!(num4 < -0.5f)) ? 0.3f : 1f);
-			Color color2 = (GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha));
-			GUI.DrawTexture(origRect, textureRanks[num2 - 1]);
+			origRect = SetRect(x, offset, stride, rectRanksArea[0]);
+			float alpha = ((!(fraction < -0.5f)) ? 0.3f : 1f);
+			GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
+			GUI.DrawTexture(origRect, textureRanks[index - 1]);
 			// Lock flags sit one below the texture slot: textureRanks[i] pairs with
 			// isMissionLocked[i-1].
-			if (!isMissionLocked[num2 - 2])
+			if (!isMissionLocked[index - 2])
 			{
 				GUI.DrawTexture(origRect, textureRanksLock);
 			}
 		}
-		if (textureRanks[num2] != null)
+		if (textureRanks[index] != null)
 		{
-			origRect = SetRect(x, num3, num, rectRanksArea[1]);
-			float alpha2 = ((!(num4 < -0.5f) && !(num4 >= 0.5f)) ? 1f : 0.3f);
-			Color color3 = (GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha2));
-			GUI.DrawTexture(origRect, textureRanks[num2]);
-			if (!isMissionLocked[num2 - 1])
+			origRect = SetRect(x, offset, stride, rectRanksArea[1]);
+			float alpha = ((!(fraction < -0.5f) && !(fraction >= 0.5f)) ? 1f : 0.3f);
+			GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
+			GUI.DrawTexture(origRect, textureRanks[index]);
+			if (!isMissionLocked[index - 1])
 			{
 				GUI.DrawTexture(origRect, textureRanksLock);
 			}
 		}
-		if (textureRanks[num2 + 1] != null)
+		if (textureRanks[index + 1] != null)
 		{
-			origRect = SetRect(x, num3, num, rectRanksArea[2]);
+			origRect = SetRect(x, offset, stride, rectRanksArea[2]);
 			// Slot 1 is opaque until half a stride has been scrolled. Past that, slot 2 takes
-			// over; a num4 of 0.7 draws the next card opaque, the same card Update will snap to.
-			float alpha3 = ((!(num4 <= 0.5f)) ? 1f : 0.3f);
-			Color color4 = (GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha3));
-			GUI.DrawTexture(origRect, textureRanks[num2 + 1]);
-			if (!isMissionLocked[num2])
+			// over; a fraction of 0.7 draws the next card opaque, the same card Update will snap to.
+			float alpha = ((!(fraction <= 0.5f)) ? 1f : 0.3f);
+			GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
+			GUI.DrawTexture(origRect, textureRanks[index + 1]);
+			if (!isMissionLocked[index])
 			{
 				GUI.DrawTexture(origRect, textureRanksLock);
 			}
 		}
-		if (textureRanks[num2 + 2] != null)
+		if (textureRanks[index + 2] != null)
 		{
-			origRect = SetRect(x, num3, num, rectRanksArea[3]);
-			float alpha4 = 0.3f;
-			Color color5 = (GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha4));
-			GUI.DrawTexture(origRect, textureRanks[num2 + 2]);
-			if (!isMissionLocked[num2 + 1])
+			origRect = SetRect(x, offset, stride, rectRanksArea[3]);
+			float alpha = 0.3f;
+			GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
+			GUI.DrawTexture(origRect, textureRanks[index + 2]);
+			if (!isMissionLocked[index + 1])
 			{
 				GUI.DrawTexture(origRect, textureRanksLock);
 			}
@@ -554,7 +554,7 @@ public class menu : MonoBehaviour
 	{
 		GUI.DrawTexture(rectWelriNorLogo, textureWelriNorLogo);
 		GUI.DrawTexture(rectButtonBackground, textureButtonBackground);
-		if ((bool)textureDifficulty)
+		if (textureDifficulty)
 		{
 			GUI.DrawTexture(rectDifficulty, textureDifficulty);
 		}
@@ -584,7 +584,7 @@ public class menu : MonoBehaviour
 		// GUI.color persists across draws. Without this reset the buttons would draw at the last
 		// card's alpha of 0.3.
 		float alpha = 1f;
-		Color color2 = (GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha));
+		GUI.color = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 		// The disabled texture only changes the look; this flag check is what blocks the click.
 		if (GUI.Button(rectButtonMission, string.Empty, buttonMission) && isMissionLocked[GlobalData.gMainMenuScrollIndex - 1])
 		{
