@@ -85,7 +85,7 @@ public partial class CreateSurvival : MonoBehaviour
 		missionLoader.LoadXml(strMissionMode);
 
 		// 지금 진행 중인 미션을 가져온다
-		mission = (MissionEntity)missionLoader.GetMission(nPlayLevel);
+		mission = missionLoader.GetMission(nPlayLevel);
 
 		GlobalData.gPerfectScore = mission.BasicScore;
 

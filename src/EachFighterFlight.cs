@@ -113,7 +113,7 @@ public class EachFighterFlight : MonoBehaviour
 					audio.volume = 1.0f;
 					// A random phase so the weave in StatusChaseTypeB is out of step across
 					// fighters.
-					startTime = UnityEngine.Random.Range((int) 0, (int) 100);
+					startTime = UnityEngine.Random.Range(0, 100);
 					// Saved so a relocated fighter can return to its slot in the form.
 					initPos = transform.localPosition;
 					InitFighter();

@@ -198,7 +198,7 @@ public class GameSystem : MonoBehaviour {
 		rectQuit = new Rect((float)texturePauseWindow.width - textureQuit[0].width - 25, (float)texturePauseWindow.height - textureQuit[0].height - 10, textureQuit[0].width, textureQuit[0].height);
 		rectCancel = new Rect(25, (float)texturePauseWindow.height - + textureResume[0].height - 10, textureResume[0].width, textureResume[0].height);
 		rectTiltJoypad = new Rect(
-			(float)(texturePauseWindow.width / 3),
+            texturePauseWindow.width / 3,
 			10f,
 			textureTiltJoypad[0].width,
 			textureTiltJoypad[0].height

@@ -333,12 +333,12 @@ public class GameSystemTraining : MonoBehaviour
 		// Layout is first worked out on a 480x320 base. The pause-window rects are converted with
 		// RectX only near the end of Start, so the offsets inside the window must stay in base
 		// units until then.
-		rectPauseWindow = new Rect((screenX - (float)texturePauseWindow.width) / 2f, (screenY - (float)texturePauseWindow.height) / 2f, (float)texturePauseWindow.width, (float)texturePauseWindow.height);
-		rectQuit = new Rect((float)(texturePauseWindow.width - textureQuit[0].width - 25), (float)(texturePauseWindow.height - textureQuit[0].height - 10), (float)textureQuit[0].width, (float)textureQuit[0].height);
-		rectCancel = new Rect(25f, (float)(texturePauseWindow.height - textureResume[0].height - 10), (float)textureResume[0].width, (float)textureResume[0].height);
-		rectTiltJoypad = new Rect((float)(texturePauseWindow.width / 3), 10f, (float)textureTiltJoypad[0].width, (float)textureTiltJoypad[0].height);
+		rectPauseWindow = new Rect((screenX - texturePauseWindow.width) / 2f, (screenY - texturePauseWindow.height) / 2f, texturePauseWindow.width, texturePauseWindow.height);
+		rectQuit = new Rect(texturePauseWindow.width - textureQuit[0].width - 25, texturePauseWindow.height - textureQuit[0].height - 10, textureQuit[0].width, textureQuit[0].height);
+		rectCancel = new Rect(25f, texturePauseWindow.height - textureResume[0].height - 10, textureResume[0].width, textureResume[0].height);
+		rectTiltJoypad = new Rect(texturePauseWindow.width / 3, 10f, textureTiltJoypad[0].width, textureTiltJoypad[0].height);
 		rectMoveMsg = ScreenResolution.RectX(new Rect(100f, 140f, 280f, 120f));
-		rectNext = ScreenResolution.RectX(new Rect((float)(380 - textureNext.width), (float)(260 - textureNext.height), (float)textureNext.width, (float)textureNext.height));
+		rectNext = ScreenResolution.RectX(new Rect(380 - textureNext.width, 260 - textureNext.height, textureNext.width, textureNext.height));
 		buttonQuit.normal.background = textureQuit[0];
 		buttonQuit.active.background = textureQuit[1];
 		buttonCancel.normal.background = textureResume[0];
@@ -347,11 +347,11 @@ public class GameSystemTraining : MonoBehaviour
 		texturePause[1] = (Texture2D)Resources.Load(WelriNorFilePath.TextureSceneButtonPause2, typeof(Texture2D));
 		buttonPause.normal.background = texturePause[0];
 		buttonPause.active.background = texturePause[1];
-		rectPause = new Rect(screenX - (float)texturePause[0].width - 5f, 5f, (float)texturePause[0].width, (float)texturePause[0].height);
-		rectPauseWindowTexture = new Rect(0f, 0f, (float)texturePauseWindow.width, (float)texturePauseWindow.height);
+		rectPause = new Rect(screenX - texturePause[0].width - 5f, 5f, texturePause[0].width, texturePause[0].height);
+		rectPauseWindowTexture = new Rect(0f, 0f, texturePauseWindow.width, texturePauseWindow.height);
 		// Uses rectTiltJoypad's height before it is scaled, so the label and the button are laid
 		// out in the same base units.
-		rectLabelSure = new Rect(0f, 20f, (float)(texturePauseWindow.width / 3), rectTiltJoypad.height);
+		rectLabelSure = new Rect(0f, 20f, texturePauseWindow.width / 3, rectTiltJoypad.height);
 		textureOK[0] = (Texture2D)Resources.Load(WelriNorFilePath.TextureButtonOK1, typeof(Texture2D));
 		textureOK[1] = (Texture2D)Resources.Load(WelriNorFilePath.TextureButtonOK2, typeof(Texture2D));
 		buttonStart.normal.background = textureOK[0];
@@ -375,7 +375,7 @@ public class GameSystemTraining : MonoBehaviour
 		textureGunPosChange[1] = (Texture2D)Resources.Load(WelriNorFilePath.TextureSceneButtonSwitch1, typeof(Texture2D));
 		textureGunPosChange[2] = (Texture2D)Resources.Load(WelriNorFilePath.TextureSceneButtonSwitch2, typeof(Texture2D));
 		rateGunPosSize = GlobalData.gGameSceneRateGunPosSize;
-		rectGunPosChange = ScreenResolution.RectX(new Rect(GlobalData.gGameSceneGunPosX, GlobalData.gGameSceneGunPosY, (float)textureGunPosChange[1].width * rateGunPosSize, (float)textureGunPosChange[1].height * rateGunPosSize));
+		rectGunPosChange = ScreenResolution.RectX(new Rect(GlobalData.gGameSceneGunPosX, GlobalData.gGameSceneGunPosY, textureGunPosChange[1].width * rateGunPosSize, textureGunPosChange[1].height * rateGunPosSize));
 		// Adds an AudioSource if there is none, so the later PlayOneShot and bail-out calls have
 		// one to use.
 		if (!audio)
@@ -398,7 +398,7 @@ public class GameSystemTraining : MonoBehaviour
 		rectMissionGoalTitle = ScreenResolution.RectX(new Rect((screenX - 400f) / 2f, 75f, 400f, 20f));
 		rectGunPos = ScreenResolution.RectX(new Rect((screenX - 400f) / 2f, 90f, 400f, 70f));
 		rectMissionText = ScreenResolution.RectX(new Rect((screenX - 400f) / 2f, 140f, 400f, 80f));
-		rectStart = ScreenResolution.RectX(new Rect((screenX - (float)textureOK[0].width) / 2f, 215f, (float)textureOK[0].width, (float)textureOK[0].height));
+		rectStart = ScreenResolution.RectX(new Rect((screenX - textureOK[0].width) / 2f, 215f, textureOK[0].width, textureOK[0].height));
 		rectTrainningUI = ScreenResolution.RectX(new Rect(0f, 0f, 480f, 320f));
 		rectTiltJoypad = ScreenResolution.RectX(rectTiltJoypad);
 		// StartGame runs here and again when the tutorial ends, so the gun setup is fresh for the
@@ -452,7 +452,7 @@ public class GameSystemTraining : MonoBehaviour
 		textureItemCoffee = (Texture2D)Resources.Load(WelriNorFilePath.TextureSceneItemCoffee, typeof(Texture2D));
 		textureItemChocolate = (Texture2D)Resources.Load(WelriNorFilePath.TextureSceneItemChocolate, typeof(Texture2D));
 		textureSkip = (Texture2D)Resources.Load(WelriNorFilePath.TextureHelpSkip, typeof(Texture2D));
-		rectSkip = ScreenResolution.RectX(new Rect(rectPauseWindow.width - (float)textureSkip.width, rectPauseWindow.height - (float)textureSkip.height - 7f, (float)textureSkip.width, (float)textureSkip.height));
+		rectSkip = ScreenResolution.RectX(new Rect(rectPauseWindow.width - textureSkip.width, rectPauseWindow.height - textureSkip.height - 7f, textureSkip.width, textureSkip.height));
 		buttonSkip.normal.background = textureSkip;
 		textureArea = (Texture2D)Resources.Load(WelriNorFilePath.TextureArea, typeof(Texture2D));
 		rectPause = ScreenResolution.RectX(rectPause);
@@ -461,7 +461,7 @@ public class GameSystemTraining : MonoBehaviour
 		rectPauseWindow = ScreenResolution.RectX(rectPauseWindow);
 		rectQuit = ScreenResolution.RectX(rectQuit);
 		rectCancel = ScreenResolution.RectX(rectCancel);
-		rectHelpTilt = ScreenResolution.RectX(new Rect((screenX - (float)textureTilt.width) / 2f, 180f, (float)textureTilt.width, (float)textureTilt.height));
+		rectHelpTilt = ScreenResolution.RectX(new Rect((screenX - textureTilt.width) / 2f, 180f, textureTilt.width, textureTilt.height));
 		btnFailed = UIButton.create(UIToolkit_Sprites, "GamePlay_Text_BailOutJump.png", "GamePlay_Text_BailOutJump.png", 0, 0);
 		btnFailed.pixelsFromTopLeft((int)((screenY - btnFailed.height) / 2f), (int)((screenX - btnFailed.width) / 2f));
 		btnFailed.hidden = true;
@@ -475,7 +475,7 @@ public class GameSystemTraining : MonoBehaviour
 		styleSliderPos.padding.right = (int)(ScreenResolution.Width(textureSliderPos.width) / 2f);
 		styleSliderPos.padding.top = (int)(ScreenResolution.Height(textureSliderPos.height) / 2f);
 		styleSliderPos.padding.bottom = (int)(ScreenResolution.Height(textureSliderPos.height) / 2f);
-		rectSlider = ScreenResolution.RectX(new Rect((float)((texturePauseWindow.width - textureSliderVar.width) / 2), 50f, (float)textureSliderVar.width, (float)textureSliderVar.height));
+		rectSlider = ScreenResolution.RectX(new Rect((texturePauseWindow.width - textureSliderVar.width) / 2, 50f, textureSliderVar.width, textureSliderVar.height));
 		hSliderValue = GlobalData.gRotationSpeed.x;
 		// One child of oOurForces is not counted as an escort plane.
 		GlobalData.gGameResultTotalOurForces = oOurForces.transform.childCount - 1;
@@ -870,7 +870,7 @@ public class GameSystemTraining : MonoBehaviour
 		string secText = null;
 		// Remaining time is gameTime minus elapsed seconds. For example, 120 - 30 = 90 shows as
 		// "01:30".
-		showTimeTotal = (int)(gameTime - (float)totalSec);
+		showTimeTotal = (int)(gameTime - totalSec);
 		showTimeMin = showTimeTotal / 60;
 		showTimeSec = showTimeTotal % 60;
 		// Once time has run out the remaining value is zero or negative, so it is shown as 00:00
@@ -1240,7 +1240,7 @@ public class GameSystemTraining : MonoBehaviour
 		// At difficulty 0 or below, only the shootdown score counts.
 		if (GlobalData.gDifficulty >= 1)
 		{
-			lifeScore = (float)GlobalData.gPlayerHealth * 1f;
+			lifeScore = GlobalData.gPlayerHealth * 1f;
 			// Each escort plane above two remaining children earns 1000. For example, 5 children
 			// give 3000.
 			saveScore = (oOurForces.transform.childCount - 2) * 1000;

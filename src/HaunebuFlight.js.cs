@@ -220,11 +220,11 @@ public class HaunebuFlight : MonoBehaviour
 		// Rotation is reset every frame, so the saucer never turns toward its heading.
 		transform.rotation	=	Quaternion.identity;
 		// Truncated to whole seconds, so startTime is compared at one-second granularity.
-		curTime	=	((int)(Time.timeSinceLevelLoad));
+		curTime	=	(int)Time.timeSinceLevelLoad;
 		CheckStatus(curStatus);
 		if (!bWaiting)
 		{
-			healthFraction	=	Mathf.Clamp01((float)(fHealth	/	fHealthLimited));
+			healthFraction	=	Mathf.Clamp01(fHealth	/	fHealthLimited);
 			Rect	healthInset	=	oHealthBar.pixelInset;
 			healthInset.xMax	=	healthInset.xMin	+	(healthGUIWidth	*	healthFraction);
 			oHealthBar.pixelInset	=	healthInset;
@@ -250,10 +250,10 @@ public class HaunebuFlight : MonoBehaviour
 					// Pitch is set before yaw, and each axis is written back separately so the
 					// other axis keeps the value Unity normalizes it to.
 					Vector3	startAngles	=	oStartPos.eulerAngles;
-					startAngles.x	=	((float)(verAngle));
+					startAngles.x	=	verAngle;
 					oStartPos.eulerAngles	=	startAngles;
 					startAngles	=	oStartPos.eulerAngles;
-					startAngles.y	=	((float)(horAngle));
+					startAngles.y	=	horAngle;
 					oStartPos.eulerAngles	=	startAngles;
 					// Spawns availableRange units out along the chosen bearing from oStartPos.
 					startPos	=	oStartPos.position	+	(oStartPos.forward	*	availableRange);
@@ -280,7 +280,7 @@ public class HaunebuFlight : MonoBehaviour
 					// Resets the launcher's bullet counter so each burst fires bulletsCount shots
 					// again.
 					transform.BroadcastMessage("InitCurBulletCount");
-					if (ProbabilityOfAttackSuccess(((int)(fighterAccuracy))))
+					if (ProbabilityOfAttackSuccess((int)fighterAccuracy))
 					{
 						// Damage is rolled once per arrival, independent of the visible bullets,
 						// e.g. gun type 1 at proximity 0.5 deals 200 * 0.9 = 180.
@@ -458,10 +458,10 @@ public class HaunebuFlight : MonoBehaviour
 			}
 		}
 		Vector3	nextAngles	=	oStartPos.eulerAngles;
-		nextAngles.x	=	((float)(nextVerAngle));
+		nextAngles.x	=	nextVerAngle;
 		oStartPos.eulerAngles	=	nextAngles;
 		nextAngles	=	oStartPos.eulerAngles;
-		nextAngles.y	=	((float)(nextHorAngle));
+		nextAngles.y	=	nextHorAngle;
 		oStartPos.eulerAngles	=	nextAngles;
 		curHorAngle	=	nextHorAngle;
 		curVerAngle	=	nextVerAngle;
@@ -534,8 +534,8 @@ public class HaunebuFlight : MonoBehaviour
 				break;
 		}
 		// Health 5400 with stat rate 1 at the highest tier becomes 5400 * 1.4 = 7560.
-		fHealth	=	(((fHealth	*	GlobalData.gFighterStatRate))	*	difficultyHPRate);
-		speed	=	(((speed	*	GlobalData.gFighterStatRate))	*	difficultySpeedRate);
+		fHealth	=	fHealth	*	GlobalData.gFighterStatRate	*	difficultyHPRate;
+		speed	=	speed	*	GlobalData.gFighterStatRate	*	difficultySpeedRate;
 		gunDamage	*=	difficultyDamageRate;
 	}
 	

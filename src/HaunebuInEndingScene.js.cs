@@ -24,10 +24,10 @@ public class HaunebuInEndingScene : MonoBehaviour
 	{
 		timeOut	=	6;
 		speed	=	GlobalData.gSpeed_Haunebu;
-		oCamera	=	((Component)Camera.mainCamera).gameObject;
+		oCamera	=	Camera.mainCamera.gameObject;
 		// Centers a 400-wide label on a 480-wide reference screen, before ScreenResolution
 		// scaling.
-		rectLabel	=	ScreenResolution.RectX((new Rect((((float)((screenX	-	400)))	/	2), ((float)(10)), ((float)(400)), ((float)(300)))));
+		rectLabel	=	ScreenResolution.RectX(new Rect((screenX	-	400)	/	2, 10, 400, 300));
 		fontHelvetica18White.font	=	((Font)(Resources.Load(ScreenResolution.GetFont(), typeof(Font))));
 		fontHelvetica18White.normal.textColor	=	Color.black;
 		fontHelvetica18White.alignment	=	(TextAnchor.LowerCenter);

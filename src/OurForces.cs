@@ -167,11 +167,11 @@ public class OurForces : MonoBehaviour
 		healthFraction = Mathf.Clamp01(GlobalData.gPlayerHealth / limitedHealth);
 		
 		// 체력바 길이
-		var xxx = oHealthBarImg.pixelInset.xMin + healthGUIWidth * healthFraction;
-		var yyy = oHealthBarImg.pixelInset;
-		yyy.xMax = xxx;
+		var barRight = oHealthBarImg.pixelInset.xMin + healthGUIWidth * healthFraction;
+		var inset = oHealthBarImg.pixelInset;
+		inset.xMax = barRight;
 		
-		oHealthBarImg.pixelInset = yyy;		
+		oHealthBarImg.pixelInset = inset;		
 				
 		// Blood fades only while any alpha remains; at zero the overlay and marks are switched
 		// off.

@@ -21,7 +21,7 @@ public class OurForcesUpDown : MonoBehaviour
         randomUp = startPos.y + (float)Random.Range(1.5f, 2.5f);
         randomDown = startPos.y - (float)Random.Range(1.5f, 2.5f);
 
-        speed = (float)Random.Range(0.001f, 0.002f);
+        speed = Random.Range(0.001f, 0.002f);
 
         int ranDir = Random.Range(0, 2);
         if(ranDir == 0)

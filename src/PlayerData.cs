@@ -314,10 +314,10 @@ public class PlayerData : MonoBehaviour
 		GlobalData.SetInitTilt();
 		// Only reached when an object named "Store" is in the scene; otherwise no price refresh is
 		// sent.
-		GameObject val = GameObject.Find("Store");
-		if (val != null)
+		GameObject store = GameObject.Find("Store");
+		if (store != null)
 		{
-			val.SendMessage("GetCashItemPrice");
+			store.SendMessage("GetCashItemPrice");
 		}
 	}
 

@@ -290,8 +290,8 @@ public class StoreGUI : MonoBehaviour {
 		
 		
 		// popup window
-		float popupWidth		= (float)texturePopup.width;
-		float popupHeight		= (float)texturePopup.height;
+		float popupWidth		= texturePopup.width;
+		float popupHeight		= texturePopup.height;
 		// Centers the popup in the 480x320 base screen, using the loaded texture's size, so
 		// LoadTextures must run before SetVars.
 		float posX				= (480 - popupWidth) / 2f;

@@ -192,7 +192,7 @@ public class SwitchingButton : MonoBehaviour
 		// =================
 		// change camera
 		// =================
-		GUI.depth = (int)depth;
+		GUI.depth = depth;
 		if( openWindow )
 		{
 			GUI.DrawTexture(rectOpenWindow, textureOpenWindow);

@@ -169,7 +169,7 @@ public class WELRINORResult : MonoBehaviour
 	{
 		// totalScore restarts at zero here. DrawFighters and ShowBonusScores only add to it.
 		int value = 0;
-		totalScore = (int)value;
+		totalScore = value;
 		totalEarned = 0;
 		
 		rectFrame = new Rect ( 0, 0, ScreenResolution.Width(screenX), ScreenResolution.Height(screenY) );
@@ -712,7 +712,7 @@ public class WELRINORResult : MonoBehaviour
 		{
 			lifeScore += (GlobalData.gLifeScore) * scoreRate;
 			intLifeScore = (int)lifeScore;
-			if ( (float)GlobalData.gLifeScore <= lifeScore )
+			if (GlobalData.gLifeScore <= lifeScore )
 			{				
 				lifeScore = GlobalData.gLifeScore;
 				intLifeScore = (int)lifeScore;
@@ -727,7 +727,7 @@ public class WELRINORResult : MonoBehaviour
 		{
 			saveScore += (GlobalData.gSaveScore) * scoreRate;
 			intSaveScore = (int)saveScore;
-			if ( (float)GlobalData.gSaveScore <= saveScore )
+			if (GlobalData.gSaveScore <= saveScore )
 			{				
 				saveScore = GlobalData.gSaveScore;
 				intSaveScore = (int)saveScore;
@@ -742,7 +742,7 @@ public class WELRINORResult : MonoBehaviour
 		{
 			medalScore += (GlobalData.gMedalScore) * scoreRate;
 			intMedalScore = (int)medalScore;
-			if ( (float)GlobalData.gMedalScore <= medalScore )
+			if (GlobalData.gMedalScore <= medalScore )
 			{				
 				medalScore = GlobalData.gMedalScore;
 				intMedalScore = (int)medalScore;
@@ -769,7 +769,7 @@ public class WELRINORResult : MonoBehaviour
 		{
 			basicPay += (GlobalData.gBasicPay) * scoreRate;
 			intBasicPay = (int)basicPay;
-			if ( (float)GlobalData.gBasicPay <= basicPay )
+			if (GlobalData.gBasicPay <= basicPay )
 			{
 				basicPay = GlobalData.gBasicPay;
 				intBasicPay = (int)basicPay;
@@ -784,7 +784,7 @@ public class WELRINORResult : MonoBehaviour
 		{
 			combatPay += (GlobalData.gCombatPay) * scoreRate;
 			intCombatPay = (int)combatPay;
-			if ( (float)GlobalData.gCombatPay <= combatPay )
+			if (GlobalData.gCombatPay <= combatPay )
 			{
 				combatPay = GlobalData.gCombatPay;
 				intCombatPay = (int)combatPay;

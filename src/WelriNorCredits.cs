@@ -97,8 +97,8 @@ public class WelriNorCredits : MonoBehaviour
 		rectBack = new Rect(
 			ScreenResolution.Width( 428 ),
 			ScreenResolution.Height( 10 ),
-			ScreenResolution.Width((float)textureBack[0].width),
-			ScreenResolution.Height((float)textureBack[0].height ) );
+			ScreenResolution.Width(textureBack[0].width),
+			ScreenResolution.Height(textureBack[0].height) );
 		
 		// elvitec
 		textureCIJaltavik = (Texture2D)Resources.Load(WelriNorFilePath.CIJaltavik, typeof(Texture2D));

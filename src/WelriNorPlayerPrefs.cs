@@ -149,7 +149,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		if(!PlayerPrefs.HasKey(playerID)) { Debug.LogError("there are no players saved at all. create your id first."); return Vector2.zero; }
 		
 		var getTiltValueKey = idIndex.ToString() + keyOptionTilt;
-		var playerTiltValue = PlayerPrefsX.GetFloatArray( getTiltValueKey, (float)GlobalData.initTilt, 2);
+		var playerTiltValue = PlayerPrefsX.GetFloatArray( getTiltValueKey, GlobalData.initTilt, 2);
 		Vector2 value = new Vector2(playerTiltValue[0], playerTiltValue[1]);
 		return value;
 	}
@@ -281,7 +281,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		var loadTrainingScoreKey = idIndex.ToString() + keyTrainingScores;
 		// Seeding index 0 of a missing key creates a full array of limitedTraining zeros. Later
 		// reads depend on that length.
-		var getTrainingScore = PlayerPrefsX.GetFloatArray( loadTrainingScoreKey, (float)0, limitedTraining);		
+		var getTrainingScore = PlayerPrefsX.GetFloatArray( loadTrainingScoreKey, 0, limitedTraining);		
 		getTrainingScore[level] = score;		
 		PlayerPrefsX.SetFloatArray( loadTrainingScoreKey, getTrainingScore);
 		
@@ -367,7 +367,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		if(GetPlayerName(idIndex)==string.Empty) { Debug.LogError("no player["+idIndex+"]"); return null; }
 				
 		var loadSurvivalScoreKey = idIndex.ToString() + keySurvivalScores;
-		var getSurvivalScore = PlayerPrefsX.GetFloatArray( loadSurvivalScoreKey, (float)0, limitedSurvival);		
+		var getSurvivalScore = PlayerPrefsX.GetFloatArray( loadSurvivalScoreKey, 0, limitedSurvival);		
 		getSurvivalScore[level] = score;		
 		PlayerPrefsX.SetFloatArray( loadSurvivalScoreKey, getSurvivalScore);
 		
@@ -415,7 +415,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		var loadNormalScoreKey = idIndex.ToString() + keyNormalScores;
 		// Normal, hard and extreme arrays all use limitedScores (26) slots, and level indexes into
 		// them directly.
-		var getNormalScore = PlayerPrefsX.GetFloatArray( loadNormalScoreKey, (float)0, limitedScores);		
+		var getNormalScore = PlayerPrefsX.GetFloatArray( loadNormalScoreKey, 0, limitedScores);		
 		getNormalScore[level] = score;		
 		PlayerPrefsX.SetFloatArray( loadNormalScoreKey, getNormalScore);
 		
@@ -499,7 +499,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		if(GetPlayerName(idIndex)==string.Empty) { Debug.LogError("no player["+idIndex+"]"); return null; }
 		
 		var loadHardScoreKey = idIndex.ToString() + keyHardScores;
-		var getHardScore = PlayerPrefsX.GetFloatArray( loadHardScoreKey, (float)0, limitedScores);		
+		var getHardScore = PlayerPrefsX.GetFloatArray( loadHardScoreKey, 0, limitedScores);		
 		getHardScore[level] = score;		
 		PlayerPrefsX.SetFloatArray( loadHardScoreKey, getHardScore);
 		
@@ -582,7 +582,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		if(GetPlayerName(idIndex)==string.Empty) { Debug.LogError("no player["+idIndex+"]"); return null; }
 						
 		var loadExtremeScoreKey = idIndex.ToString() + keyExtremeScores;
-		var getExtremeScore = PlayerPrefsX.GetFloatArray( loadExtremeScoreKey, (float)0, limitedScores);		
+		var getExtremeScore = PlayerPrefsX.GetFloatArray( loadExtremeScoreKey, 0, limitedScores);		
 		getExtremeScore[level] = score;		
 		PlayerPrefsX.SetFloatArray( loadExtremeScoreKey, getExtremeScore);
 		
@@ -611,7 +611,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 
 	public static int GetExtremeMedals(int idIndex, int level) {
 		var error = -1;
-		if(!PlayerPrefs.HasKey(playerID)) { Debug.LogError("there are no players saved at all. create your id first."); return (int)error; }
+		if(!PlayerPrefs.HasKey(playerID)) { Debug.LogError("there are no players saved at all. create your id first."); return error; }
 		
 		var loadExtremeMedalKey = idIndex.ToString() + keyExtremeMedal;
 		var medalGet = PlayerPrefsX.GetIntArray(loadExtremeMedalKey);

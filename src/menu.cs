@@ -274,7 +274,7 @@ public class menu : MonoBehaviour
 		textureHard = (Texture2D)Resources.Load(WelriNorFilePath.TextureButtonLvHard, typeof(Texture2D));
 		textureExtreme = (Texture2D)Resources.Load(WelriNorFilePath.TextureButtonLvExtreme, typeof(Texture2D));
 		textureCurSelected = (Texture2D)Resources.Load(WelriNorFilePath.TextureRanksCurrentlySelected, typeof(Texture2D));
-		rectCurSelected = ScreenResolution.RectX(new Rect((screenX - (float)textureCurSelected.width) / 2f, 100f, textureCurSelected.width, textureCurSelected.height));
+		rectCurSelected = ScreenResolution.RectX(new Rect((screenX - textureCurSelected.width) / 2f, 100f, textureCurSelected.width, textureCurSelected.height));
 		textureRanksLock = (Texture2D)Resources.Load(WelriNorFilePath.TextureRanksLock, typeof(Texture2D));
 		textureRanks[1] = (Texture2D)Resources.Load(WelriNorFilePath.TextureRanksNormal0, typeof(Texture2D));
 		textureRanks[2] = (Texture2D)Resources.Load(WelriNorFilePath.TextureRanksNormal1, typeof(Texture2D));
@@ -309,7 +309,7 @@ public class menu : MonoBehaviour
 		buttonBack.active.background = textureBack[1];
 		// Bottom-row y puts the buttons flush with the bottom of the reference screen. The credits
 		// texture height is used for all four buttons.
-		float buttonY = ScreenResolution.Height((float)screenY - (float)textureCredits[0].height);
+		float buttonY = ScreenResolution.Height(screenY - textureCredits[0].height);
 		// Column x positions at 4%, 24%, 44%, 64% and 84% of the 480 reference width; Credits sits
 		// at 0.24 * 480 = 115.2.
 		float[] columnX = new float[5]
@@ -320,15 +320,15 @@ public class menu : MonoBehaviour
 			ScreenResolution.Width(screenX * 0.64f),
 			ScreenResolution.Width(screenX * 0.84f)
 		};
-		rectWelriNorLogo = ScreenResolution.RectX(new Rect((screenX - (float)textureWelriNorLogo.width) / 2f, 0f, textureWelriNorLogo.width, textureWelriNorLogo.height));
-		rectDifficulty = ScreenResolution.RectX(new Rect((screenX - (float)textureNormal.width) / 2f, rectWelriNorLogo.y + (float)textureWelriNorLogo.height - 10f, textureNormal.width, textureNormal.height));
+		rectWelriNorLogo = ScreenResolution.RectX(new Rect((screenX - textureWelriNorLogo.width) / 2f, 0f, textureWelriNorLogo.width, textureWelriNorLogo.height));
+		rectDifficulty = ScreenResolution.RectX(new Rect((screenX - textureNormal.width) / 2f, rectWelriNorLogo.y + textureWelriNorLogo.height - 10f, textureNormal.width, textureNormal.height));
 		rectButtonMission = ScreenResolution.RectX(new Rect(10f, 215f, textureMissionEnabled[0].width, textureMissionEnabled[0].height));
-		rectButtonSurvival = ScreenResolution.RectX(new Rect(screenX - (float)textureSurvivalEnabled[0].width - 10f, 215f, textureSurvivalEnabled[0].width, textureSurvivalEnabled[0].height));
+		rectButtonSurvival = ScreenResolution.RectX(new Rect(screenX - textureSurvivalEnabled[0].width - 10f, 215f, textureSurvivalEnabled[0].width, textureSurvivalEnabled[0].height));
 		rectCredits = new Rect(columnX[1], buttonY, ScreenResolution.Width(textureCredits[0].width), ScreenResolution.Height(textureCredits[0].height));
 		rectRanking = new Rect(columnX[2], buttonY, ScreenResolution.Width(textureRanking[0].width), ScreenResolution.Height(textureRanking[0].height));
 		rectOption = new Rect(columnX[3], buttonY, ScreenResolution.Width(textureOption[0].width), ScreenResolution.Height(textureOption[0].height));
 		rectBack = new Rect(columnX[4], buttonY, ScreenResolution.Width(textureBack[0].width), ScreenResolution.Height(textureBack[0].height));
-		rectButtonBackground = ScreenResolution.RectX(new Rect(0f, screenY - (float)textureButtonBackground.height, textureButtonBackground.width, textureButtonBackground.height));
+		rectButtonBackground = ScreenResolution.RectX(new Rect(0f, screenY - textureButtonBackground.height, textureButtonBackground.width, textureButtonBackground.height));
 		buttonMission.normal.background = textureMissionEnabled[0];
 		buttonMission.active.background = textureMissionEnabled[1];
 		buttonSurvival.normal.background = textureSurvivalEnabled[0];
@@ -495,7 +495,7 @@ public class menu : MonoBehaviour
 		int index = Mathf.FloorToInt(scrollPos / stride) + 1;
 		GlobalData.gMainMenuScrollIndex = index;
 		Rect origRect = default(Rect);
-		float offset = scrollPos - (float)(index - 1) * stride;
+		float offset = scrollPos - (index - 1) * stride;
 		float fraction = offset / stride;
 		// Slot 1's x is the focus point. SetRect shrinks each card by its distance from it, and
 		// slot 1 draws textureRanks[index], the selected card.
