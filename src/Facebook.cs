@@ -241,7 +241,7 @@ public class Facebook : MonoBehaviour {
 		
 		if((Application.platform == RuntimePlatform.Android  &&  Input.GetKeyDown(KeyCode.Escape))) {
 			Debug.Log("On Escape");
-			GlobalData.gMenuNum = 1;
+			GlobalData.gMenuNum = MenuManager.PageMenuMain;
 			Application.LoadLevel(0);
 		}
 	}
@@ -269,7 +269,7 @@ public class Facebook : MonoBehaviour {
 			FacebookAndroid.showLoginDialog();
 		}
 		if(GUI.Button(rectBack, string.Empty, buttonBack)) {
-			GlobalData.gMenuNum = 1;
+			GlobalData.gMenuNum = MenuManager.PageMenuMain;
 			Application.LoadLevel(0);
 		}
 		GUI.BeginGroup(rectArea);

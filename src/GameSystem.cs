@@ -897,7 +897,7 @@ public class GameSystem : MonoBehaviour {
 			if(clearGame)
 				SaveGame();
 			
-			GlobalData.gMenuNum = 4;
+			GlobalData.gMenuNum = MenuManager.PageMenuResult;
 			
 			SaveItemData();
 			float delayTime = 0;

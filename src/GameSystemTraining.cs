@@ -1156,7 +1156,7 @@ public class GameSystemTraining : MonoBehaviour
 			{
 				SaveGame();
 			}
-			GlobalData.gMenuNum = 4;
+			GlobalData.gMenuNum = MenuManager.PageMenuResult;
 			SaveItemData();
 			float delay = 0f;
 			// A cleared mission waits 8 s before the result scene, a failed one 4 s.

@@ -497,7 +497,7 @@ public class HelpFighters : MonoBehaviour {
 
 	public void LoadMenuScene() {
 		// Main Menu No.1
-		GlobalData.gMenuNum = 1;
+		GlobalData.gMenuNum = MenuManager.PageMenuMain;
 		// Scene index 0 in the build settings must be the menu scene.
 		Application.LoadLevel(0);
 	}

@@ -38,6 +38,6 @@ public class HotKeyController : MonoBehaviour
 			oRange.SetActiveRecursively(true);
 		}
 		if (GUI.Button(new Rect(350, 260, 100, 30), "start"))
-			transform.SendMessageUpwards("LoadMenu", 5);
+			transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuLoading);
 	}
 }

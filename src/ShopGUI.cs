@@ -637,9 +637,9 @@ public class ShopGUI : MonoBehaviour
 				// per-run item flags are cleared and the shop leaves to the menu.
 				ResetItem();
 				if(GlobalData.gDifficulty < 4)
-					transform.SendMessageUpwards("LoadMenu", 1);							
+					transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);							
 				else
-					transform.SendMessageUpwards("LoadMenu", 1);									
+					transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);									
 			}
 		}
 		
@@ -812,7 +812,7 @@ public class ShopGUI : MonoBehaviour
 	
 	public virtual void LoadGame()
 	{
-		transform.SendMessageUpwards("LoadMenu", 5);
+		transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuLoading);
 		
 	}
 	
@@ -974,9 +974,9 @@ public class ShopGUI : MonoBehaviour
 		{	
 			ResetItem();
 			if(GlobalData.gDifficulty < 4)
-				transform.SendMessageUpwards("LoadMenu",1);
+				transform.SendMessageUpwards("LoadMenu",MenuManager.PageMenuMain);
 			else
-				transform.SendMessageUpwards("LoadMenu",1);
+				transform.SendMessageUpwards("LoadMenu",MenuManager.PageMenuMain);
 		}
 		
 		GUI.DrawTexture(rectFreeCoin, textureFreeCoin);

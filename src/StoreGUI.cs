@@ -745,9 +745,9 @@ public class StoreGUI : MonoBehaviour {
 			ResetItem();
 
 			if(GlobalData.gDifficulty < 4)
-				transform.SendMessageUpwards("LoadMenu", 1);
+				transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
 			else
-				transform.SendMessageUpwards("LoadMenu", 1);
+				transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
 		}
 		
 		// The object is looked up by name every frame; the banner is hidden whenever that object
@@ -896,7 +896,7 @@ public class StoreGUI : MonoBehaviour {
 		
 		// Menu index 5 is passed to LoadMenu to start the mission, and it is sent upward so a
 		// parent object must handle it.
-		transform.SendMessageUpwards("LoadMenu", 5);
+		transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuLoading);
 	}
 	
 	public void GotoMoreCoin() {
@@ -1040,9 +1040,9 @@ public class StoreGUI : MonoBehaviour {
 			ResetItem();
 			
 			if(GlobalData.gDifficulty < 4)
-				transform.SendMessageUpwards("LoadMenu", 1);
+				transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
 			else
-				transform.SendMessageUpwards("LoadMenu", 1);
+				transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
 		}
 		
 		if(GUI.Button(rectButtonStart, string.Empty, buttonStart)){

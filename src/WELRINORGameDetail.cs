@@ -101,7 +101,7 @@ public class WELRINORGameDetail : MonoBehaviour
 		levelStart = GlobalData.gStartButtonLevel;
 		
 		if(Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
-			transform.SendMessageUpwards("LoadMenu", 1);
+			transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
 	}
 	
 	/// <summary>
@@ -222,7 +222,7 @@ public class WELRINORGameDetail : MonoBehaviour
 					SetGameStatus();
 
 					transform.SendMessageUpwards("PlaySoundBolt");
-					transform.SendMessageUpwards("LoadMenu", 3);
+					transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuStore);
 				}
 			}
 			
@@ -238,7 +238,7 @@ public class WELRINORGameDetail : MonoBehaviour
 				styleButton[id].normal.background = textureDisabled;
 			
 			transform.SendMessageUpwards("PlaySoundJamming");
-			transform.SendMessageUpwards("LoadMenu", 1);
+			transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
 		}
 
 	}

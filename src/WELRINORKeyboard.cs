@@ -261,9 +261,9 @@ public class WELRINORKeyboard : MonoBehaviour
 			GlobalData.GetHighRanks(idIndex);
 			
 			if(bGotoIntro)
-				transform.parent.parent.SendMessage("LoadMenu", 12);
+				transform.parent.parent.SendMessage("LoadMenu", MenuManager.PageMenuStory);
 			else
-				transform.parent.parent.SendMessage("LoadMenu", 1);
+				transform.parent.parent.SendMessage("LoadMenu", MenuManager.PageMenuMain);
 		}
 	}
 	

@@ -422,7 +422,7 @@ public class WelriNorCredits : MonoBehaviour
 		{
 			// The sound message is sent before the menu switch, so the click sound plays first.
 			transform.SendMessageUpwards("PlaySoundJamming");
-			transform.SendMessageUpwards("LoadMenu", 1);
+			transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
 		}
     }
 	
@@ -443,7 +443,7 @@ public class WelriNorCredits : MonoBehaviour
 		    if (Input.GetKeyDown(KeyCode.Escape)) 
 			{
 				transform.SendMessageUpwards("PlaySoundJamming");
-				transform.SendMessageUpwards("LoadMenu", 1);
+				transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
 			}
 		}
 	}

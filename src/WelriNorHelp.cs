@@ -60,7 +60,7 @@ public class WelriNorHelp : MonoBehaviour
 		    // On this screen the back key returns to the menu without the click sound that the
 		    // on-screen button plays.
 		    if (Input.GetKeyDown(KeyCode.Escape)) 
-				transform.SendMessageUpwards("LoadMenu", 1);
+				transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
 		}
 	}
 	
@@ -74,7 +74,7 @@ public class WelriNorHelp : MonoBehaviour
 		if( GUI.Button( rectBack, string.Empty, buttonBack) )
 		{
 			transform.SendMessageUpwards("PlaySoundJamming");
-			transform.SendMessageUpwards("LoadMenu", 1);
+			transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
 		}
 		
 		// The homepage button draws nothing itself. It is a hit area placed over the link shown in

@@ -207,7 +207,7 @@ public class WelriNorMain : MonoBehaviour {
 		SetMissionButtons();
 		
 		// Marks the main menu as the menu currently loaded.
-		GlobalData.gCurLoadedMenu = 1;
+		GlobalData.gCurLoadedMenu = MenuManager.PageMenuMain;
 	}
 	
 	virtual public void SetUpgradeItems() {

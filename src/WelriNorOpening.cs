@@ -50,7 +50,7 @@ public class WelriNorOpening : MonoBehaviour
 
         // Menu index 1 is the same target the other screens use to return to the menu.
         if (GUI.Button(rectSkip, string.Empty, buttonSkip))
-            transform.SendMessageUpwards("LoadMenu", 1);
+            transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
     }
 
     /////////////////////////////////////////////

@@ -347,7 +347,7 @@ public class WelriNorOption : MonoBehaviour
         PlayerData.SaveOptionVibeOnOff(optVibe);
 
         transform.SendMessageUpwards("PlaySoundJamming");
-        transform.SendMessageUpwards("LoadMenu", 1);
+        transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
     }
 
     /////////////////////////////////////////////

@@ -27,7 +27,7 @@ public class WelriNorRanking : MonoBehaviour
     /// </summary>
     void InitIPhoneRanking()
     {
-        transform.SendMessageUpwards("LoadMenu", 1);
+        transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
     }
 
     void OnGUI()

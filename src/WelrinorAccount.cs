@@ -199,7 +199,7 @@ public class WelrinorAccount : MonoBehaviour
         // The popup closes before the medals are repaired and the menu loads.
         ClosePopupWindow();
         CheckMedalError();
-        transform.SendMessageUpwards("LoadMenu", 1);
+        transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuMain);
     }
 
     /// <summary>

@@ -341,7 +341,7 @@ public class menu : MonoBehaviour
 		CalculateScores();
 		// Reopens on the last selected card: card 3 starts two strides in.
 		scrollPos = ScreenResolution.Width((GlobalData.gMainMenuScrollIndex - 1) * (textureRanks[1].width + 30));
-		GlobalData.gCurLoadedMenu = 1;
+		GlobalData.gCurLoadedMenu = MenuManager.PageMenuMain;
 		// Syncing prevPosIndex to the restored card means opening the menu plays no sound.
 		prevPosIndex = GlobalData.gMainMenuScrollIndex;
 		bMenuOpen = true;
@@ -426,7 +426,7 @@ public class menu : MonoBehaviour
 		}
 		if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
 		{
-			transform.SendMessageUpwards("LoadMenu", 0);
+			transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuAccount);
 		}
 	}
 
@@ -572,7 +572,7 @@ public class menu : MonoBehaviour
 				Application.LoadLevel("Ranking_Android");
 				break;
 			default:
-				transform.SendMessageUpwards("LoadMenu", 6);
+				transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuRanking);
 				break;
 			}
 		}
@@ -601,18 +601,18 @@ public class menu : MonoBehaviour
 		}
 		if (GUI.Button(rectOption, string.Empty, buttonOption))
 		{
-			transform.SendMessageUpwards("LoadMenu", 8);
+			transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuOption);
 		}
 		if (GUI.Button(rectCredits, string.Empty, buttonCredits))
 		{
-			transform.SendMessageUpwards("LoadMenu", 9);
+			transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuCreadits);
 		}
 	}
 
 	public virtual void ButtonTraining()
 	{
 		transform.SendMessageUpwards("PlaySoundBolt");
-		transform.SendMessageUpwards("LoadMenu", 5);
+		transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuLoading);
 	}
 
 	public virtual void ButtonMission()
@@ -682,7 +682,7 @@ public class menu : MonoBehaviour
 		if (GlobalData.gDifficulty > 0)
 		{
 			transform.SendMessageUpwards("PlaySoundBolt");
-			transform.SendMessageUpwards("LoadMenu", 2);
+			transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuDetail);
 		}
 		else
 		{
@@ -765,6 +765,6 @@ public class menu : MonoBehaviour
 		}
 		Debug.Log("GlobalData.gCurPlayLevel: " + GlobalData.gCurPlayLevel + ", GlobalData.gDifficulty: " + GlobalData.gDifficulty);
 		transform.SendMessageUpwards("PlaySoundBolt");
-		transform.SendMessageUpwards("LoadMenu", 3);
+		transform.SendMessageUpwards("LoadMenu", MenuManager.PageMenuStore);
 	}
 }
