@@ -848,9 +848,7 @@ public class GameSystemTraining : MonoBehaviour
 
 	public virtual string SetMissionText()
 	{
-		string result = null;
-		result = MessageLoader.GetCommonMessage(30);
-		return result;
+		return MessageLoader.GetCommonMessage(30);
 	}
 
 	public virtual void onTouchKillMark(UIButton btn)
@@ -1290,29 +1288,29 @@ public class GameSystemTraining : MonoBehaviour
 	/// </summary>
 	public virtual int CalculateMedals(int diff, int lev)
 	{
-		int result = default(int);
+		int medals;
 		if (shootdownScore >= perfectScore)
 		{
-			result = 5;
+			medals = 5;
 		}
 		else if (shootdownScore >= perfectScore * 0.8f)
 		{
-			result = 4;
+			medals = 4;
 		}
 		else if (shootdownScore >= perfectScore * 0.6f)
 		{
-			result = 3;
+			medals = 3;
 		}
 		else if (shootdownScore >= perfectScore * 0.4f)
 		{
-			result = 2;
+			medals = 2;
 		}
 		else
 		{
-			result = 1;
+			medals = 1;
 			Debug.LogWarning("no medal!");
 		}
-		return result;
+		return medals;
 	}
 
 	/// <summary>

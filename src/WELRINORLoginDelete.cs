@@ -180,9 +180,9 @@ public class WELRINORLoginDelete : MonoBehaviour
 		Rect position = new Rect(0, 0, ScreenResolution.Width(textureDeleteWindow.width), ScreenResolution.Height(textureDeleteWindow.height));
 		// The label area is 25 units shorter than the window before scaling, which keeps the text
 		// above the buttons.
-		Rect position2 = new Rect(0, 0, ScreenResolution.Width(textureDeleteWindow.width), ScreenResolution.Height(textureDeleteWindow.height - 25));
+		Rect labelPosition = new Rect(0, 0, ScreenResolution.Width(textureDeleteWindow.width), ScreenResolution.Height(textureDeleteWindow.height - 25));
 		GUI.DrawTexture(position, textureDeleteWindow);
-		GUI.Label(position2, text, fontHelvetica14White);
+		GUI.Label(labelPosition, text, fontHelvetica14White);
 		if (GUI.Button(rectOK, string.Empty, buttonOK))
 		{
 			Debug.Log("ok, selectedIndex : " + selectedIndex);
