@@ -65,8 +65,8 @@ public class HaunebuFlight : MonoBehaviour
 		// The literal above is overwritten at once; GlobalData decides the starting health.
 		fHealth	=	GlobalData.gHealthHaunebu;
 		speed	=	GlobalData.gSpeed_Haunebu;
-		soundBriefing	=	((AudioClip)(Resources.Load(WelriNorFilePath.Sound_Fx_Briefing, typeof(AudioClip))));
-		soundEngine	=	((AudioClip)(Resources.Load(WelriNorFilePath.Sound_Fx_Haunebu_Engine, typeof(AudioClip))));
+		soundBriefing	=	(AudioClip)Resources.Load(WelriNorFilePath.Sound_Fx_Briefing, typeof(AudioClip));
+		soundEngine	=	(AudioClip)Resources.Load(WelriNorFilePath.Sound_Fx_Haunebu_Engine, typeof(AudioClip));
 		if (audio)
 		{
 			audio.clip	=	soundEngine;
@@ -91,7 +91,7 @@ public class HaunebuFlight : MonoBehaviour
 			}
 		}
 		// Throws if no object tagged GameSystem exists and none was assigned in the inspector.
-		gameSystem	=	((GameSystem)(oGameSystem.GetComponent(typeof(GameSystem))));
+		gameSystem	=	(GameSystem)oGameSystem.GetComponent(typeof(GameSystem));
 		
 		// Captured after difficulty scaling, so the health bar shows a fraction of the scaled
 		// maximum.
@@ -306,7 +306,7 @@ public class HaunebuFlight : MonoBehaviour
 				{
 					rigidbody.velocity	=	(rigidbody.velocity.normalized	*	0);
 					Transform	objClone;
-					objClone	=	((Transform)(GameObject.Instantiate(oExplosion, transform.position, transform.rotation)));
+					objClone	=	(Transform)GameObject.Instantiate(oExplosion, transform.position, transform.rotation);
 					objClone.parent	=	transform;
 					gameSystem.GetDestroyedFighter(0, true, false);
 					gameSystem.SetGoalStatus();
@@ -493,7 +493,7 @@ public class HaunebuFlight : MonoBehaviour
 		// Only one smoke trail is ever attached, however many hits arrive.
 		if (!attackedSmoke && smoke)
 		{
-			attackedSmoke	=	((Transform)(Instantiate(smoke, transform.position, Quaternion.identity)));
+			attackedSmoke	=	(Transform)Instantiate(smoke, transform.position, Quaternion.identity);
 			attackedSmoke.parent	=	transform;
 		}
 	}

@@ -28,7 +28,7 @@ public class HaunebuInEndingScene : MonoBehaviour
 		// Centers a 400-wide label on a 480-wide reference screen, before ScreenResolution
 		// scaling.
 		rectLabel	=	ScreenResolution.RectX(new Rect((screenX	-	400)	/	2, 10, 400, 300));
-		fontHelvetica18White.font	=	((Font)(Resources.Load(ScreenResolution.GetFont(), typeof(Font))));
+		fontHelvetica18White.font	=	(Font)Resources.Load(ScreenResolution.GetFont(), typeof(Font));
 		fontHelvetica18White.normal.textColor	=	Color.black;
 		fontHelvetica18White.alignment	=	(TextAnchor.LowerCenter);
 		fontHelvetica18White.wordWrap	=	true;

@@ -15,7 +15,7 @@ public class HaunebuLauncher : MonoBehaviour
 	
 	public	virtual	void	Start ()
 	{
-		soundGunFire	=	((AudioClip)(Resources.Load(WelriNorFilePath.Sound_Fx_KSK80_Rapid_Fire, typeof(AudioClip))));
+		soundGunFire	=	(AudioClip)Resources.Load(WelriNorFilePath.Sound_Fx_KSK80_Rapid_Fire, typeof(AudioClip));
 	}
 	
 	/// <summary>

@@ -12,7 +12,7 @@ public class HideBriefing : MonoBehaviour
 	
 	public	virtual	void	Start ()
 	{
-		itemTelescope	=	((GUITexture)(GameObject.Find("PlayerGUI/Item_Telescope").GetComponent("GUITexture")));
+		itemTelescope	=	(GUITexture)GameObject.Find("PlayerGUI/Item_Telescope").GetComponent("GUITexture");
 		// Difficulty 0 keeps the briefing up for 10 seconds instead of 2.5.
 		if (GlobalData.gDifficulty	==	0)
 		{

@@ -32,7 +32,7 @@ public class ME262Missile : MonoBehaviour
 			}
 		}
 		// Needs oTarget set through SetTarget before Start runs.
-		oPropellerControl	=	((PropellerControl)(oTarget.GetComponent(typeof(PropellerControl))));
+		oPropellerControl	=	(PropellerControl)oTarget.GetComponent(typeof(PropellerControl));
 		// Ends the missile after timeOut seconds even if it never passes the target.
 		Invoke("Kill", timeOut);
 	}

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class HotKeyBF190GSpeed : MonoBehaviour
+public class HotKeyBF109GSpeed : MonoBehaviour
 {
 	public GUIText textSpeed1;
 	public GUIText textSpeed2;
