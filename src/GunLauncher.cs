@@ -284,8 +284,7 @@ public class GunLauncher: MonoBehaviour {
 				nextReduceTempTime = Time.time - Time.deltaTime;
 
 			while(nextReduceTempTime < Time.time && gunTemperature > 0 ) {
-				var n = 3;
-				gunTemperature -= n;
+				gunTemperature -= 3;
 				GlobalData.gGunTemperature = gunTemperature;
 				nextReduceTempTime += reduceTemperatureRate; 
 				if(gunTemperature<limitedGunTemp)

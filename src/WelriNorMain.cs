@@ -120,7 +120,7 @@ public class WelriNorMain : MonoBehaviour {
 	/// Entry k belongs to the rank shown in textureRanks[k + 1]. DrawRanks puts the lock overlay on
 	/// a rank whose entry is false.
 	/// </summary>
-	private bool[]			isMissionLocked = new bool[16];
+	private bool[]			isMissionOpen = new bool[16];
 	private float			swipeSpeed;
 	private bool 			isDragging;	
 	/// <summary>
@@ -183,7 +183,7 @@ public class WelriNorMain : MonoBehaviour {
 		// and height.
 		LoadTextures();
 		SetVars();
-		// This fills the medal arrays and isMissionLocked. SetMissionButtons and DrawRanks read
+		// This fills the medal arrays and isMissionOpen. SetMissionButtons and DrawRanks read
 		// them, so it must come first.
 		SetMissionLock();
 		isMenuOpen = true;
@@ -447,13 +447,13 @@ public class WelriNorMain : MonoBehaviour {
 		// Entries 0 and 1 are always true. Each rank after them opens once the first mission of
 		// its block of six has a medal. For example, the first normal rank sits at carousel index
 		// 3 and reads entry 2, which is normal[0] > 0. The next one reads normal[6] > 0.
-		isMissionLocked[0] = true;	isMissionLocked[1] = true;	isMissionLocked[2] = normal[0] > 0 ? true : false;
-		isMissionLocked[3] = normal[6] > 0 ? true : false;	isMissionLocked[4] = normal[12] > 0 ? true : false;	
-		isMissionLocked[5] = normal[18] > 0 ? true : false;  isMissionLocked[6] = hard[0] > 0 ? true : false;	
-		isMissionLocked[7] = hard[6] > 0 ? true : false;	isMissionLocked[8] = hard[12] > 0 ? true : false;	
-		isMissionLocked[9] = hard[18] > 0 ? true : false;	isMissionLocked[10] = extreme[0] > 0 ? true : false;	
-		isMissionLocked[11] = extreme[6] > 0 ? true : false;	isMissionLocked[12] = extreme[12] > 0 ? true : false;	
-		isMissionLocked[13] = extreme[18] > 0 ? true : false;
+		isMissionOpen[0] = true;	isMissionOpen[1] = true;	isMissionOpen[2] = normal[0] > 0 ? true : false;
+		isMissionOpen[3] = normal[6] > 0 ? true : false;	isMissionOpen[4] = normal[12] > 0 ? true : false;	
+		isMissionOpen[5] = normal[18] > 0 ? true : false;  isMissionOpen[6] = hard[0] > 0 ? true : false;	
+		isMissionOpen[7] = hard[6] > 0 ? true : false;	isMissionOpen[8] = hard[12] > 0 ? true : false;	
+		isMissionOpen[9] = hard[18] > 0 ? true : false;	isMissionOpen[10] = extreme[0] > 0 ? true : false;	
+		isMissionOpen[11] = extreme[6] > 0 ? true : false;	isMissionOpen[12] = extreme[12] > 0 ? true : false;	
+		isMissionOpen[13] = extreme[18] > 0 ? true : false;
 		
 		// ResetMissionLock uses this flag to know that the arrays exist.
 		GlobalData.gInitMain = true;
@@ -593,7 +593,7 @@ public class WelriNorMain : MonoBehaviour {
 		float width = ScreenResolution.Width(rankGap);
 		// This is the inverse of SelectRanks. With a gap of 85, scrollPos 170 gives index 4, the
 		// second normal rank. Because scrollPos is clamped to between 0 and 12 gaps, index stays
-		// between 2 and 14. The lowest offset used below is index - 3 = -1 in isMissionLocked, but
+		// between 2 and 14. The lowest offset used below is index - 3 = -1 in isMissionOpen, but
 		// that entry is only read when textureRanks[index - 2] exists, which needs index 4 or
 		// more.
 		int index = Mathf.FloorToInt( scrollPos / width ) + 2;
@@ -616,7 +616,7 @@ public class WelriNorMain : MonoBehaviour {
 			tmpRGB.a = alpha;
 			GUI.color = tmpRGB;	
 			GUI.DrawTexture( rect, textureRanks[ index - 2 ] );
-			if( !isMissionLocked[index - 3] ) GUI.DrawTexture( rect, textureRanksLock );
+			if( !isMissionOpen[index - 3] ) GUI.DrawTexture( rect, textureRanksLock );
 		}
 		
 		if( textureRanks[ index - 1 ] != null ) {
@@ -626,7 +626,7 @@ public class WelriNorMain : MonoBehaviour {
 			tmpRGB.a = alpha;
 			GUI.color = tmpRGB;	
 			GUI.DrawTexture( rect, textureRanks[ index - 1 ] );
-			if( !isMissionLocked[index - 2] ) GUI.DrawTexture( rect, textureRanksLock );
+			if( !isMissionOpen[index - 2] ) GUI.DrawTexture( rect, textureRanksLock );
 		}
 		
 		// The centre rank is opaque for the first half of a gap and fades once the drag passes the
@@ -638,7 +638,7 @@ public class WelriNorMain : MonoBehaviour {
 			tmpRGB.a = alpha;
 			GUI.color = tmpRGB;			
 			GUI.DrawTexture( rect, textureRanks[ index ] );		
-			if( !isMissionLocked[index - 1] ) GUI.DrawTexture( rect, textureRanksLock );
+			if( !isMissionOpen[index - 1] ) GUI.DrawTexture( rect, textureRanksLock );
 		}
 		
 		if( textureRanks[ index + 1 ] != null ) {	
@@ -648,7 +648,7 @@ public class WelriNorMain : MonoBehaviour {
 			tmpRGB.a = alpha;
 			GUI.color = tmpRGB;
 			GUI.DrawTexture( rect, textureRanks[ index + 1 ] );		
-			if( !isMissionLocked[index] ) GUI.DrawTexture( rect, textureRanksLock );
+			if( !isMissionOpen[index] ) GUI.DrawTexture( rect, textureRanksLock );
 		}
 		
 		if( textureRanks[ index + 2 ] != null ) {	
@@ -658,7 +658,7 @@ public class WelriNorMain : MonoBehaviour {
 			tmpRGB.a = alpha;
 			GUI.color = tmpRGB;
 			GUI.DrawTexture( rect, textureRanks[ index + 2 ] );	
-			if( !isMissionLocked[index + 1] ) GUI.DrawTexture( rect, textureRanksLock );
+			if( !isMissionOpen[index + 1] ) GUI.DrawTexture( rect, textureRanksLock );
 		}
 		
 		if( textureRanks[ index + 3 ] != null ) {	
@@ -668,7 +668,7 @@ public class WelriNorMain : MonoBehaviour {
 			tmpRGB.a = alpha;
 			GUI.color = tmpRGB;
 			GUI.DrawTexture( rect, textureRanks[ index + 3 ] );	
-			if( !isMissionLocked[index + 2] ) GUI.DrawTexture( rect, textureRanksLock );
+			if( !isMissionOpen[index + 2] ) GUI.DrawTexture( rect, textureRanksLock );
 		}
 	}
 
