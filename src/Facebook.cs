@@ -160,18 +160,18 @@ public class Facebook : MonoBehaviour {
 	}
 	
 	public virtual void  onDrag (float x  , float y  ){
-		if((isRankingReady == false)) return;
+		if(isRankingReady == false) return;
 		scrollPos += y;
-		if((scrollPos >= ((idList.Count - rowCount) * 60))) {
+		if(scrollPos >= ((idList.Count - rowCount) * 60)) {
 			scrollPos = (idList.Count - rowCount) * 60;
 		}
-		if((scrollPos < 0)) {
+		if(scrollPos < 0) {
 			scrollPos = 0;
 		}
 		
-		int newIndex = Mathf.FloorToInt((scrollPos / 60));
-		if((newIndex != prevPosIndex)) {
-			if((GlobalData.gOptionSoundFX != 0)) {
+		int newIndex = Mathf.FloorToInt(scrollPos / 60);
+		if(newIndex != prevPosIndex) {
+			if(GlobalData.gOptionSoundFX != 0) {
 				audio.volume = 1;
 				audio.PlayOneShot(sndRoll);
 			}
@@ -195,39 +195,39 @@ public class Facebook : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void  Update (){
-		if((isRankingReady == false)) return;
-		if((Mathf.Abs(swipeSpeed) > 1)) {
+		if(isRankingReady == false) return;
+		if(Mathf.Abs(swipeSpeed) > 1) {
 			scrollPos += swipeSpeed;
 			swipeSpeed -= Mathf.Sign(swipeSpeed) * swipeDamping * Time.deltaTime;
-			if((scrollPos >= ((idList.Count - rowCount) * 60))) {
+			if(scrollPos >= ((idList.Count - rowCount) * 60)) {
 				scrollPos = (idList.Count - rowCount) * 60;
 				swipeSpeed = 0;
 			}
-			if((scrollPos < 0)) {
+			if(scrollPos < 0) {
 				scrollPos = 0;
 				swipeSpeed = 0;
 			}
-			int newIndex = Mathf.FloorToInt((scrollPos / 60));
-			if((newIndex != prevPosIndex)) {
-				if((GlobalData.gOptionSoundFX != 0)) {
+			int newIndex = Mathf.FloorToInt(scrollPos / 60);
+			if(newIndex != prevPosIndex) {
+				if(GlobalData.gOptionSoundFX != 0) {
 					audio.volume = 1;
 					audio.PlayOneShot(sndRoll);
 				}
 				prevPosIndex = newIndex;
 			}
 		} else {
-			if((isDragging == false  &&  isScrollDone == false)) {
-				float remain = ((scrollPos / 60) - Mathf.Floor((scrollPos / 60)));
-				if((remain > 0.5f)) {
+			if(isDragging == false  &&  isScrollDone == false) {
+				float remain = ((scrollPos / 60) - Mathf.Floor(scrollPos / 60));
+				if(remain > 0.5f) {
 					scrollPos += (1 - remain) * 30;
 				} else {
 					scrollPos -= remain * 30;
 				}
 				swipeSpeed = 0;
 				isScrollDone = remain <= 0.001f  ||  1 - remain <= 0.001f;
-				if((isScrollDone)) {
-					scrollPos = Mathf.Round((scrollPos / 60)) * 60;
-					if((GlobalData.gOptionSoundFX != 0)) {
+				if(isScrollDone) {
+					scrollPos = Mathf.Round(scrollPos / 60) * 60;
+					if(GlobalData.gOptionSoundFX != 0) {
 						audio.volume = 1;
 						audio.PlayOneShot(sndLoad);
 					}
@@ -235,11 +235,11 @@ public class Facebook : MonoBehaviour {
 			}
 		}
 		
-		if((Input.touchCount == 0)) {
+		if(Input.touchCount == 0) {
 			isDragging = false;
 		}
 		
-		if((Application.platform == RuntimePlatform.Android  &&  Input.GetKeyDown(KeyCode.Escape))) {
+		if(Application.platform == RuntimePlatform.Android  &&  Input.GetKeyDown(KeyCode.Escape)) {
 			Debug.Log("On Escape");
 			GlobalData.gMenuNum = MenuManager.PageMenuMain;
 			Application.LoadLevel(0);
@@ -310,7 +310,7 @@ public class Facebook : MonoBehaviour {
 
 	public virtual void  drawRanking (){
 		int listIndex = (int)(Mathf.Floor(scrollPos / 60));
-		float diff =((scrollPos / 60) - Mathf.Floor((scrollPos / 60)));
+		float diff =((scrollPos / 60) - Mathf.Floor(scrollPos / 60));
 		
 		for(int i = 0; i < 4; i++) {
 			int index = listIndex + i;
@@ -332,7 +332,7 @@ public class Facebook : MonoBehaviour {
 			if(friend["picture"]!=null &&  (bool)friend["isLoading"]==false){
 				Rect rect = ScreenResolution.RectX(new Rect(74, (i - diff) * bulletHeight + topRow + 9, 50, 50));
 				GUI.DrawTexture(rect, friend["picture"] as Texture);
-			} else if((isScrollDone  &&  friend["picture"]==null  &&  (bool)friend["isLoading"]==false)) {
+			} else if(isScrollDone  &&  friend["picture"]==null  &&  (bool)friend["isLoading"]==false) {
 				friend["isLoading"] = true;
 				StartCoroutine(getPictureFromWWW(friend));
 			}

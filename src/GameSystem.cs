@@ -195,8 +195,8 @@ public class GameSystem : MonoBehaviour {
 		// point. The rectangles are laid out in a 480x320 reference space and then scaled by
 		// ScreenResolution.RectX.
 		rectPauseWindow = new Rect(screenX/2 - texturePauseWindow.width/2, screenY/2 - texturePauseWindow.height/2, texturePauseWindow.width, texturePauseWindow.height);
-		rectQuit = new Rect((float)texturePauseWindow.width - textureQuit[0].width - 25, (float)texturePauseWindow.height - textureQuit[0].height - 10, textureQuit[0].width, textureQuit[0].height);
-		rectCancel = new Rect(25, (float)texturePauseWindow.height - + textureResume[0].height - 10, textureResume[0].width, textureResume[0].height);
+		rectQuit = new Rect(texturePauseWindow.width - textureQuit[0].width - 25, texturePauseWindow.height - textureQuit[0].height - 10, textureQuit[0].width, textureQuit[0].height);
+		rectCancel = new Rect(25, texturePauseWindow.height - textureResume[0].height - 10, textureResume[0].width, textureResume[0].height);
 		rectTiltJoypad = new Rect(
             texturePauseWindow.width / 3,
 			10f,

@@ -18,8 +18,8 @@ public class OurForcesUpDown : MonoBehaviour
     {
         startPos = transform.localPosition;
 
-        randomUp = startPos.y + (float)Random.Range(1.5f, 2.5f);
-        randomDown = startPos.y - (float)Random.Range(1.5f, 2.5f);
+        randomUp = startPos.y + Random.Range(1.5f, 2.5f);
+        randomDown = startPos.y - Random.Range(1.5f, 2.5f);
 
         speed = Random.Range(0.001f, 0.002f);
 

@@ -13,7 +13,7 @@ public class SwipeDetector : UnityEngine.MonoBehaviour
     public virtual void processTouch()
     {
         // Frames with no touch or several touches are ignored and state is kept.
-        if ((UnityEngine.Input.touchCount) != 1)
+        if (UnityEngine.Input.touchCount != 1)
             return;
         var touch = UnityEngine.Input.touches[0];
         SwipeDirection swipe;

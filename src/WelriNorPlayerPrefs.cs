@@ -666,7 +666,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		if(GetPlayerName(idIndex)==string.Empty) { Debug.LogError("no player["+idIndex+"]"); return false; }
 		
 		// A missing money key starts with all three players at 0 before this slot is set.
-		var playerMoneyList = PlayerPrefsX.GetFloatArray( playerMoneyKey, (float)0, limitedPlayers);
+		var playerMoneyList = PlayerPrefsX.GetFloatArray( playerMoneyKey, 0f, limitedPlayers);
 		// A negative amount is refused and the stored money stays as it was. Callers can pass the
 		// balance after a purchase and treat false as "cannot afford".
 		if(money>=0) {
@@ -785,7 +785,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		SavePlayerName(idIndex, name);
 		// This must come after SavePlayerName, because every save below refuses a slot whose name
 		// is empty.
-		SaveMoney( idIndex, (float)initPlayerMoney);
+		SaveMoney( idIndex, initPlayerMoney);
 		// Each save at index 0 seeds the full-length array for its key, so later reads by level
 		// find every slot present.
 		SaveCongrats( idIndex, 0, 0);
@@ -999,7 +999,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		var name = "test1";
 		
 		SavePlayerName(idIndex, name);
-		SaveMoney( idIndex, (float)initPlayerMoney);
+		SaveMoney( idIndex, initPlayerMoney);
 		SaveCongrats( idIndex, 0, 0);
 		
 		SaveTrainingScores(idIndex, 0, 0f);
@@ -1062,7 +1062,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		var name = "test2";
 
 		SavePlayerName(idIndex, name);
-		SaveMoney( idIndex, (float)initPlayerMoney);
+		SaveMoney( idIndex, initPlayerMoney);
 		SaveCongrats( idIndex, 0, 0);
 		
 		SaveTrainingScores(idIndex, 0, 0f);
