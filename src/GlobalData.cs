@@ -500,7 +500,7 @@ public class GlobalData : MonoBehaviour
 	}
     
     /// <summary>
-    /// Default tilt speed when none is saved (PlayerData uses the same 125).
+    /// Default tilt speed when none is saved.
     /// </summary>
     public static float initTilt = 125f;
 

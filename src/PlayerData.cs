@@ -429,8 +429,8 @@ public class PlayerData : MonoBehaviour
 			Debug.LogWarning("no account, SaveOptionTilt");
 			return;
 		}
-		// Missing tilt data defaults to 125 in both slots before being overwritten.
-		float[] tiltValues = PlayerPrefsX.GetFloatArray(keyOption_TiltKey, 125f, 2);
+		// Missing tilt data defaults to GlobalData.initTilt in both slots before being overwritten.
+		float[] tiltValues = PlayerPrefsX.GetFloatArray(keyOption_TiltKey, GlobalData.initTilt, 2);
 		tiltValues[0] = tiltValue.x;
 		tiltValues[1] = tiltValue.y;
 		PlayerPrefsX.SetFloatArray(keyOption_TiltKey, tiltValues);
@@ -440,12 +440,11 @@ public class PlayerData : MonoBehaviour
 	{
 		if (!CheckAccountExist())
 		{
-			// Without an account the fallback is (125, 125), as a missing key with an account reads.
-			Vector2 result = new Vector2(125f, 125f);
+			// Without an account the fallback is the default tilt, as a missing key with an account reads.
 			Debug.LogWarning("no account, LoadOptionTilt");
-			return result;
+			return new Vector2(GlobalData.initTilt, GlobalData.initTilt);
 		}
-		float[] tiltValues = PlayerPrefsX.GetFloatArray(keyOption_TiltKey, 125f, 2);
+		float[] tiltValues = PlayerPrefsX.GetFloatArray(keyOption_TiltKey, GlobalData.initTilt, 2);
 		return new Vector2(tiltValues[0], tiltValues[1]);
 	}
 

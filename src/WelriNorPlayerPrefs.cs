@@ -136,8 +136,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		
 		var getTiltValueKey = idIndex.ToString() + keyOptionTilt;
 		// The read default is discarded because both entries are overwritten right away.
-		// LoadOptionTilt uses GlobalData.initTilt as its default instead.
-		var playerTiltValue = PlayerPrefsX.GetFloatArray( getTiltValueKey, 125f, 2);
+		var playerTiltValue = PlayerPrefsX.GetFloatArray( getTiltValueKey, GlobalData.initTilt, 2);
 		playerTiltValue[0] = tiltValue.x;
 		playerTiltValue[1] = tiltValue.y;
 		
@@ -150,8 +149,7 @@ public class WelriNorPlayerPrefs : MonoBehaviour {
 		
 		var getTiltValueKey = idIndex.ToString() + keyOptionTilt;
 		var playerTiltValue = PlayerPrefsX.GetFloatArray( getTiltValueKey, GlobalData.initTilt, 2);
-		Vector2 value = new Vector2(playerTiltValue[0], playerTiltValue[1]);
-		return value;
+		return new Vector2(playerTiltValue[0], playerTiltValue[1]);
 	}
 	
 	/*----------------------------------------------------------------------*/
