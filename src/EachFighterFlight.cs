@@ -1209,8 +1209,8 @@ public class EachFighterFlight : MonoBehaviour
 					Debug.LogError(transform.name + " is not in the camera");
 			}
 			
-			public virtual void  OnApplicationPause ( bool tempBool  ){
-					if(tempBool == true)
+			public virtual void  OnApplicationPause ( bool pauseStatus  ){
+					if(pauseStatus == true)
 					{
 							currentSoundTime = audio.time;
 							wasPlaying = audio.isPlaying;

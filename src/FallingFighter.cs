@@ -67,10 +67,10 @@ public class FallingFighter : MonoBehaviour {
 	/// Saves the clip position on pause and restores it on resume, restarting playback only if it
 	/// was playing.
 	/// </summary>
-	void OnApplicationPause(bool tempBool){
+	void OnApplicationPause(bool pauseStatus){
 		
 		//Pause sound in pgone
-		if(tempBool){
+		if(pauseStatus){
 			currentSoundTime = audio.time;
 			wasPlaying = audio.isPlaying ;
 		}else{

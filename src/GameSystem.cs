@@ -1011,8 +1011,7 @@ public class GameSystem : MonoBehaviour {
 		GlobalData.gMedalScore = medalScore;
 		
 		// The sum is truncated to a whole number before it is stored as the total score.
-		int nextTotalScore = (int)(shootdownScore+ lifeScore + saveScore + medalScore);
-		totalScore = nextTotalScore;
+		totalScore = (int)(shootdownScore+ lifeScore + saveScore + medalScore);
 		GlobalData.gTotalScore =totalScore;
 		return GlobalData.gTotalScore;
 	}

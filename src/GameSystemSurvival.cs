@@ -974,8 +974,7 @@ public class GameSystemSurvival : MonoBehaviour
 
 		// The sum is truncated to an int. lifeScore and saveScore are always 0 here, so the total
 		// equals the shootdown score with its fraction dropped.
-		int temp					= (int) (shootdownScore + lifeScore + saveScore);
-		totalScore					= temp;
+		totalScore					= (int) (shootdownScore + lifeScore + saveScore);
 		GlobalData.gTotalScore			= totalScore;
 
 		return GlobalData.gTotalScore;

@@ -21,9 +21,9 @@ public class RankingSound : MonoBehaviour
         }
     }
 
-    public void OnApplicationPause( bool tempBool )
+    public void OnApplicationPause( bool pauseStatus )
     {
-        if( tempBool )
+        if( pauseStatus )
         {
             // Position and play state are saved on pause so that resume can continue the loop
             // where it stopped.

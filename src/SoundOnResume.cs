@@ -76,11 +76,11 @@ public class SoundOnResume : MonoBehaviour {
 		}
 	}
 	
-	public void OnApplicationPause(bool tempBool) {
+	public void OnApplicationPause(bool pauseStatus) {
 		
 		// On pause, the position and playing state are saved. On resume, playback restarts only if
 		// it was playing and sound effects are still on. The saved time is then restored.
-		if(tempBool) {
+		if(pauseStatus) {
 			   // 	 set the currentTime
 				currentSoundTime = audio.time ;
         	   // 	 isPlaying ;

@@ -168,8 +168,7 @@ public class WELRINORResult : MonoBehaviour
 	public virtual void InitResultData ()
 	{
 		// totalScore restarts at zero here. DrawFighters and ShowBonusScores only add to it.
-		int value = 0;
-		totalScore = value;
+		totalScore = 0;
 		totalEarned = 0;
 		
 		rectFrame = new Rect ( 0, 0, ScreenResolution.Width(screenX), ScreenResolution.Height(screenY) );

@@ -119,9 +119,9 @@ public class WelriNorMenuBGMusic : MonoBehaviour
     /// Saves the playback position and playing state on pause, then on resume restarts only if
     /// music was playing and is still enabled.
     /// </summary>
-    void OnApplicationPause(bool tempBool)
+    void OnApplicationPause(bool pauseStatus)
     {
-        if (tempBool)
+        if (pauseStatus)
         {
             currentSoundTime = audio.time;
             wasPlaying = audio.isPlaying;
